@@ -26,7 +26,7 @@ public class Challenge_Base
 	/// </summary>
 	public virtual void UpdateChallenge(int[] info)
 	{
-		if (m_ChallengeType == eChallengeType.eCT_MultiKill) {
+		if (m_ChallengeType == eChallengeType.eCT_Kill_Type) {
 			if (info[0] == m_ChallengeInfo[0])
 			{
 				m_ChallengeInfo[2] += info[2];

@@ -151,7 +151,7 @@ public class SCR_ChallengeManager : MonoBehaviour
 			// eChallengeType values.
 			saveInfo [0] = UnityEngine.Random.Range (0, 6);
 			switch (saveInfo [0]) {
-			case (int)eChallengeType.eCT_MultiKill:
+			case (int)eChallengeType.eCT_Kill_Type:
 				{
 					// Multi-kill keeps an enemy type (0 to 6) in slot 1 and the kill target in
 					// slot 2. The reward scales with the target: 8 kills at 25 points gives 200.
@@ -242,7 +242,7 @@ public class SCR_ChallengeManager : MonoBehaviour
 	
 			saveInfo [0] = UnityEngine.Random.Range (0, 6);
 			switch (saveInfo [0]) {
-			case (int)eChallengeType.eCT_MultiKill:
+			case (int)eChallengeType.eCT_Kill_Type:
 			{
 					saveInfo[1] = UnityEngine.Random.Range(0, 7);
 					saveInfo[2] = UnityEngine.Random.Range(DailyKillTypeMin,DailyKillTypeMax);

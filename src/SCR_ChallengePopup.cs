@@ -37,7 +37,7 @@ public class SCR_ChallengePopup : MonoBehaviour
 
 		int[] info = Challenge.GetInfo ();
 
-		if (Challenge.m_ChallengeType == eChallengeType.eCT_MultiKill) 
+		if (Challenge.m_ChallengeType == eChallengeType.eCT_Kill_Type) 
 		{
 			// Target is info[1], enemy type info[0]; a type with no case leaves only the count.
 			m_ChallengeText.text = "Kill " + info[1].ToString();

@@ -19,7 +19,7 @@ public class SCR_ExplodingBarrel : SCR_DestructableObject
         {
             m_IsDestroyed = true;
             bool dealDamage = false;
-            SCR_AudioManager.Instance().PlaySound(m_ExplosionClip, transform.position);
+            SCR_AudioManager.Instance().PlaySound(m_ExplosionClip, transform.position, 1.0f);
 
             //sphere for the explosion area for the object, doing damage
             Collider[] list = Physics.OverlapSphere(transform.position, m_ExplosionRange, SCR_Constants.c_ExplosionLayerMask);
@@ -34,7 +34,7 @@ public class SCR_ExplodingBarrel : SCR_DestructableObject
                     // Example: damage 200, range 10, distance 5 gives 0.444, so 88 after the int
                     // cast.
                     float damageDropoff = 1.0f / Mathf.Pow((distance / m_ExplosionRange + 1.0f),2);
-                    enemy.Damage((int)(m_ExplosionDamage * damageDropoff), eWeaponSelectorTypes.eWST_Max);
+                    enemy.Damage(new object[] {(int)(m_ExplosionDamage * damageDropoff), (int)eWeaponSelectorTypes.eWST_Max});
                 }
 
                 SCR_PlayerStats player = list[i].GetComponent<SCR_PlayerStats>();

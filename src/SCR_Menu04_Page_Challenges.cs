@@ -162,7 +162,7 @@ public class SCR_Menu04_Page_Challenges : SCR_Menu04_Page
                 challengeInfo = _manager.m_DailyChallenges[i].GetInfo();
                 // For multi-kill, GetInfo gives the enemy type in [0], the target in [1] and
                 // progress in [2]. An enemy type outside the switch leaves only "Kill N".
-                if (_manager.m_DailyChallenges[i].m_ChallengeType == eChallengeType.eCT_MultiKill)
+                if (_manager.m_DailyChallenges[i].m_ChallengeType == eChallengeType.eCT_Kill_Type)
                 {
                     m_Daily[i].text = "Kill " + challengeInfo[1];
                     switch ((eEnemyType)challengeInfo[0])
@@ -248,7 +248,7 @@ public class SCR_Menu04_Page_Challenges : SCR_Menu04_Page
                 int[] challengeInfo = new int[4];
                 challengeInfo = _manager.m_WeeklyChallenges[i].GetInfo();
                 // GetInfo slots and the fallback caption work the same as in the daily branch.
-                if (_manager.m_WeeklyChallenges[i].m_ChallengeType == eChallengeType.eCT_MultiKill)
+                if (_manager.m_WeeklyChallenges[i].m_ChallengeType == eChallengeType.eCT_Kill_Type)
                 {
                     m_Weekly[i].text = "Kill " + challengeInfo[1];
                     switch ((eEnemyType)challengeInfo[0])

@@ -96,7 +96,7 @@ public class SCR_PlayerControl : MonoBehaviour {
 		if( SCR_InputManager.Instance().m_controlScheme == eControlSchemes.eCS_Android ) {
 			m_LookSpeed *= 2.0f;
 		}
-		else if( SCR_InputManager.Instance().m_controlScheme == eControlSchemes.eCS_Native ) {
+		else if( SCR_InputManager.Instance().m_controlScheme == eControlSchemes.eCS_iOS ) {
 			m_LookSpeed *= 1.0f;
 		}
 		
@@ -331,7 +331,7 @@ public class SCR_PlayerControl : MonoBehaviour {
 						
 						int chosenSound = Random.Range( 0, m_StepSounds.Length );
 												
-						m_AudioManager.PlaySound( m_StepSounds[chosenSound], transform.position );
+						m_AudioManager.PlaySound( m_StepSounds[chosenSound], transform.position, 1.0f );
 					
 					}
 				
@@ -350,7 +350,7 @@ public class SCR_PlayerControl : MonoBehaviour {
 						
 						int chosenSound = Random.Range( 0, m_FloorTrigger.m_StepSounds.Length );
 												
-						m_AudioManager.PlaySound( m_FloorTrigger.m_StepSounds[chosenSound], transform.position );
+						m_AudioManager.PlaySound( m_FloorTrigger.m_StepSounds[chosenSound], transform.position, 1.0f );
 					
 					}
 				

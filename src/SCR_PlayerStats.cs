@@ -80,9 +80,9 @@ public class SCR_PlayerStats : MonoBehaviour
         // Normal ammo starts at 2500 plus any bonus; the other three types start with only their
         // bonus.
         m_AmmoAmounts[(int)eAmmoTypes.eAT_Normal] = 2500 + m_Inventory.m_BaseAmmoBonus;
-        m_AmmoAmounts[(int)eAmmoTypes.eAT_AP] = 0 + m_Inventory.m_APAmmoBonus;
-        m_AmmoAmounts[(int)eAmmoTypes.eAT_EXP] = 0 + m_Inventory.m_EXPAmmoBonus;
-        m_AmmoAmounts[(int)eAmmoTypes.eAT_HP] = 0 + m_Inventory.m_HPAmmoBonus;
+        m_AmmoAmounts[(int)eAmmoTypes.eAT_ArmorPeircing] = 0 + m_Inventory.m_APAmmoBonus;
+        m_AmmoAmounts[(int)eAmmoTypes.eAT_Explosive] = 0 + m_Inventory.m_EXPAmmoBonus;
+        m_AmmoAmounts[(int)eAmmoTypes.eAT_HollowPoint] = 0 + m_Inventory.m_HPAmmoBonus;
 
         m_Multiplier = 1;
         m_MultiKillCounter = 0;

@@ -169,7 +169,7 @@ public class SCR_WeaponSelector : MonoBehaviour
 
 		// Other rows start empty. The primary row always starts with beretta in cell 0, equipped
 		// in slot 0.
-		if(m_WeaponType != eWeaponSelectorTypes.eWST_Primary)
+		if(m_WeaponType != eWeaponSelectorTypes.eWST_Pistols)
 		{
 			displayInfo.text = string.Empty;
 			displayName.text = string.Empty;
@@ -212,7 +212,7 @@ public class SCR_WeaponSelector : MonoBehaviour
 								SelectWeapon(info, i);
 							}
 						}
-						else if(m_WeaponType != eWeaponSelectorTypes.eWST_Primary)
+						else if(m_WeaponType != eWeaponSelectorTypes.eWST_Pistols)
 						{
 							displayInfo.text = string.Empty;
 							displayName.text = string.Empty;
@@ -244,7 +244,7 @@ public class SCR_WeaponSelector : MonoBehaviour
 				{
 					SelectWeapon(info, i);
 				}
-				else if(m_WeaponType != eWeaponSelectorTypes.eWST_Primary)
+				else if(m_WeaponType != eWeaponSelectorTypes.eWST_Pistols)
 				{
 					displayInfo.text = string.Empty;
 					displayName.text = string.Empty;
@@ -322,7 +322,7 @@ public class SCR_WeaponSelector : MonoBehaviour
 		temp.width = (info.RateOfFire / 100.0f) * weaponStatDefault;
 		displayRateOfFire.pixelInset = temp;
 
-		if(m_WeaponType == eWeaponSelectorTypes.eWST_Primary)
+		if(m_WeaponType == eWeaponSelectorTypes.eWST_Pistols)
 		{
 			StoreController.SetWeaponSlot(0, info.WeaponEnum);
 			equipped = true;

@@ -81,6 +81,18 @@ public enum eAchievementNames
 	eAN_Max
 };
 
+/// <summary>
+/// The four ammo kinds, 0 to 3; per-kind arrays hold four entries and switching wraps at eAT_Max.
+/// </summary>
+public enum eAmmoTypes
+{
+	eAT_Normal,
+	eAT_ArmorPeircing,
+	eAT_HollowPoint,
+	eAT_Explosive,
+	eAT_Max
+};
+
 public enum eChallengeType
 {
 	eCT_None	= -1,
@@ -210,6 +222,14 @@ public enum eShellTypes
 	eST_MachineGun,
 	eST_Shotgun,
 	eST_Max
+};
+
+/// <summary>
+/// AudioSource priorities (0 is the most important).
+/// </summary>
+public enum eSoundPriority
+{
+	eSP_Player = 0
 };
 
 public enum eWeaponSelectorTypes

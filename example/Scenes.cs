@@ -1,0 +1,23 @@
+// The build's scenes in the order the scripts assume, and the prefabs that Resources.Load finds.
+using System.IO;
+using UnityEngine;
+
+namespace Example
+{
+	public static class Scenes
+	{
+		/// Registers scenes and prefabs in a clean world.
+		public static void Register()
+		{
+			Install();
+			Prefabs.Register();
+			EngineHost.RegisterScene("MainMenu", MainMenuScene.Build);
+		}
+
+		/// What installing the game leaves in its data folder: the coupon folder the ad manager reads.
+		static void Install()
+		{
+			Directory.CreateDirectory(Path.Combine(Application.persistentDataPath, "Coupons"));
+		}
+	}
+}

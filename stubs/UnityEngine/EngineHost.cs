@@ -1,0 +1,308 @@
+// Stand-in for the Unity engine: the host-only controls that no script calls. The example program and the
+// tests use them to register scenes and prefabs, step frames, set input, and read what the screen shows.
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+namespace UnityEngine
+{
+	public static class EngineHost
+	{
+		internal static List<string> s_SceneNames = new List<string>();
+		internal static List<Action> s_SceneBuilders = new List<Action>();
+		internal static Dictionary<string, Object> s_Prefabs = new Dictionary<string, Object>();
+		internal static iPhoneNetworkReachability s_Reachability = iPhoneNetworkReachability.NotReachable;
+		internal static string s_DeviceId = "0123456789abcdef";
+		internal static List<string> s_OpenedURLs = new List<string>();
+		internal static Dictionary<string, double> s_ReportedProgress = new Dictionary<string, double>();
+		internal static int s_AchievementsShown;
+
+		/// Debug.Log lines; printed as they come when Verbose is set.
+		public static readonly List<string> Log = new List<string>();
+		/// Exceptions thrown by scripts, caught as the engine catches them.
+		public static readonly List<string> Errors = new List<string>();
+		public static bool Verbose;
+		public static bool QuitRequested;
+
+		public static IList<string> OpenedURLs { get { return s_OpenedURLs; } }
+		public static IDictionary<string, double> ReportedProgress { get { return s_ReportedProgress; } }
+		public static int AchievementsShown { get { return s_AchievementsShown; } }
+		public static IList<string> SoundsPlayed { get { return AudioSource.s_Played; } }
+
+		/// A clean world: no objects, scenes or prefabs; time, input, GUI and preferences start over.
+		public static void Reset(int seed = 1)
+		{
+			World.Reset();
+			Input.Reset();
+			Time.Reset();
+			GUI.Reset();
+			PlayerPrefs.Reset();
+			Physics.ClearContacts();
+			s_SceneNames.Clear();
+			s_SceneBuilders.Clear();
+			s_Prefabs.Clear();
+			s_OpenedURLs.Clear();
+			s_ReportedProgress.Clear();
+			s_AchievementsShown = 0;
+			AudioSource.s_Played.Clear();
+			AudioListener.volume = 1f;
+			AudioListener.pause = false;
+			Application.s_LoadedLevel = -1;
+			Application.s_LoadedLevelName = "";
+			Application.s_Platform = RuntimePlatform.Android;
+			Screen.s_Width = 1024;
+			Screen.s_Height = 768;
+			s_Reachability = iPhoneNetworkReachability.NotReachable;
+			Log.Clear();
+			Errors.Clear();
+			QuitRequested = false;
+			Seed(seed);
+		}
+
+		public static void Seed(int seed) { Random.s_Random = new System.Random(seed); }
+		public static void SetScreen(int width, int height) { Screen.s_Width = width; Screen.s_Height = height; }
+		public static void SetPlatform(RuntimePlatform platform) { Application.s_Platform = platform; }
+		public static void SetReachability(iPhoneNetworkReachability reachability) { s_Reachability = reachability; }
+		public static void SetDeviceId(string id) { s_DeviceId = id; }
+
+		// ---------------------------------------------------------------- scenes and prefabs
+
+		/// Scenes get build indices in the order they are registered.
+		public static void RegisterScene(string name, Action build)
+		{
+			s_SceneNames.Add(name);
+			s_SceneBuilders.Add(build);
+		}
+
+		/// Builds an object outside the scene: it gets no messages and is not found, as a prefab asset.
+		public static T Prefab<T>(Func<T> build) where T : Object
+		{
+			bool was = World.s_BuildingPrefab;
+			World.s_BuildingPrefab = true;
+			try
+			{
+				return build();
+			}
+			finally
+			{
+				World.s_BuildingPrefab = was;
+			}
+		}
+
+		/// A prefab that Resources.Load finds under the path.
+		public static T RegisterPrefab<T>(string path, Func<T> build) where T : Object
+		{
+			T prefab = Prefab(build);
+			s_Prefabs[path] = prefab;
+			return prefab;
+		}
+
+		public static AudioClip Clip(string name, float length)
+		{
+			AudioClip c = new AudioClip();
+			c.name = name;
+			c.length = length;
+			return c;
+		}
+
+		public static AnimationClip AnimClip(string name, float length, WrapMode wrapMode)
+		{
+			AnimationClip c = new AnimationClip();
+			c.name = name;
+			c.length = length;
+			c.wrapMode = wrapMode;
+			return c;
+		}
+
+		public static Texture2D BlankTexture(string name, int width = 64, int height = 64)
+		{
+			Texture2D t = new Texture2D(width, height);
+			t.name = name;
+			return t;
+		}
+
+		// ---------------------------------------------------------------- frames
+
+		public static void Frame() { World.Frame(); }
+
+		public static void Frames(int count)
+		{
+			for (int i = 0; i < count; i++)
+				World.Frame();
+		}
+
+		/// Runs frames for the given real seconds (30 frames a second).
+		public static void Seconds(float seconds) { Frames(Math.Max(1, (int)Math.Ceiling(seconds / Time.c_Frame - 1e-3))); }
+
+		public static void Quit()
+		{
+			foreach (MonoBehaviour mb in World.s_Behaviours.ToArray())
+				if (!mb.m_Destroyed && mb.m_Awoken)
+					World.Message(mb, "OnApplicationQuit", null, false);
+			PlayerPrefs.Save();
+			QuitRequested = true;
+		}
+
+		// ---------------------------------------------------------------- input
+
+		/// A finger goes down (y counts up from the bottom). The first touch also drives the mouse.
+		public static void TouchDown(float x, float y, int finger = 0)
+		{
+			Touch t = new Touch();
+			t.m_FingerId = finger;
+			t.m_Position = new Vector2(x, y);
+			t.m_Phase = TouchPhase.Began;
+			Input.s_Touches.Add(t);
+			if (Input.s_Touches.Count == 1)
+				MouseDown(x, y);
+		}
+
+		public static void TouchMove(float x, float y, int finger = 0)
+		{
+			for (int i = 0; i < Input.s_Touches.Count; i++)
+			{
+				Touch t = Input.s_Touches[i];
+				if (t.m_FingerId != finger)
+					continue;
+				t.m_DeltaPosition = new Vector2(x, y) - t.m_Position;
+				t.m_Position = new Vector2(x, y);
+				t.m_Phase = TouchPhase.Moved;
+				Input.s_Touches[i] = t;
+				if (i == 0)
+					Input.s_MousePosition = new Vector3(x, y, 0);
+			}
+		}
+
+		public static void TouchUp(int finger = 0)
+		{
+			for (int i = 0; i < Input.s_Touches.Count; i++)
+			{
+				Touch t = Input.s_Touches[i];
+				if (t.m_FingerId != finger)
+					continue;
+				t.m_Phase = TouchPhase.Ended;
+				Input.s_Touches[i] = t;
+				if (i == 0)
+					MouseUp();
+			}
+		}
+
+		public static bool Touching(int finger = 0)
+		{
+			foreach (Touch t in Input.s_Touches)
+				if (t.m_FingerId == finger)
+					return true;
+			return false;
+		}
+
+		public static void MouseDown(float x, float y)
+		{
+			Input.s_MousePosition = new Vector3(x, y, 0);
+			Input.s_MouseHeld[0] = true;
+			Input.s_MouseDown[0] = true;
+		}
+
+		public static void MouseUp()
+		{
+			Input.s_MouseHeld[0] = false;
+			Input.s_MouseUp[0] = true;
+		}
+
+		public static void KeyDown(KeyCode key)
+		{
+			Input.s_Held.Add(key);
+			Input.s_Down.Add(key);
+		}
+
+		public static void KeyUp(KeyCode key)
+		{
+			Input.s_Held.Remove(key);
+			Input.s_Up.Add(key);
+		}
+
+		public static KeyCode KeyFromName(string name) { return Input.KeyFromName(name); }
+
+		public static void SetAxis(string axisName, float value) { Input.s_Axes[axisName] = value; }
+
+		/// Text typed during the next frame; the GUI text field with focus takes it.
+		public static void Type(string text) { Input.s_InputString = text; }
+
+		/// Sends a message to the named active object as a scene trigger would.
+		public static bool Send(string objectName, string method, object arg)
+		{
+			GameObject go = GameObject.Find(objectName);
+			if (go == null)
+				return false;
+			if (arg == null)
+				go.SendMessage(method);
+			else
+				go.SendMessage(method, arg);
+			return true;
+		}
+
+		// ---------------------------------------------------------------- output
+
+		internal static void AddLog(string kind, object message)
+		{
+			string line = (kind == "Log" ? "" : kind + ": ") + (message == null ? "Null" : message.ToString());
+			Log.Add(line);
+			if (Log.Count > 2000)
+				Log.RemoveRange(0, 1000);
+			if (Verbose)
+				Console.WriteLine("[log] " + line);
+		}
+
+		internal static void ReportException(Exception e, Component where, string message)
+		{
+			string line = e.GetType().Name + ": " + e.Message + " (in " + (where != null ? where.GetType().Name : "?") + "." + message + ")\n" + e.StackTrace;
+			Errors.Add(line);
+			Console.Error.WriteLine("[exception] " + line);
+		}
+
+		public static string DescribePrefs()
+		{
+			StringBuilder b = new StringBuilder();
+			List<string> keys = new List<string>(PlayerPrefs.Values.Keys);
+			keys.Sort(StringComparer.Ordinal);
+			foreach (string k in keys)
+				b.AppendLine("  " + k + " = " + Convert.ToString(PlayerPrefs.Values[k], System.Globalization.CultureInfo.InvariantCulture));
+			return b.ToString();
+		}
+
+		static string Path(GameObject go)
+		{
+			return go.transform.parent != null ? Path(go.transform.parent.gameObject) + "/" + go.name : go.name;
+		}
+
+		/// What is visible: GUITexts, GUITextures, TextMeshes of active objects, and the GUI calls of the last frame.
+		public static string Describe()
+		{
+			StringBuilder b = new StringBuilder();
+			b.AppendLine("scene " + Application.loadedLevelName + " (" + Application.loadedLevel + "), time scale " + Time.timeScale);
+			foreach (GameObject go in World.s_Objects)
+			{
+				if (go.m_Destroyed || !go.activeInHierarchy)
+					continue;
+				foreach (Component c in go.m_Components)
+				{
+					GUITexture tex = c as GUITexture;
+					if (tex != null && tex.enabled)
+						b.AppendLine("  picture " + Path(go) + " " + tex.pixelInset + (tex.texture != null ? " " + tex.texture.name : ""));
+					GUIText text = c as GUIText;
+					if (text != null && text.enabled && !string.IsNullOrEmpty(text.text))
+						b.AppendLine("  text    " + Path(go) + ": \"" + text.text.Replace("\n", "\\n") + "\"");
+					TextMesh mesh = c as TextMesh;
+					if (mesh != null && !string.IsNullOrEmpty(mesh.text))
+					{
+						Renderer r = go.GetComponent<Renderer>();
+						if (r == null || r.enabled)
+							b.AppendLine("  3d text " + Path(go) + ": \"" + mesh.text.Replace("\n", "\\n") + "\"");
+					}
+				}
+			}
+			foreach (string g in GUI.s_LastDrawn)
+				b.AppendLine("  gui     " + g);
+			return b.ToString();
+		}
+	}
+}
