@@ -42,6 +42,27 @@ namespace Example
 			return t;
 		}
 
+		/// GUIText objects named name0, name1...
+		public static GUIText[] Texts(string name, int count, Transform parent = null)
+		{
+			GUIText[] t = new GUIText[count];
+			for (int i = 0; i < count; i++)
+				t[i] = Text(name + i, parent);
+			return t;
+		}
+
+		/// The GUITexture of a new Gui object.
+		public static GUITexture Picture(string name, Transform parent = null) { return Gui(name, parent).guiTexture; }
+
+		/// GUITexture objects named name0, name1...
+		public static GUITexture[] Pictures(string name, int count, Transform parent = null)
+		{
+			GUITexture[] t = new GUITexture[count];
+			for (int i = 0; i < count; i++)
+				t[i] = Picture(name + i, parent);
+			return t;
+		}
+
 		public static Texture2D Tex(string name) { return EngineHost.BlankTexture(name); }
 
 		public static Texture2D[] Texs(string name, int count)
