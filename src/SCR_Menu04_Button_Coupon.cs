@@ -9,9 +9,6 @@ public class SCR_Menu04_Button_Coupon : SCR_Menu04_Button
 	//----------------
 	{
 		base.Activate();
-		// A slot with no coupon loaded (the ad manager keeps three, some may be empty) opens nothing.
-		if (!guiTexture.texture)
-			return;
 		// Relies on the owner's fixed button order: 3 to 5 hide, and 6 shows this coupon's
 		// texture.
 		m_Owner.m_Buttons[6].GetComponent<SCR_Menu04_Button_Coupon_Display>().guiTexture.texture = guiTexture.texture;
