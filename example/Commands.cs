@@ -96,6 +96,10 @@ namespace Example
 					m_Out.WriteLine("no active object named " + p[1]);
 				EngineHost.Frame();
 				break;
+			case "load":
+				Application.LoadLevel(p[1]);
+				EngineHost.Frame();
+				break;
 			case "online":
 				EngineHost.SetReachability(iPhoneNetworkReachability.ReachableViaWiFiNetwork);
 				break;

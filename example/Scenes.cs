@@ -12,6 +12,7 @@ namespace Example
 			Install();
 			Prefabs.Register();
 			EngineHost.RegisterScene("MainMenu", MainMenuScene.Build);
+			OldMenuScenes.Register();
 		}
 
 		/// What installing the game leaves in its data folder: the coupon folder the ad manager reads.
