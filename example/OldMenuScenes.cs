@@ -7,8 +7,8 @@ namespace Example
 {
 	public static class OldMenuScenes
 	{
-		/// The navigator's 3D buttons in its `buttons` order; each opens the submenu of the same name.
-		public static readonly string[] Buttons = { "Button_NewGame", "Button_Resume", "Button_LevelSelect", "Button_Level01", "Button_Level02", "Button_Level03", "Button_Debug" };
+		/// The navigator's 3D buttons in its `buttons` order; subMenus below gives the submenu each opens.
+		static readonly string[] Buttons = { "Button_NewGame", "Button_Resume", "Button_LevelSelect", "Button_Level01", "Button_Level02", "Button_Level03", "Button_Debug" };
 
 		public static void Register()
 		{
@@ -16,8 +16,9 @@ namespace Example
 			EngineHost.RegisterScene(SCR_Constants.c_CreditsScene, Credits);
 		}
 
-		/// The camera looks along +z; the buttons form a row 10 units ahead, in the upper part of the
-		/// screen. The navigator's Start lifts button i to 10 + i units above where it was built.
+		/// The camera looks along +z; the buttons form a row 10 units ahead: on a 1024 x 768 screen their
+		/// centres sit at y 584, x 113, 246, 379, 512, 645, 778, 911 (tap points, counted from the bottom).
+		/// The navigator's Start lifts button i to 10 + i units above where it was built.
 		static void NavigatorMenu()
 		{
 			GameObject cam = Build.Go("Main Camera");
@@ -77,7 +78,7 @@ namespace Example
 			}
 		}
 
-		/// A touch button whose Start or menu places it from its own size.
+		/// A 128 x 64 touch button at the bottom left, unless its menu's Start places it from that size.
 		static SCR_TapButton TapButton(string name, Transform parent)
 		{
 			SCR_TapButton b = Build.Gui<SCR_TapButton>(name, parent);
