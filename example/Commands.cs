@@ -127,6 +127,9 @@ namespace Example
 					if (page.m_Buttons[i] != null && page.m_Buttons[i].gameObject.active)
 						b.AppendLine("  button  " + i + " " + page.m_Buttons[i].name + " " + page.m_Buttons[i].m_ButtonRect);
 			}
+			foreach (SCR_EndLevelSplash splash in (SCR_EndLevelSplash[])UnityEngine.Object.FindObjectsOfType(typeof(SCR_EndLevelSplash)))
+				for (int i = 0; i < splash.m_Buttons.Length; i++)
+					b.AppendLine("  button  " + i + " " + splash.m_Buttons[i].name + " " + splash.m_Buttons[i].m_ButtonRect);
 			return b.ToString();
 		}
 	}

@@ -32,6 +32,8 @@ namespace UnityEngine
 	{
 		internal Animation m_Owner;
 		internal bool m_Playing;
+		// Seconds left while the state fades out after a CrossFade to another; it plays on until then.
+		internal float m_FadeOut;
 		public string name;
 		public AnimationClip clip;
 		public float time;
@@ -130,11 +132,34 @@ namespace UnityEngine
 				s.time = 0f;
 			s.m_Playing = true;
 			s.enabled = true;
+			s.m_FadeOut = 0f;
 			return true;
 		}
 
-		public void CrossFade(string animation) { Play(animation); }
-		public void CrossFade(string animation, float fadeLength) { Play(animation); }
+		public void CrossFade(string animation) { CrossFade(animation, 0.3f); }
+
+		/// The others fade out over fadeLength, playing on meanwhile; a state still playing (or
+		/// fading out) goes on from its time instead of starting over.
+		public void CrossFade(string animation, float fadeLength)
+		{
+			AnimationState s = Find(animation);
+			if (s == null)
+				return;
+			foreach (AnimationState o in m_States)
+			{
+				if (o == s || !o.m_Playing)
+					continue;
+				if (fadeLength <= 0f)
+					o.m_Playing = false;
+				else if (o.m_FadeOut <= 0f)
+					o.m_FadeOut = fadeLength;
+			}
+			if (!s.m_Playing)
+				s.time = 0f;
+			s.m_Playing = true;
+			s.enabled = true;
+			s.m_FadeOut = 0f;
+		}
 		public void Blend(string animation) { Play(animation); }
 
 		public void Stop()
@@ -200,6 +225,11 @@ namespace UnityEngine
 				}
 				else
 					s.time = to;
+				if (s.m_FadeOut > 0f && (s.m_FadeOut -= dt) <= 0f)
+				{
+					s.m_FadeOut = 0f;
+					s.m_Playing = false;
+				}
 			}
 		}
 
