@@ -28,13 +28,13 @@ namespace Tests
 		}
 
 		/// A point in a HUD element's rect, off its centre by the given part of its half size.
-		static string At(Component c, float dx = 0, float dy = 0, int finger = 0)
+		static string At(Component c, float dx = 0, float dy = 0)
 		{
 			Rect r = c.guiTexture.pixelInset;
-			return FormattableString.Invariant($"{r.center.x + dx * r.width * 0.5f} {r.center.y + dy * r.height * 0.5f} {finger}");
+			return FormattableString.Invariant($"{r.center.x + dx * r.width * 0.5f} {r.center.y + dy * r.height * 0.5f}");
 		}
 
-		static string Tap(Component c) { return "tap " + At(c).Substring(0, At(c).LastIndexOf(' ')); }
+		static string Tap(Component c) { return "tap " + At(c); }
 
 		static SCR_HUD Hud() { return TestGame.Find<SCR_HUD>(); }
 

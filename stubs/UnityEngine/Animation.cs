@@ -160,6 +160,7 @@ namespace UnityEngine
 			s.enabled = true;
 			s.m_FadeOut = 0f;
 		}
+
 		public void Blend(string animation) { Play(animation); }
 
 		public void Stop()
