@@ -76,6 +76,10 @@ namespace Example
 				button.m_SubMenu = subMenus[i];
 				nav.buttons[i] = button;
 			}
+
+			// The shared objects that the levels find, kept over scene loads (the current menu creates them in its Start).
+			foreach (string shared in new[] { "GameCenter", "Managers/MAN_AudioManager", "Managers/MAN_ChallengeManager", "Managers/MAN_AdManager" })
+				((GameObject)Object.Instantiate(Resources.Load("Prefabs/" + shared))).name = shared.Substring(shared.IndexOf('/') + 1);
 		}
 
 		/// A 128 x 64 touch button at the bottom left, unless its menu's Start places it from that size.

@@ -9,16 +9,6 @@ namespace Tests
 {
 	public class OldMenuTests
 	{
-		/// The scenes these menus load by name, for a build that lacks them: the loading scene runs the
-		/// game's SCR_LoadingScene, the levels are empty. Registered last, so a build's own scenes of
-		/// the same names are found first.
-		static void StandInScenes()
-		{
-			EngineHost.RegisterScene("LoadingScene", () => { new GameObject("LoadingScene").AddComponent<SCR_LoadingScene>(); });
-			for (int i = 1; i <= 12; i++)
-				EngineHost.RegisterScene("Level" + i.ToString("000"), () => { });
-		}
-
 		/// A tap on a 3D button where the camera shows it.
 		static void Tap3D(TestGame game, string button)
 		{
@@ -42,7 +32,6 @@ namespace Tests
 		{
 			using (TestGame game = new TestGame())
 			{
-				StandInScenes();
 				game.Run("load OldMainMenu");
 				Tap3D(game, "Button_Debug");
 				game.Run("click 562 434");
@@ -54,12 +43,14 @@ namespace Tests
 				Tap3D(game, "Button_Resume");
 				game.Run("key Return");
 				Assert.Equal("Level012", Application.loadedLevelName);
+				game.Run("frames 2");
 
 				game.Run("load OldMainMenu");
 				Tap3D(game, "Button_NewGame");
 				Tap(game, TestGame.Find<SCR_NewGameConfirm>().m_ConfirmButton);
 				Assert.Equal(new[] { true, true, true, false }, SCR_GameInfo.LoadLevelStatuses()[0..4]);
 				Assert.Equal("Level001", Application.loadedLevelName);
+				game.Run("frames 2");
 
 				game.Run("load OldMainMenu");
 				Tap3D(game, "Button_LevelSelect");
@@ -67,12 +58,14 @@ namespace Tests
 				Assert.Equal("OldMainMenu", Application.loadedLevelName);
 				game.Run("click 50 250");
 				Assert.Equal("Level003", Application.loadedLevelName);
+				game.Run("frames 2");
 
 				game.Run("load OldMainMenu");
 				Tap3D(game, "Button_Level02");
 				Assert.Equal("LEVEL 2", GameObject.Find("LevelName").guiText.text);
 				Tap(game, TestGame.Find<SCR_MenuLevelInfo>().m_StartButton);
 				Assert.Equal("Level002", Application.loadedLevelName);
+				game.Run("frames 2");
 			}
 		}
 
@@ -81,7 +74,6 @@ namespace Tests
 		{
 			using (TestGame game = new TestGame())
 			{
-				StandInScenes();
 				game.Run("load CreditsScene", "wait 9.5");
 				Assert.Equal("CreditsScene", Application.loadedLevelName);
 				game.Run("wait 1");

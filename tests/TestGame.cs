@@ -50,7 +50,7 @@ namespace Tests
 
 		public void Dispose()
 		{
-			Assert.Empty(EngineHost.Errors);
+			Assert.True(EngineHost.Errors.Count == 0, string.Join("\n", EngineHost.Errors));
 		}
 	}
 }

@@ -625,9 +625,16 @@ namespace UnityEngine
 				Debug.Log("Level '" + level + "' (-1) couldn't be loaded because it has not been added to the build settings.");
 				return;
 			}
-			foreach (GameObject go in s_Objects.ToArray())
-				if (!go.m_Destroyed && go.transform.m_Parent == null && !go.m_DontDestroy)
-					DestroyNow(go);
+			// every OnDestroy of the old scene runs while its objects still exist, then they all go
+			List<GameObject> roots = s_Objects.FindAll(go => !go.m_Destroyed && go.transform.m_Parent == null && !go.m_DontDestroy);
+			List<Component> leaving = new List<Component>();
+			foreach (GameObject go in roots)
+				CollectComponents(go, leaving, false);
+			foreach (Component c in leaving)
+				if (c is MonoBehaviour && ((MonoBehaviour)c).m_Awoken && !c.m_Destroyed)
+					Message(c, "OnDestroy", null, false);
+			foreach (GameObject go in roots)
+				MarkDestroyed(go);
 			s_Destroy.RemoveAll(d => d.Key.m_Destroyed);
 			s_Behaviours.RemoveAll(b => b.m_Destroyed);
 			s_Objects.RemoveAll(o => o.m_Destroyed);
