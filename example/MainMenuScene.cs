@@ -13,6 +13,8 @@ namespace Example
 		static readonly Color c_Normal = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 		static readonly Color c_Faded = new Color(0.5f, 0.5f, 0.5f, 0.15f);
 		static readonly Color c_Yellow = new Color(1f, 0.85f, 0.1f, 1f);
+		/// Where the Collectibles and Extras displays show their picture (no script places them).
+		static readonly Rect c_DisplayRect = new Rect(192f, 144f, 640f, 480f);
 
 		/// The main page's slots as SetupPage names them, and the page each opens: slots named after a
 		/// page open it, the others open the pages that no slot names.
@@ -139,6 +141,8 @@ namespace Example
 			page.m_ItemAmounts = Texts("ItemAmount", 3, t);
 			page.m_ItemCosts = Texts("ItemCost", 3, t);
 			page.m_OwnedTexts = Texts("Owned", 3, t);
+			foreach (GUIText owned in page.m_OwnedTexts)
+				owned.text = "Owned";
 			page.m_WeaponCountTexts = Texts("WeaponCount", 3, t);
 			page.m_WeaponTextures = Texs("Weapon", (int)eWeapons.eW_Max);
 			page.m_WeaponTextures_Owned = Texs("WeaponOwned", (int)eWeapons.eW_Max);
@@ -226,6 +230,8 @@ namespace Example
 			page.m_WeaponTextures = Texs("Weapon", (int)eWeapons.eWS_Frag);
 			page.m_GrenadeSlotTextures = Pictures("GrenadeSlot", 3, t);
 			page.m_GrenadeTextures = Texs("Grenade", (int)eGrenadeTypes.eGT_Max);
+			// The slots cycle through all four grenade types that the store sells.
+			page.m_MaxGrenadeTypes = (int)eGrenadeTypes.eGT_Max;
 			page.m_AmmoCounts = Texts("AmmoCount", 4, t);
 			page.m_LockedTexture = Tex("Locked");
 			page.m_LockTextures = Pictures("Lock", 6, t);
@@ -439,6 +445,7 @@ namespace Example
 			page.m_LeftArrow = Picture("LeftArrow", page.transform);
 			page.m_RightArrow = Picture("RightArrow", page.transform);
 			SCR_Display_Collectibles display = Gui<SCR_Display_Collectibles>("CollectiblesDisplay", page.transform);
+			display.guiTexture.pixelInset = c_DisplayRect;
 			display.m_Textures = Texs("Collectible", SCR_Constants.c_NumberOfLevels);
 			display.m_LockedTexture = Tex("CollectibleLocked");
 			SCR_Menu04_Button[] b = BackAndCorners(page, eMenuPages.eMP_Collectibles, 5);
@@ -460,6 +467,7 @@ namespace Example
 			page.m_LeftArrow = Picture("LeftArrow", page.transform);
 			page.m_RightArrow = Picture("RightArrow", page.transform);
 			SCR_Display_Extras display = Gui<SCR_Display_Extras>("ExtrasDisplay", page.transform);
+			display.guiTexture.pixelInset = c_DisplayRect;
 			display.m_Textures = Texs("Extra", 6);
 			SCR_Menu04_Button[] b = BackAndCorners(page, eMenuPages.eMP_Extras, 5);
 			for (int i = 0; i < 2; i++)

@@ -12,6 +12,12 @@ namespace Example
 			Install();
 			Prefabs.Register();
 			EngineHost.RegisterScene("MainMenu", MainMenuScene.Build);
+			EngineHost.RegisterScene("LoadingScene", () => Build.Go("LoadingScene").AddComponent<SCR_LoadingScene>());
+			for (int level = 1; level <= 12; level++)
+			{
+				int n = level;
+				EngineHost.RegisterScene("Level" + n.ToString("000"), () => LevelScene.BuildLevel(n));
+			}
 		}
 
 		/// What installing the game leaves in its data folder: the coupon folder the ad manager reads.

@@ -87,9 +87,9 @@ public class SCR_Menu04_Page_Inventory : SCR_Menu04_Page
 	{
 		
 		// Grenade slots are numbered 1 to 3 here.
-		m_Inventory .SetGrenade(1,eGrenadeTypes.eGT_Frag);
-		m_Inventory .SetGrenade(2,eGrenadeTypes.eGT_Potato);
-		m_Inventory .SetGrenade(3,eGrenadeTypes.eGT_Flare);
+		m_Inventory .SetGrenade(1,m_Inventory.m_GrenadeSlot01);
+		m_Inventory .SetGrenade(2,m_Inventory.m_GrenadeSlot02);
+		m_Inventory .SetGrenade(3,m_Inventory.m_GrenadeSlot03);
 		
 		
 		// Force save

@@ -48,7 +48,7 @@ public class SCR_PlayerInventory : MonoBehaviour {
 			
 			// The default is two entries of −1. If the first slot reads as eW_None, the Beretta
 			// and FAMAS are used instead.
-			int[] eq = PlayerPrefsX.GetIntArray( "InventoryWeaponSlots", -1, 2);
+			int[] eq = PlayerPrefsX.GetIntArray( "equiplist", -1, 2);
 			
 			wep[0] = (eWeapons)eq[0];
 			wep[1] = (eWeapons)eq[1];
