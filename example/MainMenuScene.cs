@@ -289,6 +289,9 @@ namespace Example
 				b[3 + i] = c;
 			}
 			b[6] = Button<SCR_Menu04_Button_Coupon_Display>(page, "Button_CouponDisplay");
+			// The coupons and the enlarged coupon show their textures all the time, not only while pressed.
+			for (int i = 3; i <= 6; i++)
+				b[i].m_Debug = true;
 			SCR_Menu04_Button_Coupon_Arrow right = Button<SCR_Menu04_Button_Coupon_Arrow>(page, "Button_Right");
 			right.m_Increase = true;
 			b[7] = right;

@@ -11,7 +11,7 @@ namespace Example
 			EngineHost.RegisterPrefab("Prefabs/GameCenter", () => Build.Go("GameCenter").AddComponent<SCR_GameCenter>().gameObject);
 			EngineHost.RegisterPrefab("Prefabs/Managers/MAN_AudioManager", AudioManager);
 			EngineHost.RegisterPrefab("Prefabs/Managers/MAN_ChallengeManager", ChallengeManager);
-			EngineHost.RegisterPrefab("Prefabs/Managers/MAN_AdManager", () => Build.Go("MAN_AdManager").AddComponent<SCR_AdManager>().gameObject);
+			EngineHost.RegisterPrefab("Prefabs/Managers/MAN_AdManager", AdManager);
 		}
 
 		/// The inventory with one grenade prefab per type (m_GrenadesHolder is indexed by eGrenadeTypes).
@@ -34,6 +34,14 @@ namespace Example
 				inv.m_GrenadesHolder[i] = grenade;
 			}
 			return inv.gameObject;
+		}
+
+		/// Three blank coupons in its inspector slots; coupon files in the Coupons folder take their places.
+		static GameObject AdManager()
+		{
+			SCR_AdManager ads = Build.Go("MAN_AdManager").AddComponent<SCR_AdManager>();
+			ads.m_CouponTextures = Build.Texs("Coupon", 3);
+			return ads.gameObject;
 		}
 
 		static GameObject AudioManager()

@@ -21,7 +21,7 @@ public class SCR_Menu04_Button_Gift_Confirm : SCR_Menu04_Button
 
 			if (code != string.Empty) {
 				// upload code via http
-				string weapon = SCR_WeaponStats.GetWeaponInfo((eWeapons)storeScript.m_SelectedWeapon).Name;
+				string weapon = ((eWeapons)storeScript.m_SelectedWeapon).ToString().Substring(3);
 				SCR_HTTP_Methods.MyWebRequest webHttp = new SCR_HTTP_Methods.MyWebRequest(
 					                                        "http://www.studio.example/clients/DBUpdate.php",
 															"POST",
