@@ -1,6 +1,7 @@
 // Scenes 2..13, Level001..Level012: one builder, the level number as parameter. The player with the
 // first-person kit and its camera, the touch HUD, the game manager with the pause menu and the end
-// splash, the start screen, the managers, the spawn controller, the ad billboards and one enemy.
+// splash, the start screen, the managers, the spawn controller, the ad billboards and the level's
+// enemies (LevelEnemies).
 // The objects the menus keep over scene loads (PlayerInventory, GameCenter, MAN_AudioManager...)
 // come from the main menu.
 using UnityEngine;
@@ -9,9 +10,8 @@ namespace Example
 {
 	public static class LevelScene
 	{
-		/// Where the player starts, and the enemy to shoot at straight ahead of him.
+		/// Where the player starts.
 		static readonly Vector3 c_PlayerStart = new Vector3(0, 1, 0);
-		static readonly Vector3 c_EnemyStart = new Vector3(0, 0, 12);
 
 		public static void BuildLevel(int level)
 		{
@@ -25,7 +25,7 @@ namespace Example
 			GameManager(playCamera);
 			StartScreen();
 			Ads(level);
-			Object.Instantiate(Resources.Load("Prefabs/Enemies/ENE_Enemy_Base"), c_EnemyStart, Quaternion.LookRotation(-Vector3.forward));
+			LevelEnemies.Setup(level);
 		}
 
 		/// The player: stats, controls, radar and the kit, with the camera (and weapon holder) at eye height.

@@ -14,10 +14,10 @@ namespace Example
 			EngineHost.RegisterPrefab("Prefabs/Managers/MAN_AdManager", () => Build.Go("MAN_AdManager").AddComponent<SCR_AdManager>().gameObject);
 		}
 
-		/// The level's prefabs: the basic enemy that the levels place and the spawn controller spawns.
+		/// The level's prefabs: the enemies that the levels place and the spawn controllers spawn, and pickups.
 		public static void RegisterLevelPrefabs()
 		{
-			EngineHost.RegisterPrefab("Prefabs/Enemies/ENE_Enemy_Base", () => Enemy("ENE_Enemy_Base"));
+			EnemyPrefabs.Register();
 			// The drops of a killed enemy.
 			EngineHost.RegisterPrefab("Prefabs/Pickups/Pickup_Ammo", () => { SCR_Pickup_Ammo p = Pickup<SCR_Pickup_Ammo>("Pickup_Ammo"); p.m_AmmoToGivePrimary_MIN = 2; p.m_AmmoToGivePrimary_MAX = 5; return p.gameObject; });
 			EngineHost.RegisterPrefab("Prefabs/Pickups/Pickup_Health", () => { SCR_Pickup_Health p = Pickup<SCR_Pickup_Health>("Pickup_Health"); p.m_HealthBonus = 25; return p.gameObject; });
@@ -40,43 +40,6 @@ namespace Example
 			pickup.m_Indicator = indicator.AddComponent<SCR_TextIndicator>();
 			pickup.m_Indicator.m_IndicatorTextures = Build.Texs("Indicator", (int)eIndicatorTypes.eIT_Max);
 			return pickup;
-		}
-
-		/// An enemy on layer 8: its body capsule on the root, its head collider on a child, the clips
-		/// it names, the arrow, model and shadow it hides or drops, and its sounds.
-		static GameObject Enemy(string name)
-		{
-			GameObject go = Build.Go(name);
-			go.tag = "Enemy";
-			go.layer = 8;
-			CapsuleCollider body = go.AddComponent<CapsuleCollider>();
-			body.center = new Vector3(0, 0.8f, 0);
-			body.height = 1.6f;
-			go.AddComponent<Rigidbody>();
-			go.AddComponent<ChaseTransform>();
-			go.AddComponent<SCR_AnimationScript>();
-			Animation animation = go.AddComponent<Animation>();
-			animation.AddClip(EngineHost.AnimClip("Walk", 1, WrapMode.Loop), "Walk");
-			animation.AddClip(EngineHost.AnimClip("Walk02", 1, WrapMode.Loop), "Walk02");
-			animation.AddClip(EngineHost.AnimClip("Hitfront", 0.5f, WrapMode.Once), "Hitfront");
-			animation.AddClip(EngineHost.AnimClip("HitBack", 0.5f, WrapMode.Once), "HitBack");
-			animation.AddClip(EngineHost.AnimClip("Die", 1, WrapMode.Once), "Die");
-			animation.AddClip(EngineHost.AnimClip("Scratch02", 1, WrapMode.Once), "Scratch02");
-			SCR_Enemy_Base enemy = go.AddComponent<SCR_Enemy_Base>();
-			enemy.m_AttackTime = 1;
-			enemy.m_PointWorth = 100;
-			enemy.m_MoneyWorth = 10;
-			enemy.m_DeathSounds = Build.Clips("SFX_EnemyDeath", 2);
-			enemy.m_AttackSounds = Build.Clips("SFX_EnemyAttack", 2);
-			enemy.m_Pain = Build.Clips("SFX_EnemyPain", 2);
-			GameObject head = Build.Go("Head", go.transform, new Vector3(0, 1.8f, 0));
-			head.tag = "Enemy";
-			head.layer = 8;
-			head.AddComponent<SphereCollider>().radius = 0.25f;
-			enemy.m_IndicatorArrow = Build.Go("IndicatorArrow", go.transform, new Vector3(0, 2.5f, 0));
-			enemy.m_Model = Build.Go("Model", go.transform);
-			enemy.m_Shadow = Build.Go("Shadow", go.transform);
-			return go;
 		}
 
 		/// The inventory with one grenade prefab per type (m_GrenadesHolder is indexed by eGrenadeTypes).

@@ -225,16 +225,16 @@ public class SCR_EnemyManager : MonoBehaviour
     /// </summary>
     public void ChangeDifficulty( int diff )
     {
-        m_Difficulty = diff;
-
         if( m_Enemies != null && m_Enemies.Count > 0 )
         {
             foreach( SCR_Enemy_Base enemy in m_Enemies )
             {
-                enemy.ModifySpeed( m_SpawnController.Difficulty_Speed[ diff ] );
+                enemy.ModifySpeed( m_SpawnController.Difficulty_Speed[ diff ] - m_SpawnController.Difficulty_Speed[ m_Difficulty ] );
                 enemy.m_DamageAmount = m_SpawnController.Difficulty_Damage[ diff ];
             }
         }
+
+        m_Difficulty = diff;
     }
 
     #endregion

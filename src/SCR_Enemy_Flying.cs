@@ -107,6 +107,10 @@ public class SCR_Enemy_Flying: SCR_Enemy_Base
 
 			}
 		}
+		else
+		{
+			base.Update();
+		}
 	}
 	
 	/// <summary>

@@ -21,8 +21,10 @@ public class SCR_Enemy_Flying_Shooter : SCR_Enemy_Flying
 	// Update is called once per frame
 	public override void Update()
 	{
-		if (m_AttackTimer <= Time.deltaTime)
+		m_AttackTimer -= Time.deltaTime;
+		if (m_AttackTimer <= 0)
 		{
+			m_AttackTimer = m_AttackTime;
 			Attack();
 		}
 
