@@ -56,7 +56,6 @@ namespace Example
 			enemy.m_AttackTime = 1;
 			enemy.m_PointWorth = 100;
 			enemy.m_MoneyWorth = 10;
-			enemy.m_CanDropWeapon = true;
 			enemy.m_DeathSounds = Build.Clips("SFX_EnemyDeath", 2);
 			enemy.m_AttackSounds = Build.Clips("SFX_EnemyAttack", 2);
 			enemy.m_Pain = Build.Clips("SFX_EnemyPain", 2);

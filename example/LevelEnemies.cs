@@ -56,7 +56,6 @@ namespace Example
 			waves.m_SecondaryWeights = (int[])c_Weights[level - 1].Clone();
 			waves.m_DefaultWeight = level == 1 ? 100 : 70;
 			waves.JillCanRunAtWave = 10;
-			waves.m_CanDropGuns = level > 6;
 			// Level 1 is a corridor: its waves come from ahead.
 			if (level == 1)
 			{
@@ -81,9 +80,8 @@ namespace Example
 		}
 
 		/// Two police stand still in the room ahead until the player walks into it, and again once he leaves.
-		/// (Their Start waits until then, so the level also holds an enemy that is awake from the start: the
-		/// enemy manager's list is made by the first enemy that registers, and a police leaving with the
-		/// scene removes itself from it.)
+		/// Their Start waits until then, so the level also has an enemy ahead: the enemy manager's list,
+		/// which a police leaving with the scene removes itself from, is made by the first enemy to start.
 		static void TriggerRoom()
 		{
 			GameObject room = Build.Go("EnemyTrigger", null, new Vector3(0, 1, 12.5f));

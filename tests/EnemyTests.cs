@@ -166,7 +166,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void ADifficultyChangeInThePauseOptionsChangesEnemySpeedAndDamage()
+		public void ADifficultyChangeInThePauseOptionsChangesEnemySpeedAndDamageAndEnemiesMoan()
 		{
 			using (TestGame game = Playing(1))
 			{
@@ -181,6 +181,11 @@ namespace Tests
 				Assert.Equal(speed - (85 - 75) / 20f, enemy.m_Pather.moveSpeed, 3);
 				Assert.Equal(10, enemy.m_DamageAmount);
 				Assert.Equal(0, PlayerPrefs.GetInt("difficulty"));
+
+				// Resumed, the enemy manager moans now and then from the enemies' places.
+				game.Tap(TestGame.Find<SCR_Menu04_Page_PauseOptions>().m_Buttons[7]);
+				game.Run("wait 8");
+				Assert.Contains(EngineHost.SoundsPlayed, s => s.StartsWith("SFX_Moan"));
 			}
 		}
 	}
