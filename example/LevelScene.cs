@@ -26,6 +26,7 @@ namespace Example
 			StartScreen();
 			Ads(level);
 			Object.Instantiate(Resources.Load("Prefabs/Enemies/ENE_Enemy_Base"), c_EnemyStart, Quaternion.LookRotation(-Vector3.forward));
+			LevelObjects.BuildLevel(level);
 		}
 
 		/// The player: stats, controls, radar and the kit, with the camera (and weapon holder) at eye height.
@@ -108,6 +109,8 @@ namespace Example
 			Build.Text("InteractText", hud.m_InteractButton.transform);
 			Build.Gui("InteractIcon", hud.m_InteractButton.transform);
 			Build.Text("ObjectiveText", hud.m_InteractButton.transform);
+			// Where it slides to while hidden: a tenth of the screen up, at the depth it slides at.
+			hud.m_InteractButton.transform.position = new Vector3(0, 0.1f, 1);
 
 			hud.m_AmmoDisplay = Build.Text("AmmoDisplay", t);
 			hud.m_HealthAmount = Build.Text("HealthAmount", t);

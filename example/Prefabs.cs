@@ -23,12 +23,12 @@ namespace Example
 			EngineHost.RegisterPrefab("Prefabs/Pickups/Pickup_Health", () => { SCR_Pickup_Health p = Pickup<SCR_Pickup_Health>("Pickup_Health"); p.m_HealthBonus = 25; return p.gameObject; });
 			EngineHost.RegisterPrefab("Prefabs/Pickups/Pickup_Grenade", () => { SCR_Pickup_Grenade p = Pickup<SCR_Pickup_Grenade>("Pickup_Grenade"); p.m_Count = 1; return p.gameObject; });
 			EngineHost.RegisterPrefab("Prefabs/Pickups/Pickup_Flare", () => { SCR_Pickup_Flare p = Pickup<SCR_Pickup_Flare>("Pickup_Flare"); p.m_Count = 2; return p.gameObject; });
-			EngineHost.RegisterPrefab("Prefabs/Pickups/Pickup_Coupon", () => Pickup<SCR_Pickup_Coupon>("Pickup_Coupon").gameObject);
+			EngineHost.RegisterPrefab("Prefabs/Pickups/Pickup_Coupon", () => { SCR_Pickup_Coupon p = Pickup<SCR_Pickup_Coupon>("Pickup_Coupon"); p.renderer.material.mainTexture = p.m_Tex = Build.Tex("Coupon"); p.m_CouponName = "Coupon"; return p.gameObject; });
 			EngineHost.RegisterPrefab("Prefabs/Pickups/Pickup_Gold", () => Pickup<SCR_Pickup_Gold>("Pickup_Gold").gameObject);
 		}
 
 		/// A pickup: a trigger the player walks into, with the text indicator it shows.
-		static T Pickup<T>(string name) where T : SCR_Pickup_Base
+		public static T Pickup<T>(string name) where T : SCR_Pickup_Base
 		{
 			GameObject go = Build.Go(name);
 			go.AddComponent<SphereCollider>().isTrigger = true;

@@ -6,6 +6,7 @@ public class SCR_DropCrate : SCR_DestructableObject
 
     public override void Destroy()
     {
+        m_IsDestroyed = true;
         base.Destroy();
 
         // The drop spawns at the crate's position and rotation before the crate is removed.

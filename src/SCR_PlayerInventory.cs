@@ -346,9 +346,8 @@ public class SCR_PlayerInventory : MonoBehaviour {
 	
 	public void SetGoldAmount( int toAdd ) {
 		
-		// Adds to the value in memory, which is loaded only by GetGoldAmount. Called first, this
-		// stores 0 plus toAdd.
-		m_GoldAmount += toAdd;
+		// Adds to the saved amount, which the menus change too.
+		m_GoldAmount = GetGoldAmount() + toAdd;
 		PlayerPrefs.SetInt( "GoldAmount", m_GoldAmount );
 		PlayerPrefs.Save();
 		

@@ -46,9 +46,9 @@ public class SCR_Puzzle_ComboLock : SCR_Puzzle_Base {
 			"--" + AnswerValues[2];
 
 		// Any touch restarts checkTimer, so an answer is checked only after the wheel is left
-		// still for checkTime.
+		// still for checkTime. It counts real time: ActivatePuzzle has paused the game.
 		if(Input.touchCount == 1) {
-			checkTimer = 0;
+			checkTimer = Time.realtimeSinceStartup;
 
 			Vector2 swipeDir = Vector2.zero;
 
@@ -56,19 +56,20 @@ public class SCR_Puzzle_ComboLock : SCR_Puzzle_Base {
 
 			swipeDir = (Input.GetTouch(0).deltaPosition) * 0.5f;
 			// Horizontal swipes turn the wheel opposite ways above and below the middle, and
-			// vertical swipes left and right of it, so a circular drag turns it one way.
+			// vertical swipes left and right of it, so a circular drag turns it one way. The
+			// wheel turns in the view, about the camera's axis, half a degree a pixel.
 			if(currentTouch.position.y > Screen.height * 0.5f) {
-				m_Wheel.transform.RotateAroundLocal(-m_Camera.transform.forward, Mathf.Deg2Rad * swipeDir.x * Time.deltaTime);
+				m_Wheel.transform.RotateAround(-m_Camera.transform.forward, Mathf.Deg2Rad * swipeDir.x);
 			}
 			else {
-				m_Wheel.transform.RotateAroundLocal(m_Camera.transform.forward, Mathf.Deg2Rad * swipeDir.x * Time.deltaTime);
+				m_Wheel.transform.RotateAround(m_Camera.transform.forward, Mathf.Deg2Rad * swipeDir.x);
 			}
 
 			if(currentTouch.position.x > Screen.width * 0.5f) {
-				m_Wheel.transform.RotateAroundLocal(m_Camera.transform.forward, Mathf.Deg2Rad * swipeDir.y * Time.deltaTime);
+				m_Wheel.transform.RotateAround(m_Camera.transform.forward, Mathf.Deg2Rad * swipeDir.y);
 			}
 			else  {
-				m_Wheel.transform.RotateAroundLocal(-m_Camera.transform.forward, Mathf.Deg2Rad * swipeDir.y * Time.deltaTime);
+				m_Wheel.transform.RotateAround(-m_Camera.transform.forward, Mathf.Deg2Rad * swipeDir.y);
 			}
 
 			howClose[0] = 0;
@@ -79,8 +80,6 @@ public class SCR_Puzzle_ComboLock : SCR_Puzzle_Base {
 		float howBad = Mathf.Abs(heldAngle - (int)AnswerValues[currentChoice]);
 		howClose[currentChoice] = howBad;
 
-		checkTimer += Time.deltaTime;
-
 		if(howBad == 0) {
 			m_Indicator.renderer.material.color = Color.green;
 		}
@@ -89,7 +88,7 @@ public class SCR_Puzzle_ComboLock : SCR_Puzzle_Base {
 			m_Indicator.renderer.material.color = Color.Lerp(Color.yellow, Color.red, (howBad - 4) * 0.25f);
 		}
 
-		if(checkTimer >= checkTime) {
+		if(Time.realtimeSinceStartup - checkTimer >= checkTime) {
 			CheckAnswer((int)heldAngle);
 		}
 	}
@@ -98,7 +97,7 @@ public class SCR_Puzzle_ComboLock : SCR_Puzzle_Base {
 	#region CheckAnswer
 	/// <summary>
 	/// Keeps checking every frame until the next touch; a match moves on to the next number, and
-	/// the third match ends the puzzle.
+	/// the third match ends and closes the puzzle.
 	/// </summary>
 	void CheckAnswer(int angle)
 	{
@@ -107,6 +106,7 @@ public class SCR_Puzzle_ComboLock : SCR_Puzzle_Base {
 			currentChoice += 1;
 			if(currentChoice == 3) {
 				EndPuzzle();
+				ClosePuzzle();
 			}
 		}
 	}

@@ -265,7 +265,6 @@ public class SCR_Puzzle_Keypad : SCR_Puzzle_Base
 		}
 		if( matched == 3 )
 		{
-			m_PuzzleSolved = true;
 			EndPuzzle();
 		}
 		else

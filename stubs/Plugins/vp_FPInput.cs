@@ -56,7 +56,8 @@ public class vp_FPInput : MonoBehaviour
 	/// <summary>
 	/// One shot of the weapon in hand, at most RateOfFire a second while rounds are loaded: a ray
 	/// from the camera up to the weapon's Range. An enemy's own collider takes Damage, a collider
-	/// on a child of the enemy (its head) takes DamageHeadshot with the weapon's HeadshotDamage.
+	/// on a child of the enemy (its head) takes DamageHeadshot with the weapon's HeadshotDamage, a
+	/// destructable object (barrel, crate) takes Damage.
 	/// </summary>
 	void Fire(Transform from)
 	{
@@ -93,6 +94,12 @@ public class vp_FPInput : MonoBehaviour
 		}
 		if (enemy == null)
 		{
+			// Anything else that takes damage (a barrel, a crate) takes the weapon's Damage.
+			SCR_DestructableObject target = hit.collider.GetComponent<SCR_DestructableObject>();
+			if (target != null)
+			{
+				target.Damage((int)info.Damage);
+			}
 			return;
 		}
 

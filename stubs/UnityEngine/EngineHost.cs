@@ -227,12 +227,17 @@ namespace UnityEngine
 		/// Text typed during the next frame; the GUI text field with focus takes it.
 		public static void Type(string text) { Input.s_InputString = text; }
 
-		/// Sends a message to the named active object as a scene trigger would.
+		/// Sends a message to the named active object as a scene trigger would. To a method that takes
+		/// a GameObject, a name stands for the scene object of that name, active or not, as a trigger
+		/// holds it.
 		public static bool Send(string objectName, string method, object arg)
 		{
 			GameObject go = GameObject.Find(objectName);
 			if (go == null)
 				return false;
+			string named = arg as string;
+			if (named != null && Array.Exists(go.GetComponents<MonoBehaviour>(), c => Array.Exists(World.Methods(c.GetType(), method), m => m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType == typeof(GameObject))))
+				arg = World.s_Objects.Find(o => !o.m_Destroyed && o.m_InScene && o.name == named);
 			if (arg == null)
 				go.SendMessage(method);
 			else
@@ -274,7 +279,9 @@ namespace UnityEngine
 			return go.transform.parent != null ? Path(go.transform.parent.gameObject) + "/" + go.name : go.name;
 		}
 
-		/// What is visible: GUITexts, GUITextures, TextMeshes of active objects, and the GUI calls of the last frame.
+		/// What is visible: GUITexts, GUITextures (where their transform puts them, with their colour when not
+		/// the default grey; left out when off the screen), TextMeshes of active objects, and the GUI calls
+		/// of the last frame.
 		public static string Describe()
 		{
 			StringBuilder b = new StringBuilder();
@@ -283,13 +290,18 @@ namespace UnityEngine
 			{
 				if (go.m_Destroyed || !go.activeInHierarchy)
 					continue;
+				// a GUI element's transform moves it by a part of the screen: (0, 1) is one screen up
+				Vector3 shift = go.transform.position;
+				shift = new Vector3(shift.x * Screen.width, shift.y * Screen.height, 0);
 				foreach (Component c in go.m_Components)
 				{
 					GUITexture tex = c as GUITexture;
-					if (tex != null && tex.enabled)
-						b.AppendLine("  picture " + Path(go) + " " + tex.pixelInset + (tex.texture != null ? " " + tex.texture.name : ""));
+					Rect drawn = tex != null ? new Rect(tex.pixelInset.x + shift.x, tex.pixelInset.y + shift.y, tex.pixelInset.width, tex.pixelInset.height) : new Rect();
+					if (tex != null && tex.enabled && drawn.xMax >= 0 && drawn.x <= Screen.width && drawn.yMax >= 0 && drawn.y <= Screen.height)
+						b.AppendLine("  picture " + Path(go) + " " + drawn + (tex.texture != null ? " " + tex.texture.name : "") + (tex.color != new Color(0.5f, 0.5f, 0.5f, 0.5f) ? " " + tex.color : ""));
 					GUIText text = c as GUIText;
-					if (text != null && text.enabled && !string.IsNullOrEmpty(text.text))
+					Vector2 at = text != null ? text.pixelOffset + new Vector2(shift.x, shift.y) : Vector2.zero;
+					if (text != null && text.enabled && !string.IsNullOrEmpty(text.text) && at.x >= 0 && at.x <= Screen.width && at.y >= 0 && at.y <= Screen.height)
 						b.AppendLine("  text    " + Path(go) + ": \"" + text.text.Replace("\n", "\\n") + "\"");
 					TextMesh mesh = c as TextMesh;
 					if (mesh != null && !string.IsNullOrEmpty(mesh.text))

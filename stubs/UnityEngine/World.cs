@@ -40,7 +40,7 @@ namespace UnityEngine
 
 		// ---------------------------------------------------------------- messages
 
-		static MethodInfo[] Methods(Type type, string name)
+		internal static MethodInfo[] Methods(Type type, string name)
 		{
 			Dictionary<string, MethodInfo[]> byName;
 			if (!s_Methods.TryGetValue(type, out byName))
