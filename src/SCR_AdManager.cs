@@ -21,7 +21,7 @@ public class SCR_AdManager : MonoBehaviour
 	public int m_AdsLoaded=0;
 	private bool m_Initialized;
 	
-	private string URL="ftp://adserver.example/";
+	private string URL=System.Environment.GetEnvironmentVariable("AD_FTP") ?? "ftp://adserver.example/";
 	
 	private bool hasConnection;
 	public string SavePath=string.Empty;

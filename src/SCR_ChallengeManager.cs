@@ -365,11 +365,12 @@ public class SCR_ChallengeManager : MonoBehaviour
 		{
 			GetNewDaily();
 
-			// Days since the last recorded day. ChallengeDay is rewritten on every call, so this
-			// is the gap since the last check: stored 40, today 47 gives 7 and a new weekly set.
-			int weekday = System.DateTime.Now.DayOfYear - m_Day;
+			// Weeks are the seven-day blocks of the year (days 1-7, 8-14...; 0, no day yet, is a
+			// block of its own), as ChallengeDay is rewritten on every call: stored 40, today 43
+			// are in weeks 6 and 7 and give a new weekly set.
+			int weekday = (System.DateTime.Now.DayOfYear + 6) / 7 - (m_Day + 6) / 7;
 
-			if (weekday >= 7) 
+			if (weekday != 0) 
 			{
 				GetNewWeekly();
 				Debug.Log("IT IS A NEW WEEK");

@@ -114,13 +114,13 @@ namespace Server
 			return "Failure";
 		}
 
-		/// A level's ads are the files whose name starts with "L<level>" followed by '-' or '_'.
+		/// A level's ads are the files whose name starts with "L<level>" followed by no other digit.
 		string Sync(string level, string images)
 		{
 			string[] offered = Directory.Exists(m_AdsFolder) ? Directory.GetFiles(m_AdsFolder).Select(Path.GetFileName).ToArray() : new string[0];
 			HashSet<string> have = new HashSet<string>(images.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
 			string prefix = "L" + level;
-			IEnumerable<string> adds = offered.Where(f => f.StartsWith(prefix) && f.Length > prefix.Length && (f[prefix.Length] == '-' || f[prefix.Length] == '_') && !have.Contains(f));
+			IEnumerable<string> adds = offered.Where(f => f.StartsWith(prefix) && f.Length > prefix.Length && !char.IsDigit(f[prefix.Length]) && !have.Contains(f));
 			IEnumerable<string> deletes = have.Where(f => !offered.Contains(f));
 			return string.Join(",", adds) + ":" + string.Join(",", deletes);
 		}
