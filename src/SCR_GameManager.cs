@@ -234,7 +234,7 @@ public class SCR_GameManager : MonoBehaviour
             {
                 // Create a new game manager object to work with
                 tempObj = new GameObject();
-                tempObj.name = "MAN_GametManager";
+                tempObj.name = "MAN_GameManager";
                 s_Instance = tempObj.AddComponent<SCR_GameManager>();
                 s_Instance.Initialize();
             }

@@ -447,7 +447,7 @@ public class SCR_InputManager : MonoBehaviour {
 			if (createInstance)
 			{
 				GameObject tmp = new GameObject();
-				tmp.name = "MAN_InputtManager";
+				tmp.name = "MAN_InputManager";
 				
 				s_Instance = tmp.AddComponent<SCR_InputManager>();
 				s_Instance.Initialize();
