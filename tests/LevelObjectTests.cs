@@ -141,12 +141,12 @@ namespace Tests
 			{
 				Transform dropPoint = GameObject.Find("DropPoint").transform;
 				Walk(game, -0.25f, 0.94f, 7.8f);
-				// Not every bump drops something: step aside and bump again until one does.
+				// Not every bump drops something: step back out of its trigger and into it again until one does.
 				int bumps = 1;
 				while (TestGame.Find<SCR_Pickup_Base>() == null && bumps < 10)
 				{
-					Walk(game, 0.9f, 0, 0.6f);
-					Walk(game, -0.9f, 0, 0.6f);
+					Walk(game, 0, -0.9f, 0.6f);
+					Walk(game, 0, 0.9f, 0.6f);
 					bumps++;
 				}
 
