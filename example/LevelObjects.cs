@@ -309,9 +309,10 @@ namespace Example
 			return download;
 		}
 
-		/// The keypad ahead, the secret door behind it, and the keypad's screen: the holder (out of
-		/// sight above the screen until the player steps up) with its ten buttons, three displays and
-		/// the lock-out bar.
+		/// The keypad ahead, the secret door behind it to the left (off the line along which the
+		/// enemy ahead shoots, from where a flying shooter stops 9 units away), and the keypad's
+		/// screen: the holder (out of sight above the screen until the player steps up) with its ten
+		/// buttons, three displays and the lock-out bar.
 		static SCR_Puzzle_Base Keypad()
 		{
 			GameObject go = Build.Go("PUZZLE_Keypad");
@@ -324,7 +325,7 @@ namespace Example
 			keypad.m_ButtonPressed = Build.Clip("SFX_KeypadButton", 0.2f);
 
 			GameObject door = Build.Go("SecretDoor");
-			door.transform.position = new Vector3(0, 1.5f, 8);
+			door.transform.position = new Vector3(-3, 1.5f, 8);
 			door.AddComponent<BoxCollider>().size = new Vector3(3, 3, 0.3f);
 			door.AddComponent<MeshRenderer>();
 			keypad.m_Door = door.AddComponent<SCR_SecretDoor>();
