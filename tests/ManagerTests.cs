@@ -61,6 +61,12 @@ namespace Tests
 			}
 		}
 
+		/// The coupon pickup the enemy dropped where it died (level 1 has another among its pickups).
+		static SCR_Pickup_Coupon Dropped(SCR_Enemy_Base enemy)
+		{
+			return Array.Find((SCR_Pickup_Coupon[])UnityEngine.Object.FindObjectsOfType(typeof(SCR_Pickup_Coupon)), c => Vector3.Distance(c.transform.position, enemy.transform.position) < 1);
+		}
+
 		/// The four saved challenges of a set ("dailychallenges" or "weeklychallenges").
 		static string[] Saved(string set)
 		{
@@ -300,8 +306,9 @@ namespace Tests
 				File.WriteAllBytes(Path.Combine(game.DataPath, "Coupons", "pizza.png"), Png(4, 4));
 				StartLevel(game);
 				// The death rolls of this seed drop a coupon, with the first of the three slots.
-				KillAhead(game, TestGame.Find<SCR_Enemy_Base>(), 35);
-				SCR_Pickup_Coupon coupon = TestGame.Find<SCR_Pickup_Coupon>();
+				SCR_Enemy_Base enemy = TestGame.Find<SCR_Enemy_Base>();
+				KillAhead(game, enemy, 35);
+				SCR_Pickup_Coupon coupon = Dropped(enemy);
 				Assert.Equal("pizza.png", coupon.m_Tex.name);
 				Assert.Equal(coupon.m_Tex, coupon.renderer.material.mainTexture);
 			}
@@ -315,10 +322,13 @@ namespace Tests
 				File.WriteAllBytes(Path.Combine(game.DataPath, "Coupons", "pizza.png"), Png(4, 4));
 				StartLevel(game);
 				// The death rolls of this seed drop a coupon, with the second slot, which no file filled.
-				KillAhead(game, TestGame.Find<SCR_Enemy_Base>(), 15);
-				Assert.Null(TestGame.Find<SCR_Pickup_Coupon>().m_Tex);
+				SCR_Enemy_Base enemy = TestGame.Find<SCR_Enemy_Base>();
+				KillAhead(game, enemy, 15);
+				// Plain: the pickup keeps the prefab's own texture.
+				SCR_Pickup_Coupon plain = ((GameObject)Resources.Load("Prefabs/Pickups/Pickup_Coupon")).GetComponent<SCR_Pickup_Coupon>();
+				Assert.Same(plain.m_Tex, Dropped(enemy).m_Tex);
 				Assert.Contains(EngineHost.SoundsPlayed, s => s.StartsWith("SFX_EnemyDeath"));
-				Assert.False(TestGame.Find<SCR_Enemy_Base>().GetComponent<ChaseTransform>().enabled);
+				Assert.False(enemy.GetComponent<ChaseTransform>().enabled);
 			}
 		}
 	}
