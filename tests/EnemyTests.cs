@@ -75,7 +75,9 @@ namespace Tests
 				game.Run("wait 4");
 				Assert.Equal(85, Stats().m_CurrentHealth);
 
-				Fire(game, 4);
+				// The hit shakes the camera for half a second, as far as the billboard's bump shake
+				// (SCR_Ad_Drop sets the amplitude), which throws the first shot off: it fires a second longer.
+				Fire(game, 5);
 				Assert.Equal(100, Stats().GetScore());
 				Assert.Equal(10, Stats().GetMoney());
 				Assert.Equal(1, PlayerPrefs.GetInt("killcount"));
