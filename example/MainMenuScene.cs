@@ -37,7 +37,7 @@ namespace Example
 			// GUI_GiftIt (child of the store page) is the GiftIt page, GUI_Register (child of the social
 			// page) follows the eMenuPages pages.
 			SCR_Menu04_Page giftIt, register;
-			menu.m_Pages = new SCR_Menu04_Page[] { Main(), LevelSelect(), Store(out giftIt), Inventory(), Rewards(), Social(out register),
+			menu.m_Pages = new SCR_Menu04_Page[] { MainPage(), LevelSelect(), Store(out giftIt), Inventory(), Rewards(), Social(out register),
 				Stats(), Options(), Challenges(), Achievements(1), Achievements(2), Help(), Credits(), Collectibles(), Extras(), giftIt, register };
 		}
 
@@ -65,7 +65,7 @@ namespace Example
 			return b;
 		}
 
-		static SCR_Menu04_Page Main()
+		static SCR_Menu04_Page MainPage()
 		{
 			SCR_Menu04_Page_Main page = Page<SCR_Menu04_Page_Main>("Main");
 			page.m_Buttons = new SCR_Menu04_Button[c_MainSlots.Length];
