@@ -140,6 +140,7 @@ namespace Example
 		static void Managers()
 		{
 			Build.Go("MAN_InputManager").AddComponent<SCR_InputManager>();
+			((GameObject)Object.Instantiate(Resources.Load("Prefabs/Managers/MAN_AdManager"))).name = "MAN_AdManager";
 
 			SCR_DecalManager decals = Build.Go("MAN_DecalManager").AddComponent<SCR_DecalManager>();
 			decals.m_MaxDecals = 8;

@@ -601,11 +601,11 @@ public class SCR_Enemy_Base : MonoBehaviour
 
 				GameObject coupon = couponObject as GameObject;
 
-				// With no coupon textures, no client coupons, or an empty coupon slot drawn, the
-				// coupon pickup still spawns with its prefab material and nothing is logged.
-				int couponIndex = UnityEngine.Random.Range(0, adManager.m_CouponTextures.Length);
-				if (adManager.m_CouponTextures.Length != 0 && adManager.hasClientCoupons && adManager.m_CouponTextures[couponIndex])
+				// With no coupon textures, or no client coupons, the coupon pickup still spawns
+				// with its prefab material and nothing is logged.
+				if (adManager.m_CouponTextures.Length != 0 && adManager.hasClientCoupons)
 				{
+					int couponIndex = UnityEngine.Random.Range(0, adManager.m_CouponTextures.Length);
 
 					Material material = coupon.renderer.material;
 

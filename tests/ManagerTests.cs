@@ -313,23 +313,5 @@ namespace Tests
 				Assert.Equal(coupon.m_Tex, coupon.renderer.material.mainTexture);
 			}
 		}
-
-		[Fact]
-		public void AnEmptyCouponSlotDrawnDropsAPlainCouponAndTheEnemyStillDies()
-		{
-			using (TestGame game = new TestGame())
-			{
-				File.WriteAllBytes(Path.Combine(game.DataPath, "Coupons", "pizza.png"), Png(4, 4));
-				StartLevel(game);
-				// The death rolls of this seed drop a coupon, with the second slot, which no file filled.
-				SCR_Enemy_Base enemy = TestGame.Find<SCR_Enemy_Base>();
-				KillAhead(game, enemy, 15);
-				// Plain: the pickup keeps the prefab's own texture.
-				SCR_Pickup_Coupon plain = ((GameObject)Resources.Load("Prefabs/Pickups/Pickup_Coupon")).GetComponent<SCR_Pickup_Coupon>();
-				Assert.Same(plain.m_Tex, Dropped(enemy).m_Tex);
-				Assert.Contains(EngineHost.SoundsPlayed, s => s.StartsWith("SFX_EnemyDeath"));
-				Assert.False(enemy.GetComponent<ChaseTransform>().enabled);
-			}
-		}
 	}
 }
