@@ -234,6 +234,7 @@ namespace Example
 			sound.m_Overlay = Build.Texs("SoundOnOff", 2);
 			SCR_Menu04_Button_InvertToggle invert = Button<SCR_Menu04_Button_InvertToggle>("Invert", options.transform);
 			invert.m_Overlay = Build.Texs("InvertOnOff", 2);
+			sound.m_Debug = invert.m_Debug = true;
 			SCR_Menu04_Button_Slider slider = Button<SCR_Menu04_Button_Slider>("Sensitivity", options.transform);
 			slider.m_Min = 0.4218f;
 			slider.m_Max = 0.4218f + 0.44335f;

@@ -302,11 +302,14 @@ namespace Example
 			right.m_Increase = true;
 			b[7] = right;
 			b[8] = Button<SCR_Menu04_Button_Coupon_Arrow>(page, "Button_Left");
-			SCR_Menu04_Button_Prompt_Cancel no = Button<SCR_Menu04_Button_Prompt_Cancel>(page, "Button_PromptNo");
+			// The prompt's buttons stand outside the page, off: opening the page leaves them off until ShowPrompt.
+			SCR_Menu04_Button_Prompt_Cancel no = Gui<SCR_Menu04_Button_Prompt_Cancel>("Button_PromptNo");
 			no.page = page;
+			no.active = false;
 			b[9] = no;
-			SCR_Menu04_Button_Prompt_Confirm yes = Button<SCR_Menu04_Button_Prompt_Confirm>(page, "Button_PromptYes");
+			SCR_Menu04_Button_Prompt_Confirm yes = Gui<SCR_Menu04_Button_Prompt_Confirm>("Button_PromptYes");
 			yes.page = page;
+			yes.active = false;
 			b[10] = yes;
 			page.m_Buttons = b;
 			return page;
@@ -371,6 +374,8 @@ namespace Example
 			SCR_Menu04_Button_InvertToggle invert = Button<SCR_Menu04_Button_InvertToggle>(page, "Button_Invert");
 			invert.m_Overlay = Texs("Invert", 2);
 			b[2] = invert;
+			// The toggles' on/off pictures show all the time, not only while pressed.
+			sound.m_Debug = invert.m_Debug = true;
 			for (int i = 0; i < 3; i++)
 			{
 				SCR_Menu04_Button_Difficulty d = Button<SCR_Menu04_Button_Difficulty>(page, "Button_Difficulty" + i);

@@ -75,7 +75,7 @@ namespace Example
 		static GameObject AudioManager()
 		{
 			GameObject go = Build.Go("MAN_AudioManager");
-			go.AddComponent<AudioSource>();
+			go.AddComponent<AudioSource>().loop = true;
 			go.AddComponent<SCR_AudioManager>();
 			return go;
 		}

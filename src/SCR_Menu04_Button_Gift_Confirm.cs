@@ -33,6 +33,7 @@ public class SCR_Menu04_Button_Gift_Confirm : SCR_Menu04_Button
 				// success status
 				if(data == "Success") {
 					storeScript.m_WeaponCounts[storeScript.m_SelectedWeapon]--;
+					PlayerPrefsX.SetIntArray("WeaponCounts", storeScript.m_WeaponCounts);
 					if(Application.platform == RuntimePlatform.IPhonePlayer)
 						Application.OpenURL("mailto:" + "INSERT%20EMAIL%20ADDRESS%20HERE" + "?subject=DeadCorps&body=I have decided to give you a weapon for the game DeadCorps. Please use the following code to recieve it. \n GiftCode:  "
 					                    + code);

@@ -722,11 +722,11 @@ public class SCR_Menu04_Page_Inventory : SCR_Menu04_Page
         
 		
 		// Update our displays
-		m_GrenadeCountDisplays[0].text = PlayerPrefs.GetInt("grenadecount"+m_Inventory.m_GrenadeSlot01,12).ToString();
+		m_GrenadeCountDisplays[0].text = PlayerPrefs.GetInt("grenadecount"+m_Inventory.m_GrenadeSlot01,3).ToString();
 		// These counts are read from PlayerPrefs under "grenadecount" followed by the enum name,
-		// defaulting to 12. SwitchGrenadeType shows the inventory's count fields instead.
-		m_GrenadeCountDisplays[1].text = PlayerPrefs.GetInt("grenadecount"+m_Inventory.m_GrenadeSlot02,12).ToString();
-		m_GrenadeCountDisplays[2].text = PlayerPrefs.GetInt("grenadecount"+m_Inventory.m_GrenadeSlot03,12).ToString();
+		// defaulting to 3. SwitchGrenadeType shows the inventory's count fields instead.
+		m_GrenadeCountDisplays[1].text = PlayerPrefs.GetInt("grenadecount"+m_Inventory.m_GrenadeSlot02,3).ToString();
+		m_GrenadeCountDisplays[2].text = PlayerPrefs.GetInt("grenadecount"+m_Inventory.m_GrenadeSlot03,3).ToString();
 		m_EquippedPrimary.font = m_Fonts[fontmod];
 		m_EquippedPrimary.material = m_Fonts[fontmod].material;
 		m_EquippedPrimary.material.color = YellowColor;

@@ -718,13 +718,13 @@ public class SCR_Menu04_Page_Store : SCR_Menu04_Page
 			switch(index)
 			{
 				//Grenades and ammos
-			case 23: PlayerPrefs.SetInt("grenadecount" + eGrenadeTypes.eGT_Frag.ToString(), PlayerPrefs.GetInt("grenadecount" + eGrenadeTypes.eGT_Frag.ToString(), 12)
+			case 23: PlayerPrefs.SetInt("grenadecount" + eGrenadeTypes.eGT_Frag.ToString(), PlayerPrefs.GetInt("grenadecount" + eGrenadeTypes.eGT_Frag.ToString(), 3)
 				         + tempWPN.AmountToSell); break;
-			case 24: PlayerPrefs.SetInt("grenadecount" + eGrenadeTypes.eGT_Potato.ToString(), PlayerPrefs.GetInt("grenadecount" + eGrenadeTypes.eGT_Potato.ToString(), 12)
+			case 24: PlayerPrefs.SetInt("grenadecount" + eGrenadeTypes.eGT_Potato.ToString(), PlayerPrefs.GetInt("grenadecount" + eGrenadeTypes.eGT_Potato.ToString(), 3)
 				         + tempWPN.AmountToSell); break;
-			case 25: PlayerPrefs.SetInt("grenadecount" + eGrenadeTypes.eGT_Flare.ToString(), PlayerPrefs.GetInt("grenadecount" + eGrenadeTypes.eGT_Flare.ToString(), 12)
+			case 25: PlayerPrefs.SetInt("grenadecount" + eGrenadeTypes.eGT_Flare.ToString(), PlayerPrefs.GetInt("grenadecount" + eGrenadeTypes.eGT_Flare.ToString(), 3)
 				         + tempWPN.AmountToSell); break;
-			case 26: PlayerPrefs.SetInt("grenadecount" + eGrenadeTypes.eGT_Food.ToString(), PlayerPrefs.GetInt("grenadecount" + eGrenadeTypes.eGT_Food.ToString(), 12)
+			case 26: PlayerPrefs.SetInt("grenadecount" + eGrenadeTypes.eGT_Food.ToString(), PlayerPrefs.GetInt("grenadecount" + eGrenadeTypes.eGT_Food.ToString(), 3)
 				         + tempWPN.AmountToSell); break;
 			case 27: m_Inventory.m_BaseAmmoBonus += tempWPN.AmountToSell; break;
 			case 28: m_Inventory.m_BaseAmmoBonus += tempWPN.AmountToSell; break;
@@ -744,26 +744,26 @@ public class SCR_Menu04_Page_Store : SCR_Menu04_Page
 				m_Inventory.m_HPAmmoBonus += 150;
 				m_Inventory.m_APAmmoBonus += 50;
 				m_Inventory.m_EXPAmmoBonus += 30;
-				PlayerPrefs.SetInt("grenadecount" + eGrenadeTypes.eGT_Frag.ToString(), PlayerPrefs.GetInt("grenadecount" + eGrenadeTypes.eGT_Frag.ToString(), 12) + 3);
-				PlayerPrefs.SetInt("grenadecount" + eGrenadeTypes.eGT_Flare.ToString(), PlayerPrefs.GetInt("grenadecount" + eGrenadeTypes.eGT_Flare.ToString(), 12) + 3);
+				PlayerPrefs.SetInt("grenadecount" + eGrenadeTypes.eGT_Frag.ToString(), PlayerPrefs.GetInt("grenadecount" + eGrenadeTypes.eGT_Frag.ToString(), 3) + 3);
+				PlayerPrefs.SetInt("grenadecount" + eGrenadeTypes.eGT_Flare.ToString(), PlayerPrefs.GetInt("grenadecount" + eGrenadeTypes.eGT_Flare.ToString(), 3) + 3);
 				break;
 			case 40:
 				m_Inventory.m_BaseAmmoBonus += 1250;
 				m_Inventory.m_HPAmmoBonus += 325;
 				m_Inventory.m_APAmmoBonus += 75;
 				m_Inventory.m_EXPAmmoBonus += 65;
-				PlayerPrefs.SetInt("grenadecount" + eGrenadeTypes.eGT_Frag.ToString(), PlayerPrefs.GetInt("grenadecount" + eGrenadeTypes.eGT_Frag.ToString(), 12) + 6);
-				PlayerPrefs.SetInt("grenadecount" + eGrenadeTypes.eGT_Potato.ToString(), PlayerPrefs.GetInt("grenadecount" + eGrenadeTypes.eGT_Potato.ToString(), 12) + 6);
-				PlayerPrefs.SetInt("grenadecount" + eGrenadeTypes.eGT_Flare.ToString(), PlayerPrefs.GetInt("grenadecount" + eGrenadeTypes.eGT_Flare.ToString(), 12) + 12);
+				PlayerPrefs.SetInt("grenadecount" + eGrenadeTypes.eGT_Frag.ToString(), PlayerPrefs.GetInt("grenadecount" + eGrenadeTypes.eGT_Frag.ToString(), 3) + 6);
+				PlayerPrefs.SetInt("grenadecount" + eGrenadeTypes.eGT_Potato.ToString(), PlayerPrefs.GetInt("grenadecount" + eGrenadeTypes.eGT_Potato.ToString(), 3) + 6);
+				PlayerPrefs.SetInt("grenadecount" + eGrenadeTypes.eGT_Flare.ToString(), PlayerPrefs.GetInt("grenadecount" + eGrenadeTypes.eGT_Flare.ToString(), 3) + 12);
 				break;
 			case 41:
 				m_Inventory.m_BaseAmmoBonus += 2500;
 				m_Inventory.m_HPAmmoBonus += 750;
 				m_Inventory.m_APAmmoBonus += 200;
 				m_Inventory.m_EXPAmmoBonus += 150;
-				PlayerPrefs.SetInt("grenadecount" + eGrenadeTypes.eGT_Frag.ToString(), PlayerPrefs.GetInt("grenadecount" + eGrenadeTypes.eGT_Frag.ToString(), 12) + 24);
-				PlayerPrefs.SetInt("grenadecount" + eGrenadeTypes.eGT_Potato.ToString(), PlayerPrefs.GetInt("grenadecount" + eGrenadeTypes.eGT_Potato.ToString(), 12) + 24);
-				PlayerPrefs.SetInt("grenadecount" + eGrenadeTypes.eGT_Flare.ToString(), PlayerPrefs.GetInt("grenadecount" + eGrenadeTypes.eGT_Flare.ToString(), 12) + 36);
+				PlayerPrefs.SetInt("grenadecount" + eGrenadeTypes.eGT_Frag.ToString(), PlayerPrefs.GetInt("grenadecount" + eGrenadeTypes.eGT_Frag.ToString(), 3) + 24);
+				PlayerPrefs.SetInt("grenadecount" + eGrenadeTypes.eGT_Potato.ToString(), PlayerPrefs.GetInt("grenadecount" + eGrenadeTypes.eGT_Potato.ToString(), 3) + 24);
+				PlayerPrefs.SetInt("grenadecount" + eGrenadeTypes.eGT_Flare.ToString(), PlayerPrefs.GetInt("grenadecount" + eGrenadeTypes.eGT_Flare.ToString(), 3) + 36);
 				break;
 
 				//Weapon Combos
@@ -902,6 +902,10 @@ public class SCR_Menu04_Page_Store : SCR_Menu04_Page
 		m_Inventory.SetGrenade(1, m_Inventory.m_GrenadeSlot01);
 		m_Inventory.SetGrenade(2, m_Inventory.m_GrenadeSlot02);
 		m_Inventory.SetGrenade(3, m_Inventory.m_GrenadeSlot03);
+		PlayerPrefs.SetInt("baseammobonus", m_Inventory.m_BaseAmmoBonus);
+		PlayerPrefs.SetInt("APammobonus", m_Inventory.m_APAmmoBonus);
+		PlayerPrefs.SetInt("EXPammobonus", m_Inventory.m_EXPAmmoBonus);
+		PlayerPrefs.SetInt("HPammobonus", m_Inventory.m_HPAmmoBonus);
 		PlayerPrefs.Save();
 	}
 }

@@ -148,9 +148,9 @@ public class SCR_PuzzleManager : MonoBehaviour {
 		
 		m_Player.ModifyScore(m_ScorePrize);
 		m_Player.SetAmmoAmmount(eAmmoTypes.eAT_Normal, m_Player.GetAmmoAmmount(eAmmoTypes.eAT_Normal)+m_AmmoPrize);		
-		// An unset count reads as 12, so the first grant stores 24.
-		PlayerPrefs.SetInt("grenadecount"+eGrenadeTypes.eGT_Frag.ToString(),PlayerPrefs.GetInt("grenadecount"+eGrenadeTypes.eGT_Frag.ToString(), 12)+12);		
-		PlayerPrefs.SetInt("grenadecount"+eGrenadeTypes.eGT_Flare.ToString(),PlayerPrefs.GetInt("grenadecount"+eGrenadeTypes.eGT_Flare.ToString(), 12)+12);		
+		// An unset count reads as 3, so the first grant stores 15.
+		PlayerPrefs.SetInt("grenadecount"+eGrenadeTypes.eGT_Frag.ToString(),PlayerPrefs.GetInt("grenadecount"+eGrenadeTypes.eGT_Frag.ToString(), 3)+12);		
+		PlayerPrefs.SetInt("grenadecount"+eGrenadeTypes.eGT_Flare.ToString(),PlayerPrefs.GetInt("grenadecount"+eGrenadeTypes.eGT_Flare.ToString(), 3)+12);		
 	}
 	
 	void ShowFlagSplash( string SplashText )

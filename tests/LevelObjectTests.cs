@@ -375,7 +375,7 @@ namespace Tests
 				Assert.True(SCR_GameInfo.LoadLevelStatuses()[3]);
 				Assert.Equal(250 + 500, Player().GetTotalScore());
 				Assert.Equal(ammo + 100, Ammo());
-				Assert.Equal(24, PlayerPrefs.GetInt("grenadecounteGT_Frag"));
+				Assert.Equal(3 + 12, PlayerPrefs.GetInt("grenadecounteGT_Frag"));
 
 				game.Run(Tap(TestGame.Find<SCR_PuzzleManager>().m_Backbutton));
 				Assert.DoesNotContain("PuzzleCompleteSplash", game.Screen());

@@ -112,7 +112,8 @@ namespace Tests
 				string[] days = Saved("dailychallenges");
 				string[] weeks = Saved("weeklychallenges");
 				int today = DateTime.Now.DayOfYear;
-				PlayerPrefs.SetInt("ChallengeDay", today == 1 ? 2 : today - 1);
+				// Another day of today's seven-day block (days 1-7, 8-14...): the weekly set stays.
+				PlayerPrefs.SetInt("ChallengeDay", (today - 1) % 7 == 0 ? today + 1 : today - 1);
 				// The draws of this seed make the third daily challenge ten kills of base zombies.
 				EngineHost.Seed(83);
 				game.Tap(Page(eMenuPages.eMP_Main).m_Buttons[2]);
@@ -166,6 +167,7 @@ namespace Tests
 				data = game.DataPath;
 				AudioSource music = GameObject.Find("MAN_AudioManager").audio;
 				Assert.Equal("MUS_Menu", music.clip.name);
+				game.Run("wait 61");
 				Assert.True(music.isPlaying);
 
 				StartLevel(game);
@@ -180,6 +182,8 @@ namespace Tests
 				SCR_Menu04_Page_PauseOptions options = TestGame.Find<SCR_Menu04_Page_PauseOptions>();
 				game.Tap(options.m_Buttons[1]);
 				Assert.True(PlayerPrefsX.GetBool("muted"));
+				Assert.Equal("SoundOnOff1", options.m_Buttons[1].guiTexture.texture.name);
+				Assert.True(options.m_Buttons[1].guiTexture.enabled);
 				game.Tap(options.m_Buttons[7]);
 				Assert.True(music.isPlaying);
 				Assert.Equal(0f, music.volume);

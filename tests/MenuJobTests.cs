@@ -137,6 +137,36 @@ namespace Tests
 		}
 
 		[Fact]
+		public void BoughtGrenadesAndAmmoAreKeptAfterARestart()
+		{
+			string data;
+			using (TestGame game = new TestGame())
+			{
+				data = game.DataPath;
+				PlayerPrefs.SetInt("GoldAmount", 32);
+				SCR_Menu04_Page_Store store = Open<SCR_Menu04_Page_Store>(game, 6, eMenuPages.eMP_Store);
+				// The frag pack of 6 on top of the 3 a level starts with, then 180 rounds.
+				game.Tap(store.m_Buttons[11]);
+				Assert.Equal("x3", store.m_WeaponCountTexts[0].text);
+				game.Tap(store.m_Buttons[1]);
+				game.Tap(store.m_Buttons[6]);
+				Assert.Equal("x9", store.m_WeaponCountTexts[0].text);
+				game.Tap(store.m_Buttons[12]);
+				game.Tap(store.m_Buttons[1]);
+				game.Tap(store.m_Buttons[6]);
+				Assert.Equal("0", store.m_GoldAmount.text);
+				EngineHost.Quit();
+			}
+			using (TestGame game = new TestGame(data))
+			{
+				game.Tap(Open<SCR_Menu04_Page_Store>(game, 6, eMenuPages.eMP_Store).m_Buttons[15]);
+				SCR_Menu04_Page_Inventory inventory = (SCR_Menu04_Page_Inventory)Page(eMenuPages.eMP_Inventory);
+				Assert.Equal("2680", inventory.m_AmmoCounts[0].text);
+				Assert.Equal("9", inventory.m_GrenadeCountDisplays[0].text);
+			}
+		}
+
+		[Fact]
 		public void OptionsAreSavedAndSoundIsMuted()
 		{
 			using (TestGame game = new TestGame())
@@ -152,6 +182,9 @@ namespace Tests
 
 				game.Tap(options.m_Buttons[2]);
 				Assert.Equal(-1, PlayerPrefs.GetInt("InverControl"));
+				// Both toggles keep showing their pictures (muted, inverted) once released.
+				Assert.Contains("picture MenuPage_Options/Button_Sound (x:", game.Screen());
+				Assert.Equal(new[] { "Sound1", "Invert0" }, options.m_Buttons.Skip(1).Take(2).Select(b => b.guiTexture.texture.name));
 
 				// The knob is dragged past the bar's right end: it stops there, the top sensitivity.
 				Rect bar = options.m_Buttons[6].m_ButtonRect;

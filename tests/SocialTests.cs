@@ -86,12 +86,13 @@ namespace Tests
 				Assert.StartsWith("mailto:", EngineHost.OpenedURLs.Last());
 				Assert.EndsWith(code, EngineHost.OpenedURLs.Last());
 
-				// reward C is a pack of frag grenades on top of the default 12
+				// reward C is a pack of frag grenades on top of the 3 a level starts with
 				game.Tap(gift.m_Buttons[6]);
 				game.Tap(gift.m_Buttons[0]);
-				Assert.Equal(12 + SCR_WeaponStats.GetWeaponInfo(eWeapons.eWS_Frag).AmountToSell, PlayerPrefs.GetInt("grenadecount" + eGrenadeTypes.eGT_Frag));
+				Assert.Equal(3 + SCR_WeaponStats.GetWeaponInfo(eWeapons.eWS_Frag).AmountToSell, PlayerPrefs.GetInt("grenadecount" + eGrenadeTypes.eGT_Frag));
 				Assert.False(gift.gameObject.active);
-				game.Tap(store.m_Buttons[0]);
+				// leaving through the Inventory button, which reloads the saved counts first
+				game.Tap(store.m_Buttons[15]);
 				Assert.Equal(0, PlayerPrefsX.GetIntArray("WeaponCounts")[(int)eWeapons.eW_Colt45]);
 			}
 
@@ -183,6 +184,8 @@ namespace Tests
 				game.Tap(Page(eMenuPages.eMP_Main).m_Buttons[1]);
 				SCR_Menu04_Page_Rewards rewards = (SCR_Menu04_Page_Rewards)Page(eMenuPages.eMP_Rewards);
 				SCR_Menu04_Button coupon = rewards.m_Buttons[5];
+				// the prompt's buttons are off until a coupon asks
+				Assert.DoesNotContain("Button_Prompt", game.Screen());
 				Texture second = rewards.m_Buttons[4].guiTexture.texture;
 				game.Tap(rewards.m_Buttons[7]);
 				Assert.Same(second, rewards.m_Buttons[3].guiTexture.texture);
