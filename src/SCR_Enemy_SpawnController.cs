@@ -164,7 +164,7 @@ public class SCR_Enemy_SpawnController : MonoBehaviour
 					// The wave bonus adds to the prefab's own damage.
 					enemy.m_DamageAmount += m_DamageIncrease;
 					// Relies on Unity naming an instance after its prefab with "(Clone)" added.
-					if(enemy.name == "EnemyJill(Clone)" && !m_CanJillRun)
+					if(enemy.name == "Enemy_Jill(Clone)" && !m_CanJillRun)
 					{
 						// set jills speed to the same as this enemy
 						enemy.CanRun(false);

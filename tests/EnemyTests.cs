@@ -68,6 +68,20 @@ namespace Tests
 		}
 
 		[Fact]
+		public void JillsOfTheWavesBeforeJillCanRunAtWaveWalk()
+		{
+			using (TestGame game = Playing(2))
+			{
+				Fire(game, 6);
+				// The rolls of this seed make the first wave's first enemy a Jill of those that run.
+				EngineHost.Seed(3);
+				game.Run("wait 28");
+				Assert.Equal("1", Waves().m_WaveCounter.text);
+				Assert.Equal(75 / 20f, GameObject.Find("Enemy_Jill(Clone)").GetComponent<SCR_Enemy_Base>().m_Pather.moveSpeed);
+			}
+		}
+
+		[Fact]
 		public void AnEnemyInReachHurtsThePlayerAndDiesForScoreMoneyAndKillcount()
 		{
 			using (TestGame game = Playing(1))
