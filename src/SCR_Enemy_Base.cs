@@ -555,7 +555,6 @@ public class SCR_Enemy_Base : MonoBehaviour
 	{
 		if (HS)
 		{
-			player.m_HeadshotCount++;
 			Debug.Log("HeadshotKill");
 		}
 

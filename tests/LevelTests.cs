@@ -178,5 +178,21 @@ namespace Tests
 				Assert.Equal("MainMenu", Application.loadedLevelName);
 			}
 		}
+
+		[Fact]
+		public void AHeadshotKillCountsOnceOnTheEndSplashAndInTheSavedStats()
+		{
+			using (TestGame game = Playing())
+			{
+				// A little above level, the first shot hits the head of the enemy ahead and kills it.
+				game.Run("touch " + At(Hud().m_RightStick, 0, 0.2f), "wait 0.1", "release", Tap(Hud().m_ReloadButton), "wait 1", Tap(Hud().m_ShootButton));
+				Assert.Equal(1, PlayerPrefs.GetInt("killcount"));
+				// The first wave's enemy kills the player.
+				game.Run("wait 40");
+				Assert.Equal("1", TestGame.Find<SCR_EndLevelSplash>().m_HSLable.text);
+				Assert.Equal(1, PlayerPrefs.GetInt("HScount"));
+				Assert.Equal(1, PlayerPrefs.GetInt("Level01HScount"));
+			}
+		}
 	}
 }
