@@ -34,8 +34,6 @@ public class SCR_Menu04_Confirm : MonoBehaviour
 	
 	public void Accept()
 	{
-		SCR_GameManager.Instance().GetPlayer().SaveStats();
-		
 		if (m_ClickedButtonName == "ToMainMenu")
 		{
 			SCR_GameManager.Instance().SaveStats();

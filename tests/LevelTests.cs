@@ -161,6 +161,19 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ToMenuSavesTheLevelsStatsOnce()
+		{
+			using (TestGame game = Playing("Invuln", 1))
+			{
+				game.Run("wait 10", Tap(Hud().m_PauseButton));
+				SCR_Menu04_Page_PauseMain page = TestGame.Find<SCR_Menu04_Page_PauseMain>();
+				game.Tap(page.m_Buttons[0]);
+				game.Tap(page.m_ConfirmButton.m_Yes);
+				Assert.InRange(PlayerPrefs.GetFloat("TotalGameTime"), 10, 11);
+			}
+		}
+
+		[Fact]
 		public void DeathShowsTheEndSplashSavesTheDeathAndMenuReturns()
 		{
 			using (TestGame game = Playing())
