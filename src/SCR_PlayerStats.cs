@@ -335,6 +335,7 @@ public class SCR_PlayerStats : MonoBehaviour
 		}
 
 		m_TotalScore += score;
+		if (score > 0) SCR_ChallengeManager.Instance().UpdateChallenges(eChallengeType.eCT_Score, new int[] {0, 0, score, 0});
 
         m_HUD.ShowScoreIndicator(score);
 
@@ -387,11 +388,13 @@ public class SCR_PlayerStats : MonoBehaviour
 	{
 		int[] fillArray = {(int)enemyType,0,1};		
 		SCR_ChallengeManager.Instance().UpdateChallenges(eChallengeType.eCT_Kill_Type, fillArray );
+		SCR_ChallengeManager.Instance().UpdateChallenges(eChallengeType.eCT_Kills, new int[] {0, 0, 1, 0});
 
 		//tracking headshot kills
 		if(HSKILL)
 		{
 			m_HeadshotCount++;
+			SCR_ChallengeManager.Instance().UpdateChallenges(eChallengeType.eCT_Headshots, new int[] {0, 0, 1, 0});
 
 			//total headshot count for achievements
 			int tempHSCount = m_HeadshotCount + PlayerPrefs.GetInt("HScount", 0);

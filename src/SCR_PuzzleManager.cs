@@ -66,6 +66,7 @@ public class SCR_PuzzleManager : MonoBehaviour {
 		if( m_KillWin && m_Player.GetKillCount() >= m_KillsNeeded )
 		{
 			m_CurrentWinFlags++;
+			SCR_ChallengeManager.Instance().UpdateChallenges(eChallengeType.eCT_Goals, new int[] {0, 0, 1, 0});
 			m_KillWin = false;
 			Debug.Log("kill win");
 			ShowFlagSplash("You got the requisite number of kills!");
@@ -73,6 +74,7 @@ public class SCR_PuzzleManager : MonoBehaviour {
 		if( m_TimeWin && Time.timeSinceLevelLoad >= m_TimeNeeded )
 		{
 			m_CurrentWinFlags++;
+			SCR_ChallengeManager.Instance().UpdateChallenges(eChallengeType.eCT_Goals, new int[] {0, 0, 1, 0});
 			m_TimeWin = false;
 			Debug.Log("time win");
 			ShowFlagSplash("You survived for the requisite amount of time!");
@@ -81,6 +83,7 @@ public class SCR_PuzzleManager : MonoBehaviour {
 		if( m_WaveWin && m_SpawnController.m_WaveNumber >= m_WavesNeeded )
 		{
 			m_CurrentWinFlags++;
+			SCR_ChallengeManager.Instance().UpdateChallenges(eChallengeType.eCT_Goals, new int[] {0, 0, 1, 0});
 			m_WaveWin = false;
 			Debug.Log("wave win");
 			ShowFlagSplash("You survived the requisite number of waves");
@@ -89,6 +92,7 @@ public class SCR_PuzzleManager : MonoBehaviour {
 		if( m_PuzzleWin && m_PuzzleNeeded && m_PuzzleNeeded.m_PuzzleSolved )
 		{
 			m_CurrentWinFlags++;
+			SCR_ChallengeManager.Instance().UpdateChallenges(eChallengeType.eCT_Goals, new int[] {0, 0, 1, 0});
 			m_PuzzleWin = false;
 			Debug.Log( "puzzle win" );
 			ShowFlagSplash("Solved the puzzle!");

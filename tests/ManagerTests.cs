@@ -18,10 +18,10 @@ namespace Tests
 			return TestGame.Find<SCR_Menu04_Controller>().m_Pages[(int)page];
 		}
 
-		/// Level 1 started as the menu starts it, then Play once the ads are on the billboards.
-		static void StartLevel(TestGame game)
+		/// Level 1 (or another) started as the menu starts it, then Play once the ads are on the billboards.
+		static void StartLevel(TestGame game, int level = 1)
 		{
-			PlayerPrefs.SetInt("currentlevel", 1);
+			PlayerPrefs.SetInt("currentlevel", level);
 			Application.LoadLevel("LoadingScene");
 			EngineHost.Frames(3);
 			game.Run("wait 0.2", Tap(TestGame.Find<SCR_LevelStartPause>().m_PlayButton));
@@ -141,6 +141,32 @@ namespace Tests
 				SCR_Menu04_Page_Challenges page = (SCR_Menu04_Page_Challenges)Page(eMenuPages.eMP_Challanges);
 				Assert.True(SCR_ChallengeManager.Instance().m_DailyChallenges[2].m_ChallengeCompleted);
 				Assert.Equal(page.m_DailyProgressBar[2].pixelInset.width, page.m_DailyProgressBar_Bar[2].pixelInset.width, 1);
+			}
+		}
+
+		[Fact]
+		public void KillsHeadshotsPointsAndGoalsMoveTheirChallenges()
+		{
+			using (TestGame game = new TestGame())
+			{
+				int today = DateTime.Now.DayOfYear;
+				PlayerPrefs.SetInt("ChallengeDay", today == 1 ? 2 : today - 1);
+				// The draws of this seed make the daily challenges these four kinds.
+				EngineHost.Seed(67);
+				game.Tap(Page(eMenuPages.eMP_Main).m_Buttons[2]);
+				SCR_Menu04_Page_Challenges page = (SCR_Menu04_Page_Challenges)Page(eMenuPages.eMP_Challanges);
+				Assert.Equal(new[] { "Kill 34 Zombies", "Collect 4435 points", "Accomplish 1 goals", "Kill with 5 Headshots" }, page.m_Daily.Take(4).Select(t => t.text));
+
+				PlayerPrefsX.SetBool("Invuln", true);
+				StartLevel(game, 9);
+				// A little above level, the first shot hits the head of the enemy ahead and kills it;
+				// 90 seconds meet level 9's time goal.
+				SCR_HUD hud = TestGame.Find<SCR_HUD>();
+				Rect stick = hud.m_RightStick.guiTexture.pixelInset;
+				game.Run(FormattableString.Invariant($"touch {stick.center.x} {stick.center.y + 0.1f * stick.height}"), "wait 0.1", "release");
+				game.Run(Tap(hud.m_ReloadButton), "wait 1", Tap(hud.m_ShootButton), "wait 90");
+				Assert.Equal(1, PlayerPrefs.GetInt("killcount"));
+				Assert.Equal(new[] { 1, 100, 1, 1 }, Enumerable.Range(0, 4).Select(i => PlayerPrefsX.GetIntArray("dailychallenges" + i)[3]));
 			}
 		}
 
