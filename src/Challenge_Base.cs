@@ -44,8 +44,7 @@ public class Challenge_Base
 			Debug.Log("WAVE CHALLENGE UPDATED");
 			m_ChallengeInfo[2] += info[2];
 			Debug.Log("Challange: " + "Wave " + m_ChallengeInfo[2] + "/" + m_ChallengeInfo[0]);
-			// The other types complete only past the target: target 5 needs progress 6.
-			if(m_ChallengeInfo[2] > m_ChallengeInfo[0])
+			if(m_ChallengeInfo[2] >= m_ChallengeInfo[0])
 			{
 				m_ChallengeCompleted = true;
 				Debug.Log("ChallengeCompleted! " + "Survive" + m_ChallengeInfo[0] + " waves");
@@ -56,7 +55,7 @@ public class Challenge_Base
 			Debug.Log("killcount challenge ");
 			m_ChallengeInfo[2] += info[2];
 			Debug.Log(info[2] + "/" + m_ChallengeInfo[0]);
-			if(m_ChallengeInfo[2] > m_ChallengeInfo[0])
+			if(m_ChallengeInfo[2] >= m_ChallengeInfo[0])
 			{
 				m_ChallengeCompleted = true;
 				Debug.Log("ChallengeCompleted! " + "Survive" + m_ChallengeInfo[0] + " kills");
@@ -67,7 +66,7 @@ public class Challenge_Base
 			Debug.Log("goalcount challenge ");
 			m_ChallengeInfo[2] += info[2];
 			Debug.Log(info[2] + "/" + m_ChallengeInfo[0]);
-			if(m_ChallengeInfo[2] > m_ChallengeInfo[0])
+			if(m_ChallengeInfo[2] >= m_ChallengeInfo[0])
 			{
 				m_ChallengeCompleted = true;
 				Debug.Log("ChallengeCompleted! " + m_ChallengeInfo[0] + " goals");
@@ -78,7 +77,7 @@ public class Challenge_Base
 			Debug.Log("headshot challenge ");
 			m_ChallengeInfo[2] += info[2];
 			Debug.Log(info[2] + "/" + m_ChallengeInfo[0]);
-			if(m_ChallengeInfo[2] > m_ChallengeInfo[0])
+			if(m_ChallengeInfo[2] >= m_ChallengeInfo[0])
 			{
 				m_ChallengeCompleted = true;
 				Debug.Log("ChallengeCompleted! " + m_ChallengeInfo[0] + " headshots");
@@ -89,7 +88,7 @@ public class Challenge_Base
 			Debug.Log("score challenge ");
 			m_ChallengeInfo[2] += info[2];
 			Debug.Log(info[2] + "/" + m_ChallengeInfo[0]);
-			if(m_ChallengeInfo[2] > m_ChallengeInfo[0])
+			if(m_ChallengeInfo[2] >= m_ChallengeInfo[0])
 			{
 				m_ChallengeCompleted = true;
 				Debug.Log("ChallengeCompleted! " + m_ChallengeInfo[0] + " score");

@@ -373,7 +373,9 @@ namespace Tests
 				Assert.Equal(0f, Time.timeScale);
 				Assert.Contains("GoalName: \"Find the radios\"", game.Screen());
 				Assert.True(SCR_GameInfo.LoadLevelStatuses()[3]);
-				Assert.Equal(250 + 500, Player().GetTotalScore());
+				// Besides the puzzle's 250 and the prize's 500: the goals complete the day's two challenges
+				// of two goals (1000 each), whose points complete the one of 2731 points.
+				Assert.Equal(250 + 500 + 2 * 1000 + 2731, Player().GetTotalScore());
 				Assert.Equal(ammo + 100, Ammo());
 				Assert.Equal(24, PlayerPrefs.GetInt("grenadecounteGT_Frag"));
 

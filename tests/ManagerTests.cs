@@ -145,7 +145,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void KillsHeadshotsPointsAndGoalsMoveTheirChallenges()
+		public void KillsHeadshotsPointsAndGoalsMoveTheirChallengesWhichCompleteOnReachingTheTarget()
 		{
 			using (TestGame game = new TestGame())
 			{
@@ -166,7 +166,9 @@ namespace Tests
 				game.Run(FormattableString.Invariant($"touch {stick.center.x} {stick.center.y + 0.1f * stick.height}"), "wait 0.1", "release");
 				game.Run(Tap(hud.m_ReloadButton), "wait 1", Tap(hud.m_ShootButton), "wait 90");
 				Assert.Equal(1, PlayerPrefs.GetInt("killcount"));
-				Assert.Equal(new[] { 1, 100, 1, 1 }, Enumerable.Range(0, 4).Select(i => PlayerPrefsX.GetIntArray("dailychallenges" + i)[3]));
+				// The goal reaches its target of one: it completes and pays 500 points, which count too.
+				Assert.Equal(new[] { 1, 100 + 500, 1, 1 }, Enumerable.Range(0, 4).Select(i => PlayerPrefsX.GetIntArray("dailychallenges" + i)[3]));
+				Assert.Equal(1, PlayerPrefsX.GetIntArray("dailychallenges2")[5]);
 			}
 		}
 
