@@ -65,7 +65,7 @@ public class SCR_Puzzle_Numpad : SCR_Puzzle_Base
 		CanInput = true;
 		win = false;
 
-		// TryAgain only ends the puzzle once this drops below 0, so from 3 the player gets four
+		// TryAgain only closes the puzzle once this drops below 0, so from 3 the player gets four
 		// checks in all.
 		m_AttemptsLeft = 3;
 	}
@@ -205,7 +205,7 @@ public class SCR_Puzzle_Numpad : SCR_Puzzle_Base
 				m_AttemptsLeft--;
 				if( m_AttemptsLeft < 0 )
 				{
-					EndPuzzle();
+					ClosePuzzle();
 				}
 			}
 			

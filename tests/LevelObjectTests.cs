@@ -327,6 +327,23 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TheNumpadClosesAfterItsLastWrongTryAndPaysNothing()
+		{
+			using (TestGame game = Playing(4))
+			{
+				game.Run("send MAN_GameManager ActivatePuzzle PUZZLE_Numpad");
+				SCR_Puzzle_Numpad numpad = TestGame.Find<SCR_Puzzle_Numpad>();
+				// 1, 1, 1 is wrong in every slot; TryAgain spans the digit rows. Four checks in all.
+				for (int i = 0; i < 4; i++)
+					game.Run("click 412 384", "click 412 384", "click 412 384", "click 512 384");
+				Assert.DoesNotContain("TryAgain", game.Screen());
+				Assert.Equal(1f, Time.timeScale);
+				Assert.False(numpad.m_PuzzleSolved);
+				Assert.Equal(0, Player().GetTotalScore());
+			}
+		}
+
+		[Fact]
 		public void TheCombinationLockThroughActivatePuzzleOpensOnItsThreeNumbers()
 		{
 			using (TestGame game = Playing(6))
