@@ -35,6 +35,14 @@ public class SCR_TapButton : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// A button switched off on the frame its press was read keeps no press for its next showing.
+	/// </summary>
+	void OnDisable()
+	{
+		m_FingerDown = false;
+	}
+
 	public bool IsFingerDown()
 	{
 		return m_FingerDown;

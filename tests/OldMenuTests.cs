@@ -70,6 +70,29 @@ namespace Tests
 		}
 
 		[Fact]
+		public void NavigatorSubmenusOpenAgainAfterTheyAreClosed()
+		{
+			using (TestGame game = new TestGame())
+			{
+				game.Run("load OldMainMenu");
+				Tap3D(game, "Button_NewGame");
+				SCR_NewGameConfirm confirm = TestGame.Find<SCR_NewGameConfirm>();
+				Tap(game, confirm.m_CancelButton);
+				Assert.False(confirm.gameObject.active);
+				Tap3D(game, "Button_NewGame");
+				Assert.True(confirm.gameObject.active);
+				Tap(game, confirm.m_CancelButton);
+
+				Tap3D(game, "Button_Level01");
+				SCR_MenuLevelInfo info = TestGame.Find<SCR_MenuLevelInfo>();
+				Tap(game, info.m_BackButton);
+				Tap3D(game, "Button_Level02");
+				Assert.True(info.gameObject.active);
+				Assert.Equal("LEVEL 2", GameObject.Find("LevelName").guiText.text);
+			}
+		}
+
+		[Fact]
 		public void CreditsSceneReturnsToMainMenuAfterItsTime()
 		{
 			using (TestGame game = new TestGame())
