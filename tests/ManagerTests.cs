@@ -223,6 +223,21 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void LevelMusicThatHasEndedStartsAgainOnResume()
+		{
+			using (TestGame game = new TestGame())
+			{
+				PlayerPrefsX.SetBool("Invuln", true);
+				StartLevel(game);
+				AudioSource music = GameObject.Find("MAN_AudioManager").audio;
+				// The level's music lasts 60 seconds.
+				game.Run("wait 61", Tap(TestGame.Find<SCR_HUD>().m_PauseButton));
+				game.Tap(TestGame.Find<SCR_Menu04_Page_PauseMain>().m_Buttons[5]);
+				Assert.True(music.isPlaying);
+			}
+		}
+
 		static int FreePort()
 		{
 			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);

@@ -324,7 +324,7 @@ namespace UnityEngine
 
 		public void Pause()
 		{
-			if (m_Playing && m_PausedAt < 0f)
+			if (isPlaying)
 				m_PausedAt = Time.realtimeSinceStartup;
 		}
 
