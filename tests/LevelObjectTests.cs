@@ -327,6 +327,23 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TheNumpadClosesAfterItsLastWrongTryAndPaysNothing()
+		{
+			using (TestGame game = Playing(4))
+			{
+				game.Run("send MAN_GameManager ActivatePuzzle PUZZLE_Numpad");
+				SCR_Puzzle_Numpad numpad = TestGame.Find<SCR_Puzzle_Numpad>();
+				// 1, 1, 1 is wrong in every slot; TryAgain spans the digit rows. Four checks in all.
+				for (int i = 0; i < 4; i++)
+					game.Run("click 412 384", "click 412 384", "click 412 384", "click 512 384");
+				Assert.DoesNotContain("TryAgain", game.Screen());
+				Assert.Equal(1f, Time.timeScale);
+				Assert.False(numpad.m_PuzzleSolved);
+				Assert.Equal(0, Player().GetTotalScore());
+			}
+		}
+
+		[Fact]
 		public void TheCombinationLockThroughActivatePuzzleOpensOnItsThreeNumbers()
 		{
 			using (TestGame game = Playing(6))
@@ -373,7 +390,9 @@ namespace Tests
 				Assert.Equal(0f, Time.timeScale);
 				Assert.Contains("GoalName: \"Find the radios\"", game.Screen());
 				Assert.True(SCR_GameInfo.LoadLevelStatuses()[3]);
-				Assert.Equal(250 + 500, Player().GetTotalScore());
+				// Besides the puzzle's 250 and the prize's 500: the goals complete the day's two challenges
+				// of two goals (1000 each), whose points complete the one of 2731 points.
+				Assert.Equal(250 + 500 + 2 * 1000 + 2731, Player().GetTotalScore());
 				Assert.Equal(ammo + 100, Ammo());
 				Assert.Equal(3 + 12, PlayerPrefs.GetInt("grenadecounteGT_Frag"));
 

@@ -161,6 +161,19 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ToMenuSavesTheLevelsStatsOnce()
+		{
+			using (TestGame game = Playing("Invuln", 1))
+			{
+				game.Run("wait 10", Tap(Hud().m_PauseButton));
+				SCR_Menu04_Page_PauseMain page = TestGame.Find<SCR_Menu04_Page_PauseMain>();
+				game.Tap(page.m_Buttons[0]);
+				game.Tap(page.m_ConfirmButton.m_Yes);
+				Assert.InRange(PlayerPrefs.GetFloat("TotalGameTime"), 10, 11);
+			}
+		}
+
+		[Fact]
 		public void DeathShowsTheEndSplashSavesTheDeathAndMenuReturns()
 		{
 			using (TestGame game = Playing())
@@ -176,6 +189,22 @@ namespace Tests
 				game.Tap(splash.m_Buttons[1]);
 				game.Run("frames 2");
 				Assert.Equal("MainMenu", Application.loadedLevelName);
+			}
+		}
+
+		[Fact]
+		public void AHeadshotKillCountsOnceOnTheEndSplashAndInTheSavedStats()
+		{
+			using (TestGame game = Playing())
+			{
+				// A little above level, the first shot hits the head of the enemy ahead and kills it.
+				game.Run("touch " + At(Hud().m_RightStick, 0, 0.2f), "wait 0.1", "release", Tap(Hud().m_ReloadButton), "wait 1", Tap(Hud().m_ShootButton));
+				Assert.Equal(1, PlayerPrefs.GetInt("killcount"));
+				// The first wave's enemy kills the player.
+				game.Run("wait 40");
+				Assert.Equal("1", TestGame.Find<SCR_EndLevelSplash>().m_HSLable.text);
+				Assert.Equal(1, PlayerPrefs.GetInt("HScount"));
+				Assert.Equal(1, PlayerPrefs.GetInt("Level01HScount"));
 			}
 		}
 	}
