@@ -79,6 +79,15 @@ public class SCR_ChallengePopup : MonoBehaviour
 		{
 			m_ChallengeText.text = "Survive " + Challenge.GetInfo()[0].ToString() + " Waves";
 		}
+		// The other kinds keep their target in [0], worded as the challenges page words them.
+		else if (Challenge.m_ChallengeType == eChallengeType.eCT_Kills)
+			m_ChallengeText.text = "Kill " + info[0] + " Zombies";
+		else if (Challenge.m_ChallengeType == eChallengeType.eCT_Goals)
+			m_ChallengeText.text = "Accomplish " + info[0] + " goals";
+		else if (Challenge.m_ChallengeType == eChallengeType.eCT_Headshots)
+			m_ChallengeText.text = "Kill with " + info[0] + " Headshots";
+		else if (Challenge.m_ChallengeType == eChallengeType.eCT_Score)
+			m_ChallengeText.text = "Collect " + info[0] + " points";
 		m_ChallengeText.text += "\ncompleted";
 
 		SCR_HUD hud = SCR_GameManager.Instance().GetPlayer().GetHud();

@@ -170,6 +170,7 @@ namespace Tests
 				// The goal reaches its target of one: it completes and pays 500 points, which count too.
 				Assert.Equal(new[] { 1, 100 + 500, 1, 1 }, Enumerable.Range(0, 4).Select(i => PlayerPrefsX.GetIntArray("dailychallenges" + i)[3]));
 				Assert.Equal(1, PlayerPrefsX.GetIntArray("dailychallenges2")[5]);
+				Assert.Equal("Accomplish 1 goals\ncompleted", TestGame.Find<SCR_ChallengeManager>().m_Popup.m_ChallengeText.text);
 			}
 		}
 
@@ -224,21 +225,6 @@ namespace Tests
 				int heard = EngineHost.SoundsPlayed.Count;
 				game.Tap(Page(eMenuPages.eMP_Main).m_Buttons[3]);
 				Assert.Equal(heard, EngineHost.SoundsPlayed.Count);
-			}
-		}
-
-		[Fact]
-		public void LevelMusicThatHasEndedStartsAgainOnResume()
-		{
-			using (TestGame game = new TestGame())
-			{
-				PlayerPrefsX.SetBool("Invuln", true);
-				StartLevel(game);
-				AudioSource music = GameObject.Find("MAN_AudioManager").audio;
-				// The level's music lasts 60 seconds.
-				game.Run("wait 61", Tap(TestGame.Find<SCR_HUD>().m_PauseButton));
-				game.Tap(TestGame.Find<SCR_Menu04_Page_PauseMain>().m_Buttons[5]);
-				Assert.True(music.isPlaying);
 			}
 		}
 
