@@ -89,8 +89,9 @@ public class SCR_LevelDescriptions : MonoBehaviour
 	
 	public string GetDescription(int levelNumber)
 	{
-		// Out-of-range numbers on either side fall back to entry 0, as in GetPicture.
-		if(levelNumber < 0 || levelNumber >= m_descriptions.Length) return m_descriptions[0];
+		// Numbers past the end fall back to entry 0. Callers must pass 0 or more, since a negative
+		// index throws.
+		if(levelNumber >= m_descriptions.Length) return m_descriptions[0];
 		return m_descriptions[levelNumber];
 	}
 	public Texture GetPicture(int levelNumber)
