@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine: legacy animation and audio. Clips are blank placeholders with a name and
 // a length; states advance by scaled time and send their events; no sound is made.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -12,9 +11,6 @@ namespace UnityEngine
 	{
 		public float time;
 		public string functionName;
-		public string stringParameter;
-		public float floatParameter;
-		public int intParameter;
 	}
 
 	public class AnimationClip : Object
@@ -38,12 +34,9 @@ namespace UnityEngine
 		public AnimationClip clip;
 		public float time;
 		public float speed = 1f;
-		public float weight = 1f;
-		public bool enabled;
 		public WrapMode wrapMode;
 
 		public float length { get { return clip.length; } }
-		public float normalizedTime { get { return length > 0 ? time / length : 0; } set { time = value * length; } }
 
 		internal WrapMode Effective
 		{
@@ -58,11 +51,9 @@ namespace UnityEngine
 		}
 	}
 
-	public class Animation : Behaviour, IEnumerable
+	public class Animation : Behaviour
 	{
 		public WrapMode wrapMode;
-		public AnimationClip clip;
-		public bool playAutomatically = true;
 		internal List<AnimationState> m_States = new List<AnimationState>();
 
 		public void AddClip(AnimationClip clip, string newName)
@@ -76,8 +67,6 @@ namespace UnityEngine
 				m_States.Add(s);
 			}
 			s.clip = clip;
-			if (this.clip == null)
-				this.clip = clip;
 		}
 
 		AnimationState Find(string name)
@@ -96,28 +85,10 @@ namespace UnityEngine
 			return s != null ? s.clip : null;
 		}
 
-		public int GetClipCount() { return m_States.Count; }
-
-		public bool isPlaying
-		{
-			get
-			{
-				foreach (AnimationState s in m_States)
-					if (s.m_Playing)
-						return true;
-				return false;
-			}
-		}
-
 		public bool IsPlaying(string name)
 		{
 			AnimationState s = Find(name);
 			return s != null && s.m_Playing;
-		}
-
-		public bool Play()
-		{
-			return clip != null && Play(clip.name);
 		}
 
 		public bool Play(string animation)
@@ -131,7 +102,6 @@ namespace UnityEngine
 			if (!s.m_Playing)
 				s.time = 0f;
 			s.m_Playing = true;
-			s.enabled = true;
 			s.m_FadeOut = 0f;
 			return true;
 		}
@@ -157,33 +127,17 @@ namespace UnityEngine
 			if (!s.m_Playing)
 				s.time = 0f;
 			s.m_Playing = true;
-			s.enabled = true;
 			s.m_FadeOut = 0f;
 		}
-
-		public void Blend(string animation) { Play(animation); }
 
 		public void Stop()
 		{
 			foreach (AnimationState s in m_States)
 			{
 				s.m_Playing = false;
-				s.enabled = false;
 				s.time = 0f;
 			}
 		}
-
-		public void Stop(string name)
-		{
-			AnimationState s = Find(name);
-			if (s != null)
-			{
-				s.m_Playing = false;
-				s.time = 0f;
-			}
-		}
-
-		public IEnumerator GetEnumerator() { return m_States.ToArray().GetEnumerator(); }
 
 		/// Advances the playing states of every active animation; events passed on the way are sent.
 		internal static void AdvanceAll(float dt)
@@ -266,12 +220,7 @@ namespace UnityEngine
 	public class AudioClip : Object
 	{
 		public float length = 1f;
-		public int frequency = 44100;
-		public int channels = 1;
-		public int samples { get { return (int)(length * frequency); } }
 	}
-
-	public enum AudioRolloffMode { Logarithmic, Linear, Custom }
 
 	/// Plays for the clip's length (in unscaled time) from Play; nothing is heard.
 	public class AudioSource : Behaviour
@@ -282,10 +231,6 @@ namespace UnityEngine
 		public float volume = 1f;
 		public int priority = 128;
 		public bool mute;
-		public bool playOnAwake = true;
-		public float minDistance = 1f;
-		public float maxDistance = 500f;
-		public AudioRolloffMode rolloffMode;
 		internal bool m_Playing;
 		internal float m_StartedAt;
 		internal float m_PausedAt = -1f;
@@ -302,8 +247,6 @@ namespace UnityEngine
 				return Time.realtimeSinceStartup - m_StartedAt < clip.length / Math.Max(0.01f, Math.Abs(pitch));
 			}
 		}
-
-		public float time { get { return isPlaying ? Time.realtimeSinceStartup - m_StartedAt : 0f; } set { m_StartedAt = Time.realtimeSinceStartup - value; } }
 
 		public void Play()
 		{
@@ -329,7 +272,6 @@ namespace UnityEngine
 		}
 
 		public void PlayOneShot(AudioClip clip) { Heard(clip); }
-		public void PlayOneShot(AudioClip clip, float volumeScale) { Heard(clip); }
 
 		void Heard(AudioClip c)
 		{
