@@ -30,8 +30,6 @@ namespace UnityEngine
 		public static RuntimePlatform platform { get { return s_Platform; } }
 		public static int loadedLevel { get { return s_LoadedLevel; } }
 		public static string loadedLevelName { get { return s_LoadedLevelName; } }
-		public static int levelCount { get { return EngineHost.s_SceneNames.Count; } }
-		public static bool isEditor { get { return false; } }
 
 		/// The folder named by PERSISTENT_DATA_PATH, else ./data; created if missing.
 		public static string persistentDataPath
@@ -46,8 +44,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static string dataPath { get { return persistentDataPath; } }
-
 		public static void LoadLevel(int index) { World.LoadLevel(index); }
 		public static void LoadLevel(string name) { World.LoadLevel(name); }
 
@@ -56,15 +52,12 @@ namespace UnityEngine
 			EngineHost.s_OpenedURLs.Add(url);
 			Console.WriteLine("[OpenURL] " + url);
 		}
-
-		public static void Quit() { EngineHost.Quit(); }
 	}
 
 	public struct Resolution
 	{
 		public int width;
 		public int height;
-		public int refreshRate;
 	}
 
 	public static class Screen
@@ -74,8 +67,6 @@ namespace UnityEngine
 
 		public static int width { get { return s_Width; } }
 		public static int height { get { return s_Height; } }
-		public static float dpi { get { return 132f; } }
-		public static bool sleepTimeout;
 
 		public static Resolution currentResolution
 		{
@@ -84,7 +75,6 @@ namespace UnityEngine
 				Resolution r;
 				r.width = s_Width;
 				r.height = s_Height;
-				r.refreshRate = 60;
 				return r;
 			}
 		}
@@ -99,7 +89,6 @@ namespace UnityEngine
 		static float s_Time;
 		static float s_LevelStart;
 		static float s_Realtime;
-		static int s_FrameCount;
 
 		internal static void Reset()
 		{
@@ -108,7 +97,6 @@ namespace UnityEngine
 			s_Time = 0f;
 			s_LevelStart = 0f;
 			s_Realtime = 0f;
-			s_FrameCount = 0;
 		}
 
 		internal static void Advance()
@@ -116,18 +104,15 @@ namespace UnityEngine
 			s_DeltaTime = c_Frame * s_TimeScale;
 			s_Time += s_DeltaTime;
 			s_Realtime += c_Frame;
-			s_FrameCount++;
 		}
 
 		internal static void LevelLoaded() { s_LevelStart = s_Time; }
 
 		public static float deltaTime { get { return s_DeltaTime; } }
-		public static float smoothDeltaTime { get { return s_DeltaTime; } }
 		public static float fixedDeltaTime { get { return 0.02f; } set { } }
 		public static float time { get { return s_Time; } }
 		public static float timeSinceLevelLoad { get { return s_Time - s_LevelStart; } }
 		public static float realtimeSinceStartup { get { return s_Realtime; } }
-		public static int frameCount { get { return s_FrameCount; } }
 		public static float timeScale { get { return s_TimeScale; } set { s_TimeScale = Mathf.Clamp(value, 0f, 100f); } }
 	}
 
@@ -207,8 +192,6 @@ namespace UnityEngine
 		}
 
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { Values.Remove(key); }
-		public static void DeleteAll() { Values.Clear(); }
 
 		public static void SetInt(string key, int value) { Values[key] = value; }
 		public static void SetFloat(string key, float value) { Values[key] = value; }
@@ -221,7 +204,6 @@ namespace UnityEngine
 			return Values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue;
 		}
 
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
 		public static float GetFloat(string key, float defaultValue)
 		{
 			object v;
@@ -244,34 +226,22 @@ namespace UnityEngine
 			Object o;
 			return EngineHost.s_Prefabs.TryGetValue(path, out o) ? o : null;
 		}
-
-		public static Object Load(string path, Type systemTypeInstance)
-		{
-			Object o = Load(path);
-			return o != null && systemTypeInstance.IsInstanceOfType(o) ? o : null;
-		}
 	}
 
 	public static class Debug
 	{
 		public static void Log(object message) { EngineHost.AddLog("Log", message); }
-		public static void Log(object message, Object context) { Log(message); }
-		public static void LogWarning(object message) { EngineHost.AddLog("Warning", message); }
-		public static void LogError(object message) { EngineHost.AddLog("Error", message); }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
 	}
 
-	/// The engine's social API: progress reports and the achievements screen are recorded for the host.
+	/// The engine's social API: a progress report succeeds at once; the achievements screen shows nothing.
 	public static class Social
 	{
 		public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
 		{
-			EngineHost.s_ReportedProgress[achievementID] = progress;
 			if (callback != null)
 				callback(true);
 		}
 
-		public static void ShowAchievementsUI() { EngineHost.s_AchievementsShown++; }
+		public static void ShowAchievementsUI() { }
 	}
 }

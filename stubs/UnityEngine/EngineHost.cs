@@ -14,8 +14,6 @@ namespace UnityEngine
 		internal static iPhoneNetworkReachability s_Reachability = iPhoneNetworkReachability.NotReachable;
 		internal static string s_DeviceId = "0123456789abcdef";
 		internal static List<string> s_OpenedURLs = new List<string>();
-		internal static Dictionary<string, double> s_ReportedProgress = new Dictionary<string, double>();
-		internal static int s_AchievementsShown;
 
 		/// Debug.Log lines; printed as they come when Verbose is set.
 		public static readonly List<string> Log = new List<string>();
@@ -25,8 +23,6 @@ namespace UnityEngine
 		public static bool QuitRequested;
 
 		public static IList<string> OpenedURLs { get { return s_OpenedURLs; } }
-		public static IDictionary<string, double> ReportedProgress { get { return s_ReportedProgress; } }
-		public static int AchievementsShown { get { return s_AchievementsShown; } }
 		public static IList<string> SoundsPlayed { get { return AudioSource.s_Played; } }
 
 		/// A clean world: no objects, scenes or prefabs; time, input, GUI and preferences start over.
@@ -42,8 +38,6 @@ namespace UnityEngine
 			s_SceneBuilders.Clear();
 			s_Prefabs.Clear();
 			s_OpenedURLs.Clear();
-			s_ReportedProgress.Clear();
-			s_AchievementsShown = 0;
 			AudioSource.s_Played.Clear();
 			AudioListener.volume = 1f;
 			AudioListener.pause = false;
@@ -60,10 +54,7 @@ namespace UnityEngine
 		}
 
 		public static void Seed(int seed) { Random.s_Random = new System.Random(seed); }
-		public static void SetScreen(int width, int height) { Screen.s_Width = width; Screen.s_Height = height; }
-		public static void SetPlatform(RuntimePlatform platform) { Application.s_Platform = platform; }
 		public static void SetReachability(iPhoneNetworkReachability reachability) { s_Reachability = reachability; }
-		public static void SetDeviceId(string id) { s_DeviceId = id; }
 
 		// ---------------------------------------------------------------- scenes and prefabs
 
@@ -187,14 +178,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static bool Touching(int finger = 0)
-		{
-			foreach (Touch t in Input.s_Touches)
-				if (t.m_FingerId == finger)
-					return true;
-			return false;
-		}
-
 		public static void MouseDown(float x, float y)
 		{
 			Input.s_MousePosition = new Vector3(x, y, 0);
@@ -217,12 +200,9 @@ namespace UnityEngine
 		public static void KeyUp(KeyCode key)
 		{
 			Input.s_Held.Remove(key);
-			Input.s_Up.Add(key);
 		}
 
 		public static KeyCode KeyFromName(string name) { return Input.KeyFromName(name); }
-
-		public static void SetAxis(string axisName, float value) { Input.s_Axes[axisName] = value; }
 
 		/// Text typed during the next frame; the GUI text field with focus takes it.
 		public static void Type(string text) { Input.s_InputString = text; }

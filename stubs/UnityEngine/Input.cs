@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: input is state that the host sets (touches, mouse, keys, axes).
+// Stand-in for the Unity engine: input is state that the host sets (touches, mouse, keys); axes stay at 0.
 using System;
 using System.Collections.Generic;
 
@@ -25,8 +25,6 @@ namespace UnityEngine
 		public int fingerId { get { return m_FingerId; } }
 		public Vector2 position { get { return m_Position; } }
 		public Vector2 deltaPosition { get { return m_DeltaPosition; } }
-		public float deltaTime { get { return Time.deltaTime; } }
-		public int tapCount { get { return 1; } }
 		public TouchPhase phase { get { return m_Phase; } }
 	}
 
@@ -35,8 +33,6 @@ namespace UnityEngine
 		internal static List<Touch> s_Touches = new List<Touch>();
 		internal static HashSet<KeyCode> s_Held = new HashSet<KeyCode>();
 		internal static HashSet<KeyCode> s_Down = new HashSet<KeyCode>();
-		internal static HashSet<KeyCode> s_Up = new HashSet<KeyCode>();
-		internal static Dictionary<string, float> s_Axes = new Dictionary<string, float>();
 		internal static Vector3 s_MousePosition;
 		internal static bool[] s_MouseHeld = new bool[3];
 		internal static bool[] s_MouseDown = new bool[3];
@@ -48,8 +44,6 @@ namespace UnityEngine
 			s_Touches.Clear();
 			s_Held.Clear();
 			s_Down.Clear();
-			s_Up.Clear();
-			s_Axes.Clear();
 			s_MousePosition = Vector3.zero;
 			s_MouseHeld = new bool[3];
 			s_MouseDown = new bool[3];
@@ -60,28 +54,16 @@ namespace UnityEngine
 		public static int touchCount { get { return s_Touches.Count; } }
 		public static Touch[] touches { get { return s_Touches.ToArray(); } }
 		public static Touch GetTouch(int index) { return s_Touches[index]; }
-		public static bool multiTouchEnabled = true;
 
 		public static Vector3 mousePosition { get { return s_MousePosition; } }
 		public static bool GetMouseButton(int button) { return s_MouseHeld[button]; }
 		public static bool GetMouseButtonDown(int button) { return s_MouseDown[button]; }
-		public static bool GetMouseButtonUp(int button) { return s_MouseUp[button]; }
 
 		public static bool GetKey(KeyCode key) { return s_Held.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return s_Down.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return s_Up.Contains(key); }
-		public static bool GetKey(string name) { return GetKey(KeyFromName(name)); }
 		public static bool GetKeyDown(string name) { return GetKeyDown(KeyFromName(name)); }
-		public static bool GetKeyUp(string name) { return GetKeyUp(KeyFromName(name)); }
-		public static string inputString { get { return s_InputString; } }
 
-		public static float GetAxis(string axisName)
-		{
-			float v;
-			return s_Axes.TryGetValue(axisName, out v) ? v : 0f;
-		}
-
-		public static bool anyKeyDown { get { return s_Down.Count > 0 || s_MouseDown[0]; } }
+		public static float GetAxis(string axisName) { return 0f; }
 
 		/// The engine's key names: "a".."z", "0".."9", "space", "return", "escape", "left", "right"...
 		public static KeyCode KeyFromName(string name)
@@ -113,7 +95,6 @@ namespace UnityEngine
 		internal static void EndFrame()
 		{
 			s_Down.Clear();
-			s_Up.Clear();
 			for (int i = 0; i < 3; i++)
 			{
 				s_MouseDown[i] = false;
