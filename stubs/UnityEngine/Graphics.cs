@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine: textures, materials, renderers, cameras, GUI elements and WWW. Nothing is drawn:
 // each element holds its values, and the host prints what is visible.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Net.Http;
@@ -10,7 +9,6 @@ namespace UnityEngine
 {
 	public enum TextureFormat { Alpha8 = 1, ARGB4444, RGB24, RGBA32, ARGB32 }
 	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 
 	public class Texture : Object
 	{
@@ -46,7 +44,6 @@ namespace UnityEngine
 		}
 
 		public Color[] GetPixels() { return (Color[])Pixels.Clone(); }
-		public Color GetPixel(int x, int y) { return Pixels[Mathf.Clamp(y, 0, m_Height - 1) * m_Width + Mathf.Clamp(x, 0, m_Width - 1)]; }
 		public void SetPixel(int x, int y, Color color)
 		{
 			if (x >= 0 && y >= 0 && x < m_Width && y < m_Height)
@@ -83,8 +80,6 @@ namespace UnityEngine
 			}
 			return true;
 		}
-
-		internal byte[] LoadedBytes { get { return m_Bytes; } }
 
 		/// The loaded bytes if any, else the pixels as an RGBA PNG.
 		public byte[] EncodeToPNG()
@@ -162,17 +157,14 @@ namespace UnityEngine
 		public Color color = Color.white;
 		public Texture mainTexture;
 		public Vector2 mainTextureScale = new Vector2(1, 1);
-		public Vector2 mainTextureOffset = Vector2.zero;
 		public Shader shader;
 
 		public Material() { }
-		public Material(Shader shader) { this.shader = shader; }
 		public Material(Material source)
 		{
 			color = source.color;
 			mainTexture = source.mainTexture;
 			mainTextureScale = source.mainTextureScale;
-			mainTextureOffset = source.mainTextureOffset;
 			shader = source.shader;
 			name = source.name;
 		}
@@ -199,10 +191,6 @@ namespace UnityEngine
 			set { m_Material = value; }
 		}
 
-		public Material sharedMaterial { get { return material; } set { material = value; } }
-		public Material[] materials { get { return new Material[] { material }; } set { if (value.Length > 0) material = value[0]; } }
-		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
-
 		internal override Component CloneEngineState()
 		{
 			Renderer r = (Renderer)MemberwiseClone();
@@ -214,72 +202,29 @@ namespace UnityEngine
 
 	public class MeshRenderer : Renderer { }
 
-	public class LineRenderer : Renderer
-	{
-		internal List<Vector3> m_Positions = new List<Vector3>();
-		public void SetVertexCount(int count)
-		{
-			while (m_Positions.Count < count)
-				m_Positions.Add(Vector3.zero);
-			if (m_Positions.Count > count)
-				m_Positions.RemoveRange(count, m_Positions.Count - count);
-		}
-		public void SetPosition(int index, Vector3 position)
-		{
-			SetVertexCount(Math.Max(m_Positions.Count, index + 1));
-			m_Positions[index] = position;
-		}
-		public void SetWidth(float start, float end) { }
+	public class LineRenderer : Renderer { }
 
-		internal override Component CloneEngineState()
-		{
-			LineRenderer r = (LineRenderer)base.CloneEngineState();
-			r.m_Positions = new List<Vector3>(m_Positions);
-			return r;
-		}
-	}
-
-	public class Light : Behaviour
-	{
-		public Color color = Color.white;
-		public float intensity = 1f;
-	}
+	public class Light : Behaviour { }
 
 	public class ParticleSystem : Component
 	{
-		internal bool m_Playing;
-		public bool isPlaying { get { return m_Playing; } }
-		public bool enableEmission = true;
-		public void Play() { m_Playing = true; }
-		public void Stop() { m_Playing = false; }
-		public void Emit(int count) { }
+		public void Play() { }
 	}
 
-	public class GUIElement : Behaviour
-	{
-		public bool HitTest(Vector3 screenPosition) { return false; }
-	}
-
-	public class GUITexture : GUIElement
+	public class GUITexture : Behaviour
 	{
 		public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 		public Rect pixelInset;
 		public Texture texture;
-
-		public bool HitTest(Vector2 screenPosition) { return enabled && pixelInset.Contains(screenPosition); }
 	}
 
-	public class GUIText : GUIElement
+	public class GUIText : Behaviour
 	{
 		public string text = "";
 		public Font font;
 		public FontStyle fontStyle;
-		public int fontSize;
 		public Material material = new Material();
 		public Vector2 pixelOffset;
-		public TextAnchor anchor;
-		public TextAnchor alignment;
-		public Color color = Color.white;
 
 		internal override Component CloneEngineState()
 		{
@@ -292,18 +237,11 @@ namespace UnityEngine
 	public class TextMesh : Component
 	{
 		public string text = "";
-		public Font font;
-		public Color color = Color.white;
-		public float characterSize = 1f;
-		public int fontSize;
 	}
 
 	public class Camera : Behaviour
 	{
 		public float fieldOfView = 60f;
-		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000f;
-		public float depth;
 
 		/// The first enabled camera tagged MainCamera.
 		public static Camera main
@@ -352,13 +290,11 @@ namespace UnityEngine
 	{
 		byte[] m_Bytes = new byte[0];
 		string m_Error;
-		public readonly string url;
 
 		static readonly HttpClient s_Client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 
 		public WWW(string url)
 		{
-			this.url = url;
 			try
 			{
 				if (url.StartsWith("file://"))
@@ -380,20 +316,8 @@ namespace UnityEngine
 		}
 
 		public bool isDone { get { return true; } }
-		public float progress { get { return 1f; } }
 		public string error { get { return m_Error; } }
 		public byte[] bytes { get { return m_Bytes; } }
-		public string text { get { return System.Text.Encoding.UTF8.GetString(m_Bytes); } }
-
-		public Texture2D texture
-		{
-			get
-			{
-				Texture2D t = new Texture2D(2, 2);
-				t.LoadImage(m_Bytes);
-				return t;
-			}
-		}
 
 		public void LoadImageIntoTexture(Texture2D tex) { tex.LoadImage(m_Bytes); }
 	}
