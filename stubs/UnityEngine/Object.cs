@@ -7,11 +7,6 @@ namespace UnityEngine
 {
 	public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSave = 4, NotEditable = 8, HideAndDontSave = 13 }
 
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public class SerializeField : Attribute { }
-
 	public class Object
 	{
 		static int s_NextID = 1;
@@ -25,8 +20,6 @@ namespace UnityEngine
 		public HideFlags hideFlags;
 
 		public virtual string name { get { return m_Name; } set { m_Name = value; } }
-
-		public int GetInstanceID() { return m_InstanceID; }
 
 		static bool IsNull(Object o) { return (object)o == null || o.m_Destroyed; }
 
@@ -49,10 +42,7 @@ namespace UnityEngine
 
 		/// Takes effect at the end of the frame, as in the engine.
 		public static void Destroy(Object obj) { World.QueueDestroy(obj, 0f); }
-		public static void Destroy(Object obj, float t) { World.QueueDestroy(obj, t); }
 		public static void DestroyObject(Object obj) { World.QueueDestroy(obj, 0f); }
-		public static void DestroyObject(Object obj, float t) { World.QueueDestroy(obj, t); }
-		public static void DestroyImmediate(Object obj) { World.DestroyNow(obj); }
 
 		public static void DontDestroyOnLoad(Object target)
 		{
@@ -102,7 +92,6 @@ namespace UnityEngine
 		public string tag { get { return m_Tag; } set { m_Tag = value; } }
 		public Transform transform { get { return m_Transform; } }
 		public GameObject gameObject { get { return this; } }
-		public bool activeSelf { get { return m_ActiveSelf; } }
 
 		public bool activeInHierarchy
 		{
@@ -192,28 +181,12 @@ namespace UnityEngine
 			return null;
 		}
 
-		public T[] GetComponentsInChildren<T>() where T : Component
-		{
-			List<T> list = new List<T>();
-			CollectInChildren(this, list);
-			return list.ToArray();
-		}
-
-		static void CollectInChildren<T>(GameObject go, List<T> list) where T : Component
-		{
-			list.AddRange(go.GetComponents<T>());
-			foreach (Transform child in go.m_Transform.m_Children)
-				CollectInChildren(child.gameObject, list);
-		}
-
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public GUIText guiText { get { return GetComponent<GUIText>(); } }
 		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public Animation animation { get { return GetComponent<Animation>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
 
 		/// Calls the method on every component of the object, as the engine's SendMessage does.
 		public void SendMessage(string methodName, object value)
@@ -230,8 +203,6 @@ namespace UnityEngine
 					World.Call(c, methodName, null, false);
 		}
 
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { SendMessage(methodName, value); }
-
 		public static GameObject Find(string name)
 		{
 			foreach (GameObject go in World.s_Objects)
@@ -247,17 +218,6 @@ namespace UnityEngine
 					return go;
 			return null;
 		}
-
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			List<GameObject> list = new List<GameObject>();
-			foreach (GameObject go in World.s_Objects)
-				if (!go.m_Destroyed && go.m_Tag == tag && go.activeInHierarchy)
-					list.Add(go);
-			return list.ToArray();
-		}
 	}
 
 	public class Component : Object
@@ -271,12 +231,7 @@ namespace UnityEngine
 		public bool active { get { return m_GameObject.active; } set { m_GameObject.active = value; } }
 
 		public T GetComponent<T>() where T : Component { return m_GameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
-		public T[] GetComponents<T>() where T : Component { return m_GameObject.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() where T : Component { return m_GameObject.GetComponentInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>() where T : Component { return m_GameObject.GetComponentsInChildren<T>(); }
-		public void SendMessage(string methodName, object value) { m_GameObject.SendMessage(methodName, value); }
-		public void SendMessage(string methodName) { m_GameObject.SendMessage(methodName); }
 
 		public Collider collider { get { return m_GameObject.collider; } }
 		public GUIText guiText { get { return m_GameObject.guiText; } }
@@ -284,8 +239,6 @@ namespace UnityEngine
 		public Renderer renderer { get { return m_GameObject.renderer; } }
 		public Rigidbody rigidbody { get { return m_GameObject.rigidbody; } }
 		public AudioSource audio { get { return m_GameObject.audio; } }
-		public Animation animation { get { return m_GameObject.animation; } }
-		public Camera camera { get { return m_GameObject.camera; } }
 
 		/// Engine components copy their state on Instantiate through this; lists and owned objects are copied here.
 		internal virtual Component CloneEngineState() { return (Component)MemberwiseClone(); }
@@ -308,15 +261,13 @@ namespace UnityEngine
 		}
 	}
 
-	public class YieldInstruction { }
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal float m_Seconds;
 		public WaitForSeconds(float seconds) { m_Seconds = seconds; }
 	}
 
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal IEnumerator m_Routine;
 		internal MonoBehaviour m_Owner;
@@ -341,11 +292,6 @@ namespace UnityEngine
 			object r = World.Call(this, methodName, value, value != null);
 			return World.StartCoroutine(this, r as IEnumerator, methodName);
 		}
-
-		public void StopCoroutine(string methodName) { World.StopCoroutines(this, methodName); }
-		public void StopAllCoroutines() { World.StopCoroutines(this, null); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public class Transform : Component, IEnumerable
@@ -377,9 +323,6 @@ namespace UnityEngine
 			set { localRotation = m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value; }
 		}
 
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value.x, value.y, value.z); } }
-		public Vector3 localEulerAngles { get { return m_LocalRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value.x, value.y, value.z); } }
-
 		public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
 		public Vector3 up { get { return rotation * Vector3.up; } set { rotation = Quaternion.FromToRotation(Vector3.up, value); } }
@@ -393,7 +336,6 @@ namespace UnityEngine
 			return new Vector3(s.x != 0 ? local.x / s.x : 0, s.y != 0 ? local.y / s.y : 0, s.z != 0 ? local.z / s.z : 0);
 		}
 
-		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
 		/// Keeps the world position, as the engine's parent setter does.
@@ -462,22 +404,12 @@ namespace UnityEngine
 				c.parent = null;
 		}
 
-		public bool IsChildOf(Transform p)
-		{
-			for (Transform t = this; t != null; t = t.m_Parent)
-				if (t == p)
-					return true;
-			return false;
-		}
-
 		public void LookAt(Vector3 worldPosition)
 		{
 			Vector3 dir = worldPosition - position;
 			if (dir.sqrMagnitude > 1e-10f)
 				rotation = Quaternion.LookRotation(dir);
 		}
-
-		public void LookAt(Transform target) { LookAt(target.position); }
 
 		/// Moves along the object's own axes.
 		public void Translate(Vector3 translation) { position = position + rotation * translation; }
@@ -490,13 +422,6 @@ namespace UnityEngine
 
 		/// The old API: the angle is in radians, about a local axis.
 		public void RotateAroundLocal(Vector3 axis, float angle) { localRotation = m_LocalRotation * Quaternion.AngleAxis(angle * Mathf.Rad2Deg, axis); }
-
-		public void RotateAround(Vector3 point, Vector3 axis, float angle)
-		{
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
-			position = point + q * (position - point);
-			rotation = q * rotation;
-		}
 
 		public IEnumerator GetEnumerator() { return m_Children.ToArray().GetEnumerator(); }
 

@@ -443,7 +443,7 @@ namespace UnityEngine
 		{
 			if (f.IsStatic || f.IsInitOnly || f.IsNotSerialized)
 				return false;
-			return f.IsPublic || f.IsDefined(typeof(SerializeField), false);
+			return f.IsPublic;
 		}
 
 		static void CopyFields(Component src, Component dst, Dictionary<Object, Object> map)
