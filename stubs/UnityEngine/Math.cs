@@ -11,7 +11,6 @@ namespace UnityEngine
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 
 		public static Vector2 zero { get { return new Vector2(0, 0); } }
-		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
 
 		public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
 		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
@@ -83,7 +82,6 @@ namespace UnityEngine
 
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator *(float d, Vector3 a) { return a * d; }
-		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
@@ -196,20 +194,6 @@ namespace UnityEngine
 			Vector3 t = Vector3.Cross(u, v) * 2f;
 			return v + t * q.w + Vector3.Cross(u, t);
 		}
-
-		public Vector3 eulerAngles
-		{
-			get
-			{
-				Vector3 f = this * Vector3.forward;
-				Vector3 u = this * Vector3.up;
-				float pitch = (float)(Math.Asin(Mathf.Clamp(-f.y, -1f, 1f)) * Mathf.Rad2Deg);
-				float yaw = (float)(Math.Atan2(f.x, f.z) * Mathf.Rad2Deg);
-				Vector3 upNoRoll = Euler(pitch, yaw, 0) * Vector3.up;
-				float roll = Vector3.Angle(upNoRoll, u) * Mathf.Sign(Vector3.Dot(Vector3.Cross(upNoRoll, u), f));
-				return new Vector3((pitch + 360) % 360, (yaw + 360) % 360, (roll + 360) % 360);
-			}
-		}
 	}
 
 	public struct Ray
@@ -256,7 +240,6 @@ namespace UnityEngine
 		public float a;
 
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-		public Color(float r, float g, float b) : this(r, g, b, 1) { }
 
 		public static Color black { get { return new Color(0, 0, 0, 1); } }
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
@@ -264,8 +247,6 @@ namespace UnityEngine
 		public static Color green { get { return new Color(0, 1, 0, 1); } }
 		public static Color yellow { get { return new Color(1, 0.92f, 0.016f, 1); } }
 		public static Color cyan { get { return new Color(0, 1, 1, 1); } }
-		public static Color clear { get { return new Color(0, 0, 0, 0); } }
-		public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1); } }
 
 		public static Color Lerp(Color a, Color b, float t)
 		{
@@ -287,20 +268,14 @@ namespace UnityEngine
 		public const float Rad2Deg = (float)(180.0 / Math.PI);
 
 		public static float Abs(float f) { return Math.Abs(f); }
-		public static int Abs(int i) { return Math.Abs(i); }
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Cos(float f) { return (float)Math.Cos(f); }
-		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
 		public static float Sign(float f) { return f >= 0f ? 1f : -1f; }
-		public static float Min(float a, float b) { return a < b ? a : b; }
-		public static float Max(float a, float b) { return a > b ? a : b; }
 		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
-		public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
 		public static float Clamp(float value, float min, float max) { return value < min ? min : (value > max ? max : value); }
 		public static int Clamp(int value, int min, int max) { return value < min ? min : (value > max ? max : value); }
 		public static float Clamp01(float value) { return Clamp(value, 0f, 1f); }
-		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 		public static float InverseLerp(float from, float to, float value)
 		{
 			if (from == to)
@@ -316,7 +291,6 @@ namespace UnityEngine
 
 		public static float Range(float min, float max) { return min + (float)s_Random.NextDouble() * (max - min); }
 		public static int Range(int min, int max) { return max <= min ? min : s_Random.Next(min, max); }
-		public static float value { get { return (float)s_Random.NextDouble(); } }
 	}
 
 	public struct LayerMask
