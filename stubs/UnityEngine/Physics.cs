@@ -10,19 +10,14 @@ namespace UnityEngine
 	{
 		public Vector3 point;
 		public Vector3 normal;
-		public float distance;
 		public Collider collider;
 		public Transform transform { get { return collider != null ? collider.transform : null; } }
-		public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
 	}
 
 	public class Collision
 	{
 		internal Collider m_Collider;
-		public Collider collider { get { return m_Collider; } }
 		public GameObject gameObject { get { return m_Collider.gameObject; } }
-		public Transform transform { get { return m_Collider.transform; } }
-		public Rigidbody rigidbody { get { return m_Collider.attachedRigidbody; } }
 	}
 
 	/// Every shape is a capsule (a segment swept by a radius) or an oriented box, in world space.
@@ -131,14 +126,11 @@ namespace UnityEngine
 		public Vector3 center = Vector3.zero;
 		public float radius = 0.5f;
 		public float height = 2f;
-		public float slopeLimit = 45f;
-		public float stepOffset = 0.3f;
 		Vector3 m_Velocity;
 		int m_MoveFrame = -10;
 
 		/// The last move's velocity, zero once a frame passes without a move.
 		public Vector3 velocity { get { return World.s_Frame - m_MoveFrame <= 1 ? m_Velocity : Vector3.zero; } }
-		public bool isGrounded { get { return true; } }
 
 		/// Moves the controller and sets its velocity; nothing stops it.
 		public void Move(Vector3 motion)
@@ -149,24 +141,15 @@ namespace UnityEngine
 			m_MoveFrame = World.s_Frame;
 		}
 
-		public bool SimpleMove(Vector3 speed)
-		{
-			Move(speed * Time.deltaTime);
-			return true;
-		}
-
 		internal override void Segment(out Vector3 a, out Vector3 b, out float r)
 		{
 			Physics.Capsule(transform, center, radius, height, 1, out a, out b, out r);
 		}
 	}
 
-	public class MeshCollider : BoxCollider { }
-
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity = Vector3.zero;
-		public Vector3 angularVelocity = Vector3.zero;
 		public bool isKinematic;
 		public bool useGravity;
 		public float mass = 1f;
@@ -187,11 +170,7 @@ namespace UnityEngine
 			}
 		}
 
-		public void AddTorque(Vector3 torque)
-		{
-			if (!isKinematic)
-				angularVelocity = angularVelocity + torque * (Time.fixedDeltaTime / mass);
-		}
+		public void AddTorque(Vector3 torque) { }
 
 		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier)
 		{
@@ -475,7 +454,6 @@ namespace UnityEngine
 				{
 					best = d;
 					hitInfo.collider = c;
-					hitInfo.distance = d;
 					hitInfo.point = ray.GetPoint(d);
 					Vector3 n = hitInfo.point - c.BoundCenter();
 					hitInfo.normal = n.sqrMagnitude > 1e-8f ? n.normalized : -ray.direction;
@@ -491,11 +469,6 @@ namespace UnityEngine
 		{
 			RaycastHit hit;
 			return Raycast(new Ray(origin, direction), out hit, distance, layerMask);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask)
-		{
-			return Raycast(new Ray(origin, direction), out hitInfo, distance, layerMask);
 		}
 
 		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask)
