@@ -1,17 +1,15 @@
 // Stand-in for the Facebook plugin the game was built with (sign-in and share dialogs). Nothing
-// is sent anywhere: it records that it was initialised and the last dialog asked for.
+// is sent anywhere: it records the last dialog asked for.
 using UnityEngine;
 using System.Collections.Generic;
 
 public class FacebookCombo
 {
-	public static bool s_Initialized = false;
 	public static string s_LastDialog = null;
 	public static Dictionary<string, string> s_LastDialogParameters = null;
 
 	public static void init()
 	{
-		s_Initialized = true;
 		Debug.Log("FacebookCombo stand-in: init");
 	}
 
