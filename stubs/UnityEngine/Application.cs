@@ -56,7 +56,6 @@ namespace UnityEngine
 
 	public struct Resolution
 	{
-		public int width;
 		public int height;
 	}
 
@@ -73,7 +72,6 @@ namespace UnityEngine
 			get
 			{
 				Resolution r;
-				r.width = s_Width;
 				r.height = s_Height;
 				return r;
 			}
@@ -230,7 +228,7 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static void Log(object message) { EngineHost.AddLog("Log", message); }
+		public static void Log(object message) { EngineHost.AddLog(message); }
 	}
 
 	/// The engine's social API: a progress report succeeds at once; the achievements screen shows nothing.

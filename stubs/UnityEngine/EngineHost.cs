@@ -15,10 +15,9 @@ namespace UnityEngine
 		internal static string s_DeviceId = "0123456789abcdef";
 		internal static List<string> s_OpenedURLs = new List<string>();
 
-		/// Debug.Log lines; printed as they come when Verbose is set.
-		public static readonly List<string> Log = new List<string>();
 		/// Exceptions thrown by scripts, caught as the engine catches them.
 		public static readonly List<string> Errors = new List<string>();
+		/// Debug.Log lines are printed as they come when Verbose is set.
 		public static bool Verbose;
 		public static bool QuitRequested;
 
@@ -47,7 +46,6 @@ namespace UnityEngine
 			Screen.s_Width = 1024;
 			Screen.s_Height = 768;
 			s_Reachability = iPhoneNetworkReachability.NotReachable;
-			Log.Clear();
 			Errors.Clear();
 			QuitRequested = false;
 			Seed(seed);
@@ -227,14 +225,10 @@ namespace UnityEngine
 
 		// ---------------------------------------------------------------- output
 
-		internal static void AddLog(string kind, object message)
+		internal static void AddLog(object message)
 		{
-			string line = (kind == "Log" ? "" : kind + ": ") + (message == null ? "Null" : message.ToString());
-			Log.Add(line);
-			if (Log.Count > 2000)
-				Log.RemoveRange(0, 1000);
 			if (Verbose)
-				Console.WriteLine("[log] " + line);
+				Console.WriteLine("[log] " + (message == null ? "Null" : message.ToString()));
 		}
 
 		internal static void ReportException(Exception e, Component where, string message)
