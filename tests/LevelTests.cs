@@ -169,7 +169,7 @@ namespace Tests
 				SCR_Menu04_Page_PauseMain page = TestGame.Find<SCR_Menu04_Page_PauseMain>();
 				game.Tap(page.m_Buttons[0]);
 				game.Tap(page.m_ConfirmButton.m_Yes);
-				Assert.InRange(PlayerPrefs.GetFloat("TotalGameTime"), 10, 11);
+				Assert.InRange(PlayerPrefs.GetFloat("TotalGameTime", 0f), 10, 11);
 			}
 		}
 
