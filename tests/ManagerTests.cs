@@ -73,6 +73,13 @@ namespace Tests
 			return Enumerable.Range(0, 4).Select(i => string.Join("|", PlayerPrefsX.GetIntArray(set + i))).ToArray();
 		}
 
+		/// Another day of today's seven-day block (days 1-7, 8-14...): a new daily set, the weekly set kept.
+		static int OtherDayThisWeek()
+		{
+			int today = DateTime.Now.DayOfYear;
+			return (today - 1) % 7 == 0 ? today + 1 : today - 1;
+		}
+
 		/// From a level to the main menu through the pause menu.
 		static void ToMenu(TestGame game)
 		{
@@ -111,9 +118,7 @@ namespace Tests
 				data = game.DataPath;
 				string[] days = Saved("dailychallenges");
 				string[] weeks = Saved("weeklychallenges");
-				int today = DateTime.Now.DayOfYear;
-				// Another day of today's seven-day block (days 1-7, 8-14...): the weekly set stays.
-				PlayerPrefs.SetInt("ChallengeDay", (today - 1) % 7 == 0 ? today + 1 : today - 1);
+				PlayerPrefs.SetInt("ChallengeDay", OtherDayThisWeek());
 				// The draws of this seed make the third daily challenge ten kills of base zombies.
 				EngineHost.Seed(83);
 				game.Tap(Page(eMenuPages.eMP_Main).m_Buttons[2]);
@@ -150,8 +155,7 @@ namespace Tests
 		{
 			using (TestGame game = new TestGame())
 			{
-				int today = DateTime.Now.DayOfYear;
-				PlayerPrefs.SetInt("ChallengeDay", today == 1 ? 2 : today - 1);
+				PlayerPrefs.SetInt("ChallengeDay", OtherDayThisWeek());
 				// The draws of this seed make the daily challenges these four kinds.
 				EngineHost.Seed(67);
 				game.Tap(Page(eMenuPages.eMP_Main).m_Buttons[2]);
@@ -292,16 +296,23 @@ namespace Tests
 			}
 		}
 
+		/// The server offers level 1's first ad; the data folder caches its second one. Returns that folder.
+		static string ServedAndCachedAds(AdServer server, TestGame game)
+		{
+			File.WriteAllBytes(Path.Combine(server.Folder, "Ads", "L1Ad01_sale.png"), Png(4, 2));
+			string ads = Path.Combine(game.DataPath, "Ads");
+			Directory.CreateDirectory(ads);
+			File.WriteAllBytes(Path.Combine(ads, "L1Ad02_old.png"), Png(8, 8));
+			return ads;
+		}
+
 		[Fact]
 		public void TheSyncDownloadsTheLevelsMissingAdDeletesTheDroppedOneAndTheBillboardShowsIt()
 		{
 			using (AdServer server = new AdServer())
 			using (TestGame game = new TestGame())
 			{
-				File.WriteAllBytes(Path.Combine(server.Folder, "Ads", "L1Ad01_sale.png"), Png(4, 2));
-				string ads = Path.Combine(game.DataPath, "Ads");
-				Directory.CreateDirectory(ads);
-				File.WriteAllBytes(Path.Combine(ads, "L1Ad02_old.png"), Png(8, 8));
+				string ads = ServedAndCachedAds(server, game);
 
 				game.Run("online");
 				StartLevel(game);
@@ -319,10 +330,7 @@ namespace Tests
 			using (AdServer server = new AdServer())
 			using (TestGame game = new TestGame())
 			{
-				File.WriteAllBytes(Path.Combine(server.Folder, "Ads", "L1Ad01_sale.png"), Png(4, 2));
-				string ads = Path.Combine(game.DataPath, "Ads");
-				Directory.CreateDirectory(ads);
-				File.WriteAllBytes(Path.Combine(ads, "L1Ad02_old.png"), Png(8, 8));
+				string ads = ServedAndCachedAds(server, game);
 
 				StartLevel(game);
 				Assert.Equal(new[] { "L1Ad02_old.png" }, Directory.GetFiles(ads).Select(Path.GetFileName));
