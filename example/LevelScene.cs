@@ -51,7 +51,9 @@ namespace Example
 			SCR_CameraEffects effects = eye.AddComponent<SCR_CameraEffects>();
 			effects.m_ShakeAmplitude = 0.02f;
 			effects.m_ShakeFrequency = 0.05f;
-			Build.Go("WeaponHolder", eye.transform, new Vector3(0.3f, -0.3f, 0.5f));
+			GameObject holder = Build.Go("WeaponHolder", eye.transform, new Vector3(0.3f, -0.3f, 0.5f));
+			// The weapon in hand, whose clip and bag the HUD's ammo label shows.
+			control.m_CurrentWeapon = Build.Go("WPN_InHand", holder.transform).AddComponent<SCR_Weapon_Base>();
 
 			stats.m_StartHealth = 100;
 			stats.m_PainClip = Build.Clip("SFX_Pain");

@@ -433,6 +433,7 @@ public class SCR_HUD : MonoBehaviour
 			ammo[0] = "0";
 			ammo[1] = "0";
 		}
+		m_AmmoDisplay.text = ammo[0] + "/" + ammo[1];
 
 		//Health display
 		if(PlayerPrefs.GetInt("ArmorMod", 0) > 0)

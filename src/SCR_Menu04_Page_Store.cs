@@ -906,6 +906,8 @@ public class SCR_Menu04_Page_Store : SCR_Menu04_Page
 		PlayerPrefs.SetInt("APammobonus", m_Inventory.m_APAmmoBonus);
 		PlayerPrefs.SetInt("EXPammobonus", m_Inventory.m_EXPAmmoBonus);
 		PlayerPrefs.SetInt("HPammobonus", m_Inventory.m_HPAmmoBonus);
+		m_Inventory.SaveUnlockedWeapons();
+		m_Inventory.SaveWeaponCounts();
 		PlayerPrefs.Save();
 	}
 }

@@ -13,13 +13,27 @@ public class SCR_Weapon_Base : MonoBehaviour
 	public Vector3 m_ShellStartPos;
 	public eShellTypes m_ShellType;
 
+	/// <summary>
+	/// The weapon in the player's hand (under the first-person kit) counts the rounds the kit has
+	/// loaded in the weapon in hand; any other weapon its own counter.
+	/// </summary>
 	public int GetAmmoInClip()
 	{
+		vp_SimpleInventory kit = transform.root.GetComponent<vp_SimpleInventory>();
+		if( kit != null && kit.GetCurrentWeaponStatus() != null )
+			return kit.GetCurrentWeaponStatus().LoadedAmmo;
 		return m_AmmoInClip;
 	}
 
+	/// <summary>
+	/// The weapon in the player's hand counts the player's rounds of the ammo type the kit has
+	/// loaded; any other weapon its own counter.
+	/// </summary>
 	public int GetAmmoInBag()
 	{
+		vp_SimpleInventory kit = transform.root.GetComponent<vp_SimpleInventory>();
+		if( kit != null )
+			return transform.root.GetComponent<SCR_PlayerStats>().GetAmmoAmmount( kit.AmmoType );
 		return m_AmmoInBag;
 	}
 

@@ -86,11 +86,13 @@ namespace Tests
 				game.Run(Tap(Hud().m_ReloadButton));
 				Assert.Equal(15, inventory.GetCurrentWeaponStatus().LoadedAmmo);
 				Assert.Equal(2500 - 15, stats.GetAmmoAmmount(eAmmoTypes.eAT_Normal));
+				Assert.Equal("15/2485", Hud().m_AmmoDisplay.text);
 
 				game.Run("touch " + At(Hud().m_ShootButton), "wait 0.6", "release");
 				Assert.Equal(2, stats.m_ShotsFired);
 				Assert.Equal(2, stats.m_ShotsHit);
 				Assert.Equal(13, inventory.GetCurrentWeaponStatus().LoadedAmmo);
+				Assert.Equal("13/2485", Hud().m_AmmoDisplay.text);
 				Assert.Equal(health - 2 * 20, enemy.m_Health);
 
 				game.Run(Tap(Hud().m_WeaponSilhouette), Tap(Hud().m_AmmoTypeButton));

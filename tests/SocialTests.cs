@@ -104,8 +104,9 @@ namespace Tests
 				Assert.Equal("Success! You have redeemed:\nColt45", gift.guiText.text);
 
 				other.Tap(gift.m_Buttons[1]);
-				other.Tap(Page(eMenuPages.eMP_Store).m_Buttons[0]);
+				other.Tap(Page(eMenuPages.eMP_Store).m_Buttons[15]);
 				Assert.True(PlayerPrefsX.GetBoolArray("WeaponStatus")[(int)eWeapons.eW_Colt45]);
+				Assert.Equal(1, PlayerPrefsX.GetIntArray("WeaponCounts")[(int)eWeapons.eW_Colt45]);
 			}
 		}
 
