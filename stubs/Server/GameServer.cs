@@ -57,7 +57,7 @@ namespace Server
 					Received.Add(form);
 					reply = Answer(context.Request.Url.AbsolutePath, form);
 				}
-				byte[] bytes = Encoding.UTF8.GetBytes(reply);
+				byte[] bytes = Encoding.UTF8.GetBytes(reply ?? "");
 				context.Response.StatusCode = reply == null ? 404 : 200;
 				context.Response.OutputStream.Write(bytes, 0, reply == null ? 0 : bytes.Length);
 				context.Response.Close();
