@@ -127,6 +127,8 @@ public class SCR_Ad_Drop : MonoBehaviour {
 							}
 						}
 					}
+					// A drop starts the reset time, which no bump rolls in.
+					m_Reset = didDrop;
 					
 					if(camera)
 					{

@@ -155,6 +155,23 @@ namespace Tests
 				Assert.True(Vector3.Distance(drop.transform.position, dropPoint.position) < 0.5f);
 				Assert.Equal(3f, GameObject.Find("Player").GetComponentInChildren<vp_FPCamera>().ShakeSpeed);
 				Assert.Equal(bumps, SCR_StatManager.Instance().m_Entries.FindAll(e => e == "AdBump=ad_square_01").Count);
+
+				// A drop starts the reset time, in which a bump rolls nothing; after it, a bump that drops
+				// nothing leaves the camera still.
+				Walk(game, 0, -0.9f, 0.6f);
+				Walk(game, 0, 0.9f, 0.6f);
+				Assert.Equal(bumps, SCR_StatManager.Instance().m_Entries.FindAll(e => e == "AdBump=ad_square_01").Count);
+				int entries;
+				do
+				{
+					game.Run("wait 10");
+					entries = SCR_StatManager.Instance().m_Entries.Count;
+					Walk(game, 0, -0.9f, 0.6f);
+					Walk(game, 0, 0.9f, 0.6f);
+				}
+				while (SCR_StatManager.Instance().m_Entries.Count > entries + 1 && ++bumps < 20);
+				Assert.Equal("AdBump=ad_square_01", SCR_StatManager.Instance().m_Entries[entries]);
+				Assert.Equal(0f, GameObject.Find("Player").GetComponentInChildren<vp_FPCamera>().ShakeSpeed);
 			}
 		}
 
