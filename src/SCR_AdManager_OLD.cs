@@ -37,6 +37,7 @@ public class SCR_AdManager_OLD : MonoBehaviour
 		// Only the first name is probed, and that result picks download or cache for every name,
 		// so AdNames must not be empty.
 		WWW www=new WWW(URL+"/"+AdNames[0]);
+		yield return www;
 		if(www.error!=null)
 		{
 			Debug.Log("No Connection");
@@ -123,7 +124,7 @@ public class SCR_AdManager_OLD : MonoBehaviour
 		
 		WWW www=new WWW(URL+adName);
 		yield return www;
-		if(www.isDone)
+		if(www.isDone && www.error==null)
 		{
 			m_TestAd=new Texture2D(512,512);
 			www.LoadImageIntoTexture(m_TestAd);
@@ -168,7 +169,7 @@ public class SCR_AdManager_OLD : MonoBehaviour
 		if(info!=null && info.Exists)
 		{
 			Texture2D m_TEST=new Texture2D(512,512);
-			WWW www=new WWW(savepath);
+			WWW www=new WWW("file://"+savepath);
 			yield return www;
 			if(www.error!=null){
 				Debug.Log("CANNOT FIND FILE "+savepath);

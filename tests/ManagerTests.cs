@@ -336,6 +336,16 @@ namespace Tests
 				Assert.Equal(new[] { "L1Ad02_old.png" }, Directory.GetFiles(ads).Select(Path.GetFileName));
 				Assert.Equal("L1Ad02_old.png", GameObject.Find("L1Ad02").renderer.material.mainTexture.name);
 				Assert.Equal(8, GameObject.Find("L1Ad02").renderer.material.mainTexture.width);
+
+				// The older ad manager's failed download (nothing answers at its URL) keeps its cached copy.
+				File.WriteAllBytes(Path.Combine(game.DataPath, "L1Ad02.jpg"), Png(8, 8));
+				SCR_AdManager_OLD old = SCR_AdManager_OLD.Instance();
+				old.URL = "http://127.0.0.1:" + FreePort() + "/";
+				old.Ads = new Texture[1];
+				old.StartCoroutine(old.DownloadNewAd(0, "L1Ad02"));
+				game.Run("frames 1");
+				Assert.Equal(Png(8, 8), File.ReadAllBytes(Path.Combine(game.DataPath, "L1Ad02.jpg")));
+				Assert.Null(old.Ads[0]);
 			}
 		}
 
