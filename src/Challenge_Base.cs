@@ -30,7 +30,7 @@ public class Challenge_Base
 			if (info[0] == m_ChallengeInfo[0])
 			{
 				m_ChallengeInfo[2] += info[2];
-				Debug.Log("Challange: " + (eEnemyType) info[0] + " " + m_ChallengeInfo[2] + "/" + info[1]);
+				Debug.Log("Challange: " + (eEnemyType) info[0] + " " + m_ChallengeInfo[2] + "/" + m_ChallengeInfo[1]);
 				// Multi-kill completes on reaching the target.
 				if(m_ChallengeInfo[2] >= m_ChallengeInfo[1])
 				{
