@@ -484,6 +484,7 @@ public class SCR_HUD : MonoBehaviour
 		Rect newRect = new Rect();
 		newRect.width = Screen.width * 0.2167f;
 		newRect.height = Screen.height * 0.1445f;
+		newRect.width *= SCR_Utils.GetAspectMod();
 		newRect.x = Screen.width-newRect.width;
 		newRect.y = Screen.height - newRect.height - m_HUDTopBar.pixelInset.height * 2;
 		m_WeaponSilhouette.SetDefaultRect(newRect);
@@ -575,6 +576,7 @@ public class SCR_HUD : MonoBehaviour
 			m_BloodSplat.enabled = true;
 			m_PauseButton.guiTexture.enabled = true;
 			m_AmmoTypeButton.guiTexture.enabled = true;
+			m_Radar.guiTexture.enabled = true;
 			m_HUDbar.guiTexture.enabled = true;
 			m_ScoreIndicator.enabled = true;
 			m_HealthAmount.enabled = true;
@@ -595,6 +597,8 @@ public class SCR_HUD : MonoBehaviour
 				m_SpawnCtlr.m_WaveCounter.guiText.enabled = true;
 				m_SpawnCtlr.m_EnemiesLeft.guiText.enabled = true;
 			}
+			m_SlowmoButton.enabled = true;
+			m_SlowmoCountDisplay.enabled = true;
 		}
 	}
 	

@@ -140,6 +140,13 @@ namespace Tests
 		{
 			using (TestGame game = Playing())
 			{
+				// The HUD's own pause (the O key) hides the radar and the slow-motion button and count;
+				// its unpause brings them back.
+				game.Run("send Player IncreaseSlowmoCount", "key O", "key O");
+				Assert.Contains("HUD_Radar", game.Screen());
+				Assert.Contains("SlowmoCount: \"1\"", game.Screen());
+				Assert.True(Hud().m_SlowmoButton.enabled);
+
 				game.Run(Tap(Hud().m_PauseButton));
 				Assert.Equal(0f, Time.timeScale);
 				SCR_Menu04_Page_PauseMain page = TestGame.Find<SCR_Menu04_Page_PauseMain>();
