@@ -61,7 +61,8 @@ public class SCR_Radar : MonoBehaviour
 			
 			// The base texture must be 128x128 and readable, because its whole pixel array is
 			// copied into this one.
-			tex  = new Texture2D(128,128,TextureFormat.RGBA32, false);
+			if(tex == null)
+				tex  = new Texture2D(128,128,TextureFormat.RGBA32, false);
            	tex.SetPixels( ((Texture2D)BaseTexture).GetPixels());
             int radarHeight = (tex.height);
             int radarWidth = (tex.width);
@@ -103,7 +104,7 @@ public class SCR_Radar : MonoBehaviour
 		                    * Mathf.Cos(angDeg * Mathf.Sign(cross)) - 
 		                    relEnPos.z * Mathf.Sin(angDeg * Mathf.Sign(cross)));
 		            float yy = (relEnPos.x
-		                    * Mathf.Sin(angDeg) + 
+		                    * Mathf.Sin(angDeg * Mathf.Sign(cross)) + 
 		                    relEnPos.z * Mathf.Cos(angDeg));
 		
 		            Vector2 newEnPos;
@@ -117,7 +118,7 @@ public class SCR_Radar : MonoBehaviour
 			// The goal is always drawn at the full 49 radius; only its direction is used.
 			Vector3 end = m_EndPos - this.transform.position;
 			end.Normalize();
-			float sign = Vector3.Dot(this.transform.right,end);
+			float sign = cross;
 			
 			float angDeg2 = Vector3.Angle(new Vector3(0,0,1), this.transform.forward);
 			angDeg2 *= Mathf.Deg2Rad * Mathf.Sign(sign);

@@ -40,6 +40,17 @@ namespace Tests
 
 		static GameObject Player() { return GameObject.Find("Player"); }
 
+		/// Where the radar's dot for a point starts in its 128-pixel texture (GetPixels order): the point's
+		/// direction from the player along his right and forward, at a hundredth of its distance (or part).
+		static int RadarPixel(Vector3 at, float part = -1)
+		{
+			Transform player = Player().transform;
+			Vector3 to = at - player.position;
+			float scale = (part < 0 ? to.magnitude * 0.01f : part) * 128;
+			to.Normalize();
+			return (int)Math.Round(Vector3.Dot(to, player.forward) * scale + 64) * 128 + (int)Math.Round(Vector3.Dot(to, player.right) * scale + 64);
+		}
+
 		[Fact]
 		public void PlayStartsTimeWithAWeaponInHand()
 		{
@@ -70,6 +81,17 @@ namespace Tests
 				Assert.True(Player().transform.forward.x > 0.5f);
 				// Stick up with invert on looks down.
 				Assert.True(Player().GetComponentInChildren<vp_FPCamera>().Pitch > 10f);
+
+				// The radar turns with him: facing left of ahead, with the enemy ahead and the goal (the
+				// origin) behind to his right, it draws their dots where they lie from his heading, on
+				// the one texture it keeps.
+				Texture radar = Hud().m_Radar.texture;
+				game.Run("touch " + At(Hud().m_RightStick, -0.9f), "wait 1.2", "release", "touch " + At(Hud().m_LeftStick, 0, 0.9f), "wait 1.5", "release");
+				game.Run("touch " + At(Hud().m_RightStick, 0.9f), "wait 0.45", "release", "wait 1");
+				Color[] dots = ((Texture2D)Hud().m_Radar.texture).GetPixels();
+				Assert.Equal(Color.red, dots[RadarPixel(TestGame.Find<SCR_Enemy_Base>().transform.position)]);
+				Assert.Equal(Color.green, dots[RadarPixel(Vector3.zero, 0.49f)]);
+				Assert.Same(radar, Hud().m_Radar.texture);
 			}
 		}
 
