@@ -575,7 +575,8 @@ public class SCR_PlayerStats : MonoBehaviour
 
 		PlayerPrefs.SetFloat("TotalGameTime", PlayerPrefs.GetFloat("TotalGameTime", 0) + Time.timeSinceLevelLoad);
 
-		float accuracy = (float)m_ShotsHit / (float)m_ShotsFired;
+		// A level without shots takes the stored value, which the blend below keeps.
+		float accuracy = m_ShotsFired > 0 ? (float)m_ShotsHit / (float)m_ShotsFired : PlayerPrefs.GetFloat("TotalAccuracy", 0);
 		float storedAccuracy = PlayerPrefs.GetFloat("TotalAccuracy", 0);
 		// Blends with the stored value at equal weight: stored 0.6 and this level 0.4 give 0.5. A
 		// stored 0 counts as no history.

@@ -201,6 +201,8 @@ namespace Tests
 				game.Tap(page.m_Buttons[0]);
 				game.Tap(page.m_ConfirmButton.m_Yes);
 				Assert.InRange(PlayerPrefs.GetFloat("TotalGameTime", 0f), 10, 11);
+				// No shot fired: the accuracy stays as it was.
+				Assert.Equal(0f, PlayerPrefs.GetFloat("TotalAccuracy", -1f));
 			}
 		}
 
