@@ -134,6 +134,7 @@ public class SCR_AudioManager : MonoBehaviour
                 // Create a new audio manager object to work with
                 tempObj = new GameObject();
                 tempObj.name = "MAN_AudioManager";
+                tempObj.AddComponent<AudioSource>();
                 s_Instance = tempObj.AddComponent<SCR_AudioManager>();
                 s_Instance.Initialize();
             }
@@ -201,6 +202,7 @@ public class SCR_AudioManager : MonoBehaviour
                 source.volume = volume * m_GlobalVolume;
                 source.pitch = pitch;
                 source.loop = loop;
+                source.priority = priority;
                 source.Play();
                 return source;
             }
@@ -224,6 +226,7 @@ public class SCR_AudioManager : MonoBehaviour
             source.volume = volume * m_GlobalVolume;
             source.pitch = pitch;
             source.loop = loop;
+            source.priority = priority;
             source.Play();
             return source;
         }
@@ -235,6 +238,7 @@ public class SCR_AudioManager : MonoBehaviour
             m_Sources[highestIndex].volume = volume * m_GlobalVolume;
             m_Sources[highestIndex].pitch = pitch;
             m_Sources[highestIndex].loop = loop;
+            m_Sources[highestIndex].priority = priority;
             m_Sources[highestIndex].Play();
             return m_Sources[highestIndex];
         }

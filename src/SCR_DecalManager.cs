@@ -23,8 +23,10 @@ public class SCR_DecalManager : MonoBehaviour
         Initialize();
         decalQueue = new Queue( m_MaxDecals );
         m_CurrentDecal = 0;
-        // m_MaxDecals comes from the inspector. PlaceDecal needs it to be at least 1, and a
-        // manager created by Instance has it at 0.
+        // Needs an object tagged Player with SCR_PlayerControl, whose weapon GetWeaponPos reads.
+        m_Player = GameObject.FindGameObjectWithTag( "Player" ).GetComponent<SCR_PlayerControl>();
+        // m_MaxDecals comes from the inspector. A manager created by Instance has it at 0 (and no
+        // decal object), so PlaceDecal places nothing there.
         m_Decals = new SCR_HitObject[ m_MaxDecals ];
 
         for( int i = 0; i < m_MaxDecals; i++ )
@@ -51,6 +53,10 @@ public class SCR_DecalManager : MonoBehaviour
     }
     public void PlaceDecal( Transform prnt, RaycastHit hit )
     {
+        if( m_Decals.Length == 0 )
+        {
+            return;
+        }
         // Decals are parented to the hit object, so one can be destroyed along with it; the slot
         // is then refilled with a new copy.
         if( m_Decals[ m_CurrentDecal ] == null )
