@@ -242,7 +242,10 @@ public class SCR_WeaponSelector : MonoBehaviour
 				
 				if(!equipped || selectedWeapon != i)
 				{
-					SelectWeapon(info, i);
+					if(!locked[i])
+					{
+						SelectWeapon(info, i);
+					}
 				}
 				else if(m_WeaponType != eWeaponSelectorTypes.eWST_Pistols)
 				{

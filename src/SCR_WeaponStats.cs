@@ -9,8 +9,8 @@ public class SCR_WeaponStats : MonoBehaviour {
 	
 	/// <summary>
 	/// Shared record that each GetWeaponInfo(string) call resets and fills in place. A result
-	/// depends only on the reset block and the matching case, plus Name, WpnInfo and WeaponEnum,
-	/// which the reset leaves alone.
+	/// depends only on the reset block and the matching case, plus Name and WpnInfo, which the
+	/// reset leaves alone.
 	/// </summary>
 	public static WeaponInfo test;
 	static Dictionary<string, int> WeaponCost;
@@ -335,6 +335,8 @@ public class SCR_WeaponStats : MonoBehaviour {
 		test.RateOfFire = 0;
 		test.Range = 0;
 		test.Value = 0;
+		// Items that are no weapon (ammo, packs, upgrades, gold) report eW_None.
+		test.WeaponEnum = eWeapons.eW_None;
 		// Items stay buyable repeatedly unless their case sets this to false. That is the case for
 		// the weapon packs, the upgrades, smart bullet, ammo drop increase, double score and body
 		// armor.
@@ -1029,8 +1031,8 @@ public class SCR_WeaponStats : MonoBehaviour {
 			break;
 			
 		// The placeholder for unknown names. It sets no Cost, so it keeps 1500 from the reset,
-		// along with ReloadTime 1f, HeadshotDamage 0 and MultiPurchase true. Callers can recognise
-		// it by WeaponEnum eW_None.
+		// along with ReloadTime 1f, HeadshotDamage 0 and MultiPurchase true. Its WeaponEnum is
+		// eW_None, as for the items that are no weapon.
 		default:
 			test.Name = "NO WEAPON CREATED";
 			test.WpnInfo = "I AM A DEFAULT WEAPON";
