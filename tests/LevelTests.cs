@@ -40,6 +40,17 @@ namespace Tests
 
 		static GameObject Player() { return GameObject.Find("Player"); }
 
+		/// Where the radar's dot for a point starts in its 128-pixel texture (GetPixels order): the point's
+		/// direction from the player along his right and forward, at a hundredth of its distance (or part).
+		static int RadarPixel(Vector3 at, float part = -1)
+		{
+			Transform player = Player().transform;
+			Vector3 to = at - player.position;
+			float scale = (part < 0 ? to.magnitude * 0.01f : part) * 128;
+			to.Normalize();
+			return (int)Math.Round(Vector3.Dot(to, player.forward) * scale + 64) * 128 + (int)Math.Round(Vector3.Dot(to, player.right) * scale + 64);
+		}
+
 		[Fact]
 		public void PlayStartsTimeWithAWeaponInHand()
 		{
@@ -70,6 +81,17 @@ namespace Tests
 				Assert.True(Player().transform.forward.x > 0.5f);
 				// Stick up with invert on looks down.
 				Assert.True(Player().GetComponentInChildren<vp_FPCamera>().Pitch > 10f);
+
+				// The radar turns with him: facing left of ahead, with the enemy ahead and the goal (the
+				// origin) behind to his right, it draws their dots where they lie from his heading, on
+				// the one texture it keeps.
+				Texture radar = Hud().m_Radar.texture;
+				game.Run("touch " + At(Hud().m_RightStick, -0.9f), "wait 1.2", "release", "touch " + At(Hud().m_LeftStick, 0, 0.9f), "wait 1.5", "release");
+				game.Run("touch " + At(Hud().m_RightStick, 0.9f), "wait 0.45", "release", "wait 1");
+				Color[] dots = ((Texture2D)Hud().m_Radar.texture).GetPixels();
+				Assert.Equal(Color.red, dots[RadarPixel(TestGame.Find<SCR_Enemy_Base>().transform.position)]);
+				Assert.Equal(Color.green, dots[RadarPixel(Vector3.zero, 0.49f)]);
+				Assert.Same(radar, Hud().m_Radar.texture);
 			}
 		}
 
@@ -140,6 +162,13 @@ namespace Tests
 		{
 			using (TestGame game = Playing())
 			{
+				// The HUD's own pause (the O key) hides the radar and the slow-motion button and count;
+				// its unpause brings them back.
+				game.Run("send Player IncreaseSlowmoCount", "key O", "key O");
+				Assert.Contains("HUD_Radar", game.Screen());
+				Assert.Contains("SlowmoCount: \"1\"", game.Screen());
+				Assert.True(Hud().m_SlowmoButton.enabled);
+
 				game.Run(Tap(Hud().m_PauseButton));
 				Assert.Equal(0f, Time.timeScale);
 				SCR_Menu04_Page_PauseMain page = TestGame.Find<SCR_Menu04_Page_PauseMain>();
@@ -172,6 +201,8 @@ namespace Tests
 				game.Tap(page.m_Buttons[0]);
 				game.Tap(page.m_ConfirmButton.m_Yes);
 				Assert.InRange(PlayerPrefs.GetFloat("TotalGameTime", 0f), 10, 11);
+				// No shot fired: the accuracy stays as it was.
+				Assert.Equal(0f, PlayerPrefs.GetFloat("TotalAccuracy", -1f));
 			}
 		}
 
