@@ -515,8 +515,8 @@ public class SCR_Enemy_Boss: SCR_Enemy_Base
 				}
 				
 				/// only show when summon not happening
-				// check if hit for animation
-				if (!m_Chargeing)
+				// check if hit for animation; a killing hit leaves the death clip playing
+				if (!m_Chargeing && m_Alive)
 				{
 					// A negative dot product means the two face each other, so the hit came from
 					// the front.

@@ -174,10 +174,19 @@ namespace Tests
 				game.Run("wait 4");
 				Assert.NotNull(GameObject.Find("Enemy_Jill(Clone)"));
 
-				for (int i = 0; i < 30 && boss; i++)
-					Fire(game, 7);
-				Assert.False(boss);
+				// Fire as Fire(game, 7) does, stopping a tenth of a second after the killing shot.
+				for (int i = 0; i < 30 && boss.m_Health > 0; i++)
+				{
+					game.Run(Tap(Hud().m_ReloadButton), "touch " + At(Hud().m_ShootButton));
+					for (int t = 0; t < 70 && boss.m_Health > 0; t++)
+						game.Run("wait 0.1");
+					game.Run("release");
+				}
+				// The killing shot leaves the death clip playing; the boss goes when it ends.
+				Assert.True(boss && boss.m_Animation.IsPlaying("ANI_Death02_Shared"));
 				Assert.False(GameObject.Find("SecretDoor").collider.enabled);
+				game.Run("wait 1");
+				Assert.False(boss);
 			}
 		}
 
