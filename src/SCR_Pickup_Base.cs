@@ -16,6 +16,8 @@ public class SCR_Pickup_Base : MonoBehaviour
 
 	public AudioClip m_PickupSound;
 
+	bool m_PickedUp;
+
 	void Awake ()
 	{
 		m_Player = GameObject.FindGameObjectWithTag("Player").GetComponent<SCR_PlayerStats>();
@@ -27,7 +29,10 @@ public class SCR_Pickup_Base : MonoBehaviour
 		{
 			SCR_AudioManager.Instance().PlaySound(m_PickupSound, transform.position, 1.0f, 1.0f, false, 256);
 		}
-		m_Spawned = Instantiate(m_Indicator) as SCR_TextIndicator;
+		if(m_Indicator)
+		{
+			m_Spawned = Instantiate(m_Indicator) as SCR_TextIndicator;
+		}
 		// Unity defers Destroy to the end of the frame, so subclass code after base.Pickup still
 		// runs.
 		Destroy(gameObject);
@@ -35,9 +40,10 @@ public class SCR_Pickup_Base : MonoBehaviour
 
 	void OnTriggerStay(Collider col)
 	{
-		if(col.transform.tag == "Player")
+		// Once: the pickup stays until the end of the frame, and a frame can hold several physics steps.
+		if(col.transform.tag == "Player" && !m_PickedUp)
 		{
-
+			m_PickedUp = true;
 			Pickup();
 		}
 	}

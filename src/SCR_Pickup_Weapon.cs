@@ -17,7 +17,9 @@ public class SCR_Pickup_Weapon : SCR_Pickup_Base {
 		
 			// Drops the first four characters of the prefab name for the on-screen label, so a
 			// name shorter than four characters throws here.
-			m_Spawned.ShowIndicator(m_Weapon.name.Substring(4), 2.0f, new Vector2(Screen.width * .5f, Screen.height * .5f), eIndicatorTypes.eIT_Max, eGrenadeTypes.eGT_None);
+			if(m_Spawned) {
+				m_Spawned.ShowIndicator(m_Weapon.name.Substring(4), 2.0f, new Vector2(Screen.width * .5f, Screen.height * .5f), eIndicatorTypes.eIT_Max, eGrenadeTypes.eGT_None);
+			}
 
 			AlreadyHas = false;
 

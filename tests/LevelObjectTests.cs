@@ -80,6 +80,22 @@ namespace Tests
 		}
 
 		[Fact]
+		public void PickupsWithoutAnIndicatorStillGiveTheirGoods()
+		{
+			using (TestGame game = Playing(1))
+			{
+				// The row of level 1 with no indicator set on any pickup.
+				foreach (SCR_Pickup_Base pickup in (SCR_Pickup_Base[])UnityEngine.Object.FindObjectsOfType(typeof(SCR_Pickup_Base)))
+					pickup.m_Indicator = null;
+				int ammo = Ammo();
+				Walk(game, -0.9f, 0, 2.3f);
+				Assert.True(Ammo() > ammo);
+				Assert.Equal("WPN_Famas(Clone)", Player().m_Weapons[0].name);
+				Assert.Null(TestGame.Find<SCR_Pickup_Base>());
+			}
+		}
+
+		[Fact]
 		public void GoldPickedUpAddsToTheGoldSavedBefore()
 		{
 			using (TestGame game = Playing(1, ("GoldAmount", 20)))
