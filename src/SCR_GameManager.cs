@@ -195,7 +195,8 @@ public class SCR_GameManager : MonoBehaviour
 
     private void Update()
     {
-        if( Input.GetKeyDown( KeyCode.Escape ) )
+        // Escape pauses a running game or resumes the pause menu's pause, not a puzzle or an end screen.
+        if( Input.GetKeyDown( KeyCode.Escape ) && !puzzling && ( Time.timeScale > 0 || m_Player.m_Paused ) )
         {
             Pause();
         }

@@ -33,8 +33,8 @@ public class SCR_Puzzle_Numpad : SCR_Puzzle_Base
 	GameObject m_BG;
 
 	#region unity methods
-	// Use this for initialization
-	void Start ()
+	// Use this for initialization (in Awake: ActivatePuzzle calls StartPuzzle before Start runs)
+	void Awake ()
 	{
 		// The first child is the background, shown only while the puzzle runs. The object needs at
 		// least one child.
@@ -306,7 +306,7 @@ public class SCR_Puzzle_Numpad : SCR_Puzzle_Base
 
 	/// <summary>
 	/// Resets all input state and draws three distinct digits 1-6 (the max of 7 is excluded).
-	/// Fetches m_BG again in case this runs before Start.
+	/// Fetches m_BG again in case this runs before Awake.
 	/// </summary>
 	public override void StartPuzzle ()
 	{
@@ -344,7 +344,7 @@ public class SCR_Puzzle_Numpad : SCR_Puzzle_Base
 	}
 
 	/// <summary>
-	/// m_BG is assigned in Start or StartPuzzle and must exist here.
+	/// m_BG is assigned in Awake or StartPuzzle and must exist here.
 	/// </summary>
 	public override void EndPuzzle ()
 	{

@@ -54,6 +54,14 @@ namespace Tests
 
 		static int Ammo() { return Player().GetAmmoAmmount(eAmmoTypes.eAT_Normal); }
 
+		/// The code the numpad drew, and a click on a digit's button (1-3 in the upper row, 4-6 below).
+		static int[] NumpadCode()
+		{
+			return (int[])typeof(SCR_Puzzle_Numpad).GetField("AnswerValues", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(TestGame.Find<SCR_Puzzle_Numpad>());
+		}
+
+		static string NumpadKey(int digit) { return FormattableString.Invariant($"click {412 + 100 * ((digit - 1) % 3)} {384 + 100 * ((digit - 1) / 3)}"); }
+
 		// ---------------------------------------------------------------- job 24
 
 		[Fact]
@@ -330,15 +338,19 @@ namespace Tests
 		{
 			using (TestGame game = Playing(4))
 			{
-				game.Run("send MAN_GameManager ActivatePuzzle PUZZLE_Numpad");
+				// Escape resumes neither behind the puzzle nor behind the end splash.
+				game.Run("send MAN_GameManager ActivatePuzzle PUZZLE_Numpad", "key Escape");
 				Assert.Equal(0f, Time.timeScale);
+				Assert.Contains("NumpadBackground", game.Screen());
 				Assert.Contains("gui     Button (x:462, y:434, w:100, h:100) \"5\"", game.Screen());
 
-				// 5, 2, 3: the code the numpad keeps until a new puzzle draws another.
-				game.Run("click 512 484", "click 512 384", "click 612 384");
+				foreach (int digit in NumpadCode())
+					game.Run(NumpadKey(digit));
 				Assert.DoesNotContain("gui     Button", game.Screen());
 				Assert.True(TestGame.Find<SCR_EndLevelSplash>().m_EndOfGame);
 				Assert.Equal("Cellar", TestGame.Find<SCR_EndLevelSplash>().m_LevelName.text);
+				game.Run("key Escape");
+				Assert.Equal(0f, Time.timeScale);
 			}
 		}
 
@@ -349,9 +361,10 @@ namespace Tests
 			{
 				game.Run("send MAN_GameManager ActivatePuzzle PUZZLE_Numpad");
 				SCR_Puzzle_Numpad numpad = TestGame.Find<SCR_Puzzle_Numpad>();
-				// 1, 1, 1 is wrong in every slot; TryAgain spans the digit rows. Four checks in all.
+				// A digit outside the code is wrong in every slot; TryAgain spans the digit rows. Four checks in all.
+				string wrong = NumpadKey(Array.Find(new[] { 1, 2, 3, 4, 5, 6 }, d => Array.IndexOf(NumpadCode(), d) < 0));
 				for (int i = 0; i < 4; i++)
-					game.Run("click 412 384", "click 412 384", "click 412 384", "click 512 384");
+					game.Run(wrong, wrong, wrong, "click 512 384");
 				Assert.DoesNotContain("TryAgain", game.Screen());
 				Assert.Equal(1f, Time.timeScale);
 				Assert.False(numpad.m_PuzzleSolved);
