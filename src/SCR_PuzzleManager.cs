@@ -145,8 +145,9 @@ public class SCR_PuzzleManager : MonoBehaviour {
 		m_GoalTime.material = m_Fonts[size].material;
 		m_GoalName.font = m_Fonts[size];
 		m_GoalName.material = m_GoalName.font.material;
-		// Dereferenced whatever goals are set, so m_PuzzleNeeded must be assigned.
-		m_GoalName.text = m_PuzzleNeeded.m_PuzzleName;
+		// The goal name is the puzzle's, when the level has one.
+		if( m_PuzzleNeeded )
+			m_GoalName.text = m_PuzzleNeeded.m_PuzzleName;
 		m_GoalReward.font = m_Fonts[size];
 		m_GoalReward.material = m_GoalReward.font.material;
 		

@@ -430,5 +430,30 @@ namespace Tests
 				Assert.Equal(1f, Time.timeScale);
 			}
 		}
+
+		[Fact]
+		public void ALevelWithOnlyATimeGoalShowsTheGoalScreenAndPaysThePrizes()
+		{
+			using (TestGame game = new TestGame())
+			{
+				// Level 3 set up, before its goals are counted, with its time goal alone: no puzzle goal, no puzzle.
+				PlayerPrefs.SetInt("Invuln", 1);
+				PlayerPrefs.SetInt("currentlevel", 3);
+				Application.LoadLevel("Level003");
+				SCR_PuzzleManager goals = TestGame.Find<SCR_PuzzleManager>();
+				goals.m_PuzzleWin = false;
+				goals.m_PuzzleNeeded = null;
+				game.Run("wait 0.2");
+				game.Run(Tap(TestGame.Find<SCR_LevelStartPause>().m_PlayButton));
+				int ammo = Ammo();
+
+				game.Run("wait 20");
+				Assert.Equal(0f, Time.timeScale);
+				Assert.Contains("PuzzleCompleteSplash", game.Screen());
+				Assert.Equal(ammo + 100, Ammo());
+				game.Run(Tap(goals.m_Backbutton));
+				Assert.Equal(1f, Time.timeScale);
+			}
+		}
 	}
 }
