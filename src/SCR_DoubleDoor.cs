@@ -79,13 +79,13 @@ public class SCR_DoubleDoor : MonoBehaviour
     }
 
     /// <summary>
-    /// Setting m_DoorIsOpen to true makes Update run the closing branch, even mid-opening. Close is
-    /// not blocked by m_Locked.
+    /// A door not yet shut runs the closing branch in Update, even mid-opening. Close is not
+    /// blocked by m_Locked.
     /// </summary>
     public void Close()
     {
         m_OpenDoors = false;
-        m_DoorIsOpen = true;
+        m_DoorIsOpen = m_DoorA.transform.localPosition.x > m_ClosedPosA;
     }
 
     public void OnTriggerEnter(Collider col)

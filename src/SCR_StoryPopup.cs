@@ -37,7 +37,7 @@ public class SCR_StoryPopup : MonoBehaviour {
 				Rect toBeShown = guiTexture.pixelInset;
 				if(toBeShown.Contains(Input.GetTouch(0).position))
 				{
-					Time.timeScale = 1.0f;
+					Time.timeScale = SCR_GameManager.Instance().m_OldTimescale;
 					gameObject.SetActiveRecursively(false);
 				}
 				
