@@ -54,6 +54,14 @@ namespace Tests
 
 		static int Ammo() { return Player().GetAmmoAmmount(eAmmoTypes.eAT_Normal); }
 
+		/// The code the numpad drew, and a click on a digit's button (1-3 in the upper row, 4-6 below).
+		static int[] NumpadCode()
+		{
+			return (int[])typeof(SCR_Puzzle_Numpad).GetField("AnswerValues", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(TestGame.Find<SCR_Puzzle_Numpad>());
+		}
+
+		static string NumpadKey(int digit) { return FormattableString.Invariant($"click {412 + 100 * ((digit - 1) % 3)} {384 + 100 * ((digit - 1) / 3)}"); }
+
 		// ---------------------------------------------------------------- job 24
 
 		[Fact]
@@ -76,6 +84,22 @@ namespace Tests
 				Assert.Single(Player().m_Inventory.m_Coupons);
 				Assert.Equal("WPN_Famas(Clone)", Player().m_Weapons[0].name);
 				Assert.Contains("TextIndicator(Clone): \"Famas\"", game.Screen());
+			}
+		}
+
+		[Fact]
+		public void PickupsWithoutAnIndicatorStillGiveTheirGoods()
+		{
+			using (TestGame game = Playing(1))
+			{
+				// The row of level 1 with no indicator set on any pickup.
+				foreach (SCR_Pickup_Base pickup in (SCR_Pickup_Base[])UnityEngine.Object.FindObjectsOfType(typeof(SCR_Pickup_Base)))
+					pickup.m_Indicator = null;
+				int ammo = Ammo();
+				Walk(game, -0.9f, 0, 2.3f);
+				Assert.True(Ammo() > ammo);
+				Assert.Equal("WPN_Famas(Clone)", Player().m_Weapons[0].name);
+				Assert.Null(TestGame.Find<SCR_Pickup_Base>());
 			}
 		}
 
@@ -331,15 +355,19 @@ namespace Tests
 		{
 			using (TestGame game = Playing(4))
 			{
-				game.Run("send MAN_GameManager ActivatePuzzle PUZZLE_Numpad");
+				// Escape resumes neither behind the puzzle nor behind the end splash.
+				game.Run("send MAN_GameManager ActivatePuzzle PUZZLE_Numpad", "key Escape");
 				Assert.Equal(0f, Time.timeScale);
+				Assert.Contains("NumpadBackground", game.Screen());
 				Assert.Contains("gui     Button (x:462, y:434, w:100, h:100) \"5\"", game.Screen());
 
-				// 5, 2, 3: the code the numpad keeps until a new puzzle draws another.
-				game.Run("click 512 484", "click 512 384", "click 612 384");
+				foreach (int digit in NumpadCode())
+					game.Run(NumpadKey(digit));
 				Assert.DoesNotContain("gui     Button", game.Screen());
 				Assert.True(TestGame.Find<SCR_EndLevelSplash>().m_EndOfGame);
 				Assert.Equal("Cellar", TestGame.Find<SCR_EndLevelSplash>().m_LevelName.text);
+				game.Run("key Escape");
+				Assert.Equal(0f, Time.timeScale);
 			}
 		}
 
@@ -350,9 +378,10 @@ namespace Tests
 			{
 				game.Run("send MAN_GameManager ActivatePuzzle PUZZLE_Numpad");
 				SCR_Puzzle_Numpad numpad = TestGame.Find<SCR_Puzzle_Numpad>();
-				// 1, 1, 1 is wrong in every slot; TryAgain spans the digit rows. Four checks in all.
+				// A digit outside the code is wrong in every slot; TryAgain spans the digit rows. Four checks in all.
+				string wrong = NumpadKey(Array.Find(new[] { 1, 2, 3, 4, 5, 6 }, d => Array.IndexOf(NumpadCode(), d) < 0));
 				for (int i = 0; i < 4; i++)
-					game.Run("click 412 384", "click 412 384", "click 412 384", "click 512 384");
+					game.Run(wrong, wrong, wrong, "click 512 384");
 				Assert.DoesNotContain("TryAgain", game.Screen());
 				Assert.Equal(1f, Time.timeScale);
 				Assert.False(numpad.m_PuzzleSolved);
@@ -415,6 +444,31 @@ namespace Tests
 
 				game.Run(Tap(TestGame.Find<SCR_PuzzleManager>().m_Backbutton));
 				Assert.DoesNotContain("PuzzleCompleteSplash", game.Screen());
+				Assert.Equal(1f, Time.timeScale);
+			}
+		}
+
+		[Fact]
+		public void ALevelWithOnlyATimeGoalShowsTheGoalScreenAndPaysThePrizes()
+		{
+			using (TestGame game = new TestGame())
+			{
+				// Level 3 set up, before its goals are counted, with its time goal alone: no puzzle goal, no puzzle.
+				PlayerPrefs.SetInt("Invuln", 1);
+				PlayerPrefs.SetInt("currentlevel", 3);
+				Application.LoadLevel("Level003");
+				SCR_PuzzleManager goals = TestGame.Find<SCR_PuzzleManager>();
+				goals.m_PuzzleWin = false;
+				goals.m_PuzzleNeeded = null;
+				game.Run("wait 0.2");
+				game.Run(Tap(TestGame.Find<SCR_LevelStartPause>().m_PlayButton));
+				int ammo = Ammo();
+
+				game.Run("wait 20");
+				Assert.Equal(0f, Time.timeScale);
+				Assert.Contains("PuzzleCompleteSplash", game.Screen());
+				Assert.Equal(ammo + 100, Ammo());
+				game.Run(Tap(goals.m_Backbutton));
 				Assert.Equal(1f, Time.timeScale);
 			}
 		}
