@@ -178,6 +178,7 @@ public class SCR_GUI_Store_Controller : SCR_GUI_BaseMenu
 		m_Weapons[1][2] = eWeapons.eW_MicroUsi;
 		m_Weapons[1][3] = eWeapons.eW_P90;
 		m_Weapons[1][4] = eWeapons.eW_Tac9;
+		m_Weapons[1][5] = eWeapons.eW_Thompson;
 		
 		
 		
@@ -185,17 +186,18 @@ public class SCR_GUI_Store_Controller : SCR_GUI_BaseMenu
 		
 		m_Weapons[2][0] = eWeapons.eW_AK47;
 		m_Weapons[2][1] = eWeapons.eW_SCAR;
+		m_Weapons[2][2] = eWeapons.eW_FAMAS;
 		
 		
 		
 		
-		m_Weapons[3] = new eWeapons[6];
+		m_Weapons[3] = new eWeapons[5];
 		
 		m_Weapons[3][0] = eWeapons.eW_Spas15;
-		m_Weapons[3][2] = eWeapons.eW_AA12;
-		m_Weapons[3][3] = eWeapons.eW_FNTactical;
-		m_Weapons[3][4] = eWeapons.eW_BenelliM4;
-		m_Weapons[3][5] = eWeapons.eW_Remington;
+		m_Weapons[3][1] = eWeapons.eW_AA12;
+		m_Weapons[3][2] = eWeapons.eW_FNTactical;
+		m_Weapons[3][3] = eWeapons.eW_BenelliM4;
+		m_Weapons[3][4] = eWeapons.eW_Remington;
 		
 		
 		
