@@ -90,7 +90,8 @@ public class SCR_Menu03_Store : MonoBehaviour
 		if(!tempInventory)
 		{
 			//load the prefab
-			tempInventory =  Instantiate(Resources.Load("Prefabs/Menu/Resources/PlayerInventory" )) as GameObject;
+			tempInventory =  Instantiate(Resources.Load("Prefabs/Menu/PlayerInventory" )) as GameObject;
+			tempInventory.name = "PlayerInventory";
 		}
 		m_Inventory = tempInventory.GetComponent<SCR_PlayerInventory>();
 		
@@ -169,6 +170,7 @@ public class SCR_Menu03_Store : MonoBehaviour
 		m_StoreDisplay.SetActiveRecursively(true);
 		
 		m_InStore = true;
+		m_StorePage = 0;
 		
 		m_WeaponPage.SetActiveRecursively(true);
 		m_ItemPage.SetActiveRecursively(false);
@@ -179,22 +181,20 @@ public class SCR_Menu03_Store : MonoBehaviour
 		m_WeaponInfos = new WeaponInfo[m_WeaponStatuses.Length];
 		
 		m_Equipped = PlayerPrefsX.GetBoolArray("equiplist");
-		if(m_Equipped.Length == 0)
+		if(m_Equipped.Length < m_WeaponStatuses.Length)
 		{
 			m_Equipped = new bool[m_WeaponStatuses.Length];
 			m_Equipped[0] = true;
 		}
 		
-		// Every flag is cleared and only weapon 0 re-equipped, which keeps m_NumEquipped at 1 in
-		// step with the flags.
+		// The saved flags are kept and counted, which keeps m_NumEquipped in step with them.
+		m_NumEquipped = 0;
 		for(int i = 0; i < m_WeaponInfos.Length; i++)
 		{
 			m_WeaponInfos[i] = SCR_WeaponStats.GetWeaponInfo((eWeapons)i);
-			m_Equipped[i] = false;
+			if(m_Equipped[i])
+				m_NumEquipped++;
 		}
-		
-		m_Equipped[0] = true;
-		m_NumEquipped = 1;
 		
 		m_NumOfSlots = PlayerPrefs.GetInt("weaponSlots");
 		if(m_NumOfSlots ==0)
@@ -307,7 +307,7 @@ public class SCR_Menu03_Store : MonoBehaviour
 				m_CurrWeaponPage =0;
 			}
 			
-			m_WeaponButtonsHolder.transform.position = m_Page1Pos + (m_CurrWeaponPage*m_PageSize)*m_WeaponButtonsHolder.transform.right;
+			m_WeaponButtonsHolder.transform.position = m_Page1Pos - (m_CurrWeaponPage*m_PageSize)*m_WeaponButtonsHolder.transform.right;
 		}
 	}
 	
@@ -395,8 +395,9 @@ public class SCR_Menu03_Store : MonoBehaviour
 		{
 			if(GUI.Button(tempRect, m_ButtonText))
 			{
-				if(m_ButtonText == "Purchase")
+				if(m_ButtonText == "Purchase" && m_WeaponInfos[m_SelectedWeapon].Cost <= m_MoneyAmount)
 				{
+					m_MoneyAmount -= m_WeaponInfos[m_SelectedWeapon].Cost;
 					m_WeaponStatuses[m_SelectedWeapon] = true;
 					// Relabelling to Equip lets the next click equip the newly unlocked weapon.
 					m_ButtonText = "Equip";

@@ -44,9 +44,9 @@ public class SCR_Menu03_Store_ItemButton : SCR_Menu03_Button_Base
 			tempStore.m_ItemName.text = "Health Pack";
 			tempStore.m_ItemDescription.text = m_Amount+"extra health for $"+ m_Cost+".";
 			break;
-		// Grenade sets only the name, so the description keeps its previous text.
 		case eItemTypes.eIT_Grenade:
 			tempStore.m_ItemName.text = "Grenade";
+			tempStore.m_ItemDescription.text = "A pack of "+m_Amount+" grenades for $"+ m_Cost+".";
 			break;
 		case eItemTypes.eIT_Level:
 			break;

@@ -74,7 +74,8 @@ public class SCR_Menu2_Store_Controller : MonoBehaviour
 		// Resources.
 		if(!temp)
 		{
-			temp = Instantiate(Resources.Load("Prefabs/Menu/Resources/PlayerInventory")) as GameObject;
+			temp = Instantiate(Resources.Load("Prefabs/Menu/PlayerInventory")) as GameObject;
+			temp.name = "PlayerInventory";
 		}
 		m_Inventory = temp.GetComponent<SCR_PlayerInventory>();
 		
@@ -167,6 +168,7 @@ public class SCR_Menu2_Store_Controller : MonoBehaviour
 		
 		m_StoreDisplay.SetActiveRecursively(true);
 		m_InStore = true;
+		m_StorePage = 0;
 		m_WeaponPage.SetActiveRecursively(true);
 		m_ItemPage.SetActiveRecursively(false);
 		
@@ -180,23 +182,21 @@ public class SCR_Menu2_Store_Controller : MonoBehaviour
 		
 		m_Equipped = PlayerPrefsX.GetBoolArray("equiplist");
 		
-		// An empty "equiplist" gets a fresh array sized to the unlock list.
-		if(m_Equipped.Length == 0)
+		// An "equiplist" shorter than the unlock list gets a fresh array sized to the unlock list.
+		if(m_Equipped.Length < m_WeaponStatuses.Length)
 		{
 			m_Equipped = new bool[m_WeaponStatuses.Length];
 			m_Equipped[0] = true;
 		}
 		int i;
+		m_NumEquipped = 0;
 		for(i = 0; i < m_WeaponInfos.Length; i ++)
 		{
 			m_WeaponInfos[i] = SCR_WeaponStats.GetWeaponInfo((eWeapons)i);
 			
-			// Every loaded flag is cleared here, so after Setup only weapon 0 is equipped.
-			m_Equipped[i] = false;
-		}
-		{
-			m_Equipped[0] = true;
-			m_NumEquipped = 1;
+			// The loaded flags are kept and counted, so QuitStore saves the same weapons.
+			if(m_Equipped[i])
+				m_NumEquipped ++;
 		}
 		
 		
@@ -322,7 +322,7 @@ public class SCR_Menu2_Store_Controller : MonoBehaviour
 			if(m_CurrWeaponPage <= 0)
 				m_CurrWeaponPage = 0;
 			
-			m_WeaponButtonsHolder.transform.position = m_Page1Pos + m_CurrWeaponPage * (m_PageSize) * m_WeaponButtonsHolder.transform.right;
+			m_WeaponButtonsHolder.transform.position = m_Page1Pos - m_CurrWeaponPage * (m_PageSize) * m_WeaponButtonsHolder.transform.right;
 		}
 	}
 	
@@ -429,8 +429,9 @@ public class SCR_Menu2_Store_Controller : MonoBehaviour
 			// strings.
 			if(GUI.Button(buttonRect, m_ButtonText))
 			{
-				if(m_ButtonText == "Purchase")
+				if(m_ButtonText == "Purchase" && m_WeaponInfos[m_SelectedWeapon].Cost <= m_MoneyAmount)
 				{
+					m_MoneyAmount -= m_WeaponInfos[m_SelectedWeapon].Cost;
 					m_WeaponStatuses[m_SelectedWeapon] = true;
 					
 					m_ButtonText = "Equip";
@@ -495,9 +496,9 @@ public class SCR_Menu2_Store_Controller : MonoBehaviour
 						m_MoneyAmount -= m_ItemButtons[(int)m_ItemSelected].m_Cost;
 						break;
 					case eItemTypes.eIT_Grenade:
-						// The stored grenade count is replaced by the pack amount, not added to.
+						// The pack amount is added to the stored grenade count.
 						int temp = PlayerPrefs.GetInt("grenadecount", 0);
-						temp = m_ItemButtons[(int)m_ItemSelected].m_Amount;
+						temp += m_ItemButtons[(int)m_ItemSelected].m_Amount;
 						PlayerPrefs.SetInt("grenadecount", temp);
 						m_MoneyAmount -= m_ItemButtons[(int)m_ItemSelected].m_Cost;
 						break;
@@ -553,6 +554,7 @@ public class SCR_Menu2_Store_ItemButton : SCR_MenuButton02
 			break;
 		case eItemTypes.eIT_Grenade:
 			ctlr.m_Store.m_ItemName.text = "Grenade";
+			ctlr.m_Store.m_ItemDescription.text = "A pack of " + m_Amount + " grenades for $" + m_Cost + ".";
 			break;
 		case eItemTypes.eIT_Level:
 			break;
