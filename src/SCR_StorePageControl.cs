@@ -57,7 +57,7 @@ public class SCR_StorePageControl : MonoBehaviour {
 
             
             //Fling code to make it snap to nearest page
-            if ( pageDistance < -0.2 )
+            if ( pageDistance < -0.2 && Input.GetTouch(0).deltaPosition.x < 0 )
             {
                 m_CurrentPage += 1;
                 //clamp
@@ -67,7 +67,7 @@ public class SCR_StorePageControl : MonoBehaviour {
                 }
             }
 			
-            else if (pageDistance > 0.2 )
+            else if (pageDistance > 0.2 && Input.GetTouch(0).deltaPosition.x > 0 )
             {
                 m_CurrentPage -= 1;
                 //clamp
