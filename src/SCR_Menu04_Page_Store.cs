@@ -139,7 +139,7 @@ public class SCR_Menu04_Page_Store : SCR_Menu04_Page
 
 			if(m_WeaponSelectorIndicies[x] >= 62)
 				m_ItemCosts[x].gameObject.active = false;
-			else
+			else if(m_WeaponOwned[m_WeaponSelectorIndicies[x]] == false)
 				m_ItemCosts[x].gameObject.active = true;
 
 			if(m_WeaponSelectorIndicies[x] >= 23 && m_WeaponSelectorIndicies[x] <= 26) //taking care of grenade counts

@@ -32,9 +32,9 @@ public class SCR_Store : MonoBehaviour {
 			
 				if(holder.transform.position.x < CurrentPagePos.x)
 				{
-					holder.transform.position += new Vector3(PageSpeed * Time.deltaTime,0,0);
+					holder.transform.position += new Vector3(Mathf.Clamp(PageSpeed * Time.deltaTime, 0, distanceToGo),0,0);
 				}else{
-					holder.transform.position -= new Vector3(PageSpeed * Time.deltaTime,0,0);
+					holder.transform.position -= new Vector3(Mathf.Clamp(PageSpeed * Time.deltaTime, 0, distanceToGo),0,0);
 				}
 			}
 		}
