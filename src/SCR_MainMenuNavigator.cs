@@ -10,6 +10,8 @@ public class SCR_MainMenuNavigator : MonoBehaviour {
 	public float 		m_Ymin;
 	public float 		m_Ymax;
 	public SCR_MenuButton3D[] buttons;
+	private bool		m_Clicked;
+	private Vector3		m_ClickAt;
 
 
 	void Start () 
@@ -50,6 +52,13 @@ public class SCR_MainMenuNavigator : MonoBehaviour {
 	{
 
 	
+		// A click and its point are kept for the next fixed step, which may come a frame later or
+		// twice in one frame.
+		if (Input.GetMouseButtonDown(0))
+		{
+			m_Clicked = true;
+			m_ClickAt = Input.mousePosition;
+		}
 	}
 	
 	void FixedUpdate()
@@ -96,12 +105,12 @@ public class SCR_MainMenuNavigator : MonoBehaviour {
 				}
 			}
 			
-			// Runs every step with no click check: the first step over a button selects it, the
-			// next one opens its submenu.
-			Ray ray1 = Camera.mainCamera.ScreenPointToRay(Input.mousePosition);
+			// A click selects the button under the pointer, a click on the selected one opens its
+			// submenu (a tap's touch above has selected it already).
+			Ray ray1 = Camera.mainCamera.ScreenPointToRay(m_ClickAt);
 			RaycastHit hit1;
 			
-			if (Physics.Raycast(ray1, out hit1))
+			if (m_Clicked && Physics.Raycast(ray1, out hit1))
 			{
 				SCR_MenuButton3D button = hit1.collider.gameObject.GetComponent<SCR_MenuButton3D>();
 					
@@ -122,6 +131,7 @@ public class SCR_MainMenuNavigator : MonoBehaviour {
 				}
 			}
 		}
+		m_Clicked = false;
 	}
 	
 	void OnGUI()

@@ -15,6 +15,7 @@ public class SCR_Menu02_NavigateButton : SCR_MenuButton02
 		if(ctlr.m_Store.m_InStore)
 		{
 			ctlr.m_Store.QuitStore();
+			ctlr.m_InMenu = false;
 		}
 		
 		if(ctlr.m_Options.enabled)

@@ -19,7 +19,7 @@ public class SCR_Menu02_StoreButton : SCR_MenuButton02
 	{
 		base.Activate (ctlr);
 	
-		if(m_InStore)
+		if(m_Store.m_InStore)
 		{
 			m_InStore = false;
 			m_Store.QuitStore();

@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// After a press, Activate is ignored for 0.25 s; a held touch would otherwise toggle it every
-/// fixed step.
+/// After a press, Activate is ignored for 0.25 s.
 /// </summary>
 public class SCR_Menu03_Button_MuteMusic : SCR_Menu03_Button_Base
 {

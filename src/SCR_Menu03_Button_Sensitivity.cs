@@ -8,8 +8,7 @@ public class SCR_Menu03_Button_Sensitivity : SCR_Menu03_Button_Base
 	private SCR_Menu03_OptionsMenu m_Options;
 	private	bool m_Active = true;
 	/// <summary>
-	/// After a press, further presses are ignored for 0.25 s, so a held touch steps once per
-	/// quarter second.
+	/// After a press, further presses are ignored for 0.25 s.
 	/// </summary>
 	private	float timer = 0.25f;
 	

@@ -22,6 +22,8 @@ public class SCR_Menu03_Controller : MonoBehaviour
 	private bool m_ToNewZone = false;
 	
 	private bool m_IsMoving = false;
+	private bool m_Pressed = false;
+	private Vector3 m_PressAt;
 	
 	public float m_TravelSpeed = 30;
 	
@@ -61,6 +63,14 @@ public class SCR_Menu03_Controller : MonoBehaviour
 	void Update ()
 	//--------------
 	{
+		// A press (a touch starting or a click) and its point are kept for the next fixed step,
+		// which may come a frame later or twice in one frame, and is read there once.
+		if (Input.GetMouseButtonDown(0) || (Input.touchCount == 1 && Input.GetTouch(0).phase == TouchPhase.Began))
+		{
+			m_Pressed = true;
+			m_PressAt = Input.touchCount == 1 ? (Vector3)Input.GetTouch(0).position : Input.mousePosition;
+		}
+		
 		// To maps
 		if (m_ToMapStart)
 		{
@@ -173,11 +183,11 @@ public class SCR_Menu03_Controller : MonoBehaviour
 				    )
 				{
 					// Grab the location of the touch
-					if (Input.touchCount == 1)
+					if (m_Pressed)
 					{
-						// Only a single touch counts, and its phase is not checked, so a held
-						// finger hits the same button on every fixed step.
-						Vector2 touch = Input.GetTouch(0).position;
+						// Only a single touch counts, once where it started, so a held finger hits
+						// the button once.
+						Vector2 touch = m_PressAt;
 						Vector3 touch3D = new Vector3(touch.x, touch.y, 0.0f);
 						
 						Ray ray = Camera.mainCamera.ScreenPointToRay(touch3D);
@@ -193,11 +203,11 @@ public class SCR_Menu03_Controller : MonoBehaviour
 				else // for unity game mode
 				{
 					// Grab the location of the Mouse
-					Ray ray = Camera.mainCamera.ScreenPointToRay(Input.mousePosition);
+					Ray ray = Camera.mainCamera.ScreenPointToRay(m_PressAt);
 					RaycastHit hit;
 					
-					// A hit counts only on the step where the left button goes down.
-					if (Physics.Raycast(ray, out hit) && Input.GetMouseButtonDown(0))
+					// A hit counts only on the first fixed step after the left button goes down.
+					if (Physics.Raycast(ray, out hit) && m_Pressed)
 					{
 						HitObject = hit.collider.gameObject;
 					}
@@ -223,6 +233,7 @@ public class SCR_Menu03_Controller : MonoBehaviour
 				}
 			}
 		}
+		m_Pressed = false;
 	}
 	
 	//-------------------

@@ -16,6 +16,8 @@ public class SCR_MenuController : MonoBehaviour {
 	public int m_MenuLocIndex;
 
 	bool m_Moving;
+	bool m_Pressed;
+	Vector3 m_PressAt;
 	SCR_MenuButton02 m_OldButton = null;
 
 	public SCR_Menu2_Store_Controller m_Store;
@@ -57,32 +59,38 @@ public class SCR_MenuController : MonoBehaviour {
 		{
 			EnterExitMenu(!m_InMenu);
 		}
+		// A press (a touch starting or a click) and its point are kept for the next fixed step,
+		// which may come a frame later or twice in one frame, and is handled there once.
+		if(Input.GetMouseButtonDown(0) || (Input.touchCount == 1 && Input.GetTouch(0).phase == TouchPhase.Began))
+		{
+			m_Pressed = true;
+			m_PressAt = Input.touchCount == 1 ? (Vector3)Input.GetTouch(0).position : Input.mousePosition;
+		}
 	}
 
 	void FixedUpdate()
 	{
-		// Acts only on a single touch, and never while m_Moving. A held touch activates a button
-		// on every physics step.
-		if(Input.touchCount == 1 && !m_Moving)
+		// Acts only on a single touch's press, and never while m_Moving. The touch also drives the
+		// mouse, so its press is handled here alone.
+		if(Input.touchCount == 1 && !m_Moving && m_Pressed)
 		{
-			Vector2 pos = Input.GetTouch(0).position;
+			m_Pressed = false;
+			Vector2 pos = m_PressAt;
 			Vector3 pos2 = new Vector3(pos.x, pos.y, 0);
 			Ray ray = Camera.mainCamera.ScreenPointToRay(pos2);
 			RaycastHit hit;
 			if(Physics.Raycast(ray, out hit))
 			{
 				SCR_MenuButton02 button = hit.transform.GetComponent<SCR_MenuButton02>();
-				if(!button)
+				if(!button && hit.transform.parent)
 				{
 					// The hit was on a child of a button, so the parent's name is matched against
-					// each button. This path also sets currentlevel to 4 and loads LoadingScene.
+					// each button.
 					for(int i = 0; i < m_Buttons.Length; i++)
 					{
 						if(hit.transform.parent.name == m_Buttons[i].transform.name)
 						{
 							m_Buttons[i].Activate(this);
-							PlayerPrefs.SetInt("currentlevel", 4);
-							Application.LoadLevel("LoadingScene");
 							break;
 						}
 					}
@@ -95,20 +103,18 @@ public class SCR_MenuController : MonoBehaviour {
 			}
 		}
 
-		Ray ray2 = Camera.mainCamera.ScreenPointToRay(Input.mousePosition);
+		Ray ray2 = Camera.mainCamera.ScreenPointToRay(m_PressAt);
 		RaycastHit hit2;
-		if(Physics.Raycast(ray2, out hit2) && !m_Moving)
+		if(Physics.Raycast(ray2, out hit2) && !m_Moving && m_Pressed)
 		{
 			SCR_MenuButton02 button = hit2.transform.GetComponent<SCR_MenuButton02>();
-			if(!button)
+			if(!button && hit2.transform.parent)
 			{
 				for(int i = 0; i < m_Buttons.Length; i++)
 				{
 					if(hit2.transform.parent.name == m_Buttons[i].transform.name)
 					{
 						m_Buttons[i].Activate(this);
-						PlayerPrefs.SetInt("currentlevel", 4);
-						Application.LoadLevel("LoadingScene");
 						break;
 					}
 				}
@@ -119,6 +125,7 @@ public class SCR_MenuController : MonoBehaviour {
 				button.Activate(this);
 			}
 		}
+		m_Pressed = false;
 		// Arrival means forward equals the target direction within Unity's Vector3 equality
 		// tolerance.
 		if(!m_InMenu && transform.forward == m_LocVectors[m_MenuLocIndex] && m_Moving== true)

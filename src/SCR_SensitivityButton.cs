@@ -26,8 +26,7 @@ public class SCR_SensitivityButton : SCR_MenuButton02
 	}
 	public override void Activate(SCR_MenuController ctlr)
 	{
-		// Ignores presses for 0.25 s after each one, because a held touch calls Activate every
-		// physics step.
+		// Ignores presses for 0.25 s after each one.
 		if (m_Active)
 		{
 			m_Active = false;

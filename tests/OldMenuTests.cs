@@ -1,5 +1,6 @@
 // The older menu generations: the navigator's 3D menu (job 35) and the credits scene (job 36), through
-// the example's OldMainMenu and CreditsScene.
+// the example's OldMainMenu and CreditsScene; the second and third generation's controllers (job 37) in
+// scenes built here, as no example scene holds them.
 using System;
 using Example;
 using UnityEngine;
@@ -9,11 +10,17 @@ namespace Tests
 {
 	public class OldMenuTests
 	{
+		/// Where the camera shows a 3D object, as "x y".
+		static string At(string name)
+		{
+			Vector3 p = Camera.main.WorldToScreenPoint(GameObject.Find(name).transform.position);
+			return FormattableString.Invariant($"{p.x} {p.y}");
+		}
+
 		/// A tap on a 3D button where the camera shows it.
 		static void Tap3D(TestGame game, string button)
 		{
-			Vector3 p = Camera.main.WorldToScreenPoint(GameObject.Find(button).transform.position);
-			game.Run(FormattableString.Invariant($"tap {p.x} {p.y}"));
+			game.Run("tap " + At(button));
 		}
 
 		static void Tap(TestGame game, SCR_TapButton button)
@@ -79,6 +86,9 @@ namespace Tests
 				SCR_NewGameConfirm confirm = TestGame.Find<SCR_NewGameConfirm>();
 				Tap(game, confirm.m_CancelButton);
 				Assert.False(confirm.gameObject.active);
+				// a finger slid onto the button from elsewhere, the pointer left resting there, opens nothing
+				game.Run("touch 60 60", "drag " + At("Button_NewGame"), "release", "frames 3");
+				Assert.False(confirm.gameObject.active);
 				Tap3D(game, "Button_NewGame");
 				Assert.True(confirm.gameObject.active);
 				Tap(game, confirm.m_CancelButton);
@@ -89,6 +99,64 @@ namespace Tests
 				Tap3D(game, "Button_Level02");
 				Assert.True(info.gameObject.active);
 				Assert.Equal("LEVEL 2", GameObject.Find("LevelName").guiText.text);
+			}
+		}
+
+		/// A camera looking along +z, a backdrop collider with no parent 20 units ahead and, 10 units ahead,
+		/// the second generation's level 5 button (its collider on its child) or the third's sound toggle.
+		static void OldControllerScene(bool third)
+		{
+			GameObject cam = Build.Go("Main Camera");
+			cam.tag = "MainCamera";
+			cam.AddComponent<Camera>();
+			Build.Go("Backdrop", null, new Vector3(0f, 0f, 20f)).AddComponent<BoxCollider>().size = new Vector3(100f, 100f, 1f);
+			if (third)
+			{
+				Build.Go("Controller03").AddComponent<SCR_Menu03_Controller>().m_3DButtons = new SCR_Menu03_Button_Base[0];
+				SCR_Menu03_OptionsMenu options = Build.Go("Options").AddComponent<SCR_Menu03_OptionsMenu>();
+				GameObject mute = Build.Go("MuteSFX", options.transform, new Vector3(0f, 0f, 10f));
+				mute.AddComponent<BoxCollider>();
+				mute.AddComponent<TextMesh>().text = "On";
+				options.m_SFXButton = mute.AddComponent<SCR_Menu03_Button_MuteSFX>();
+				return;
+			}
+			SCR_MenuController menu = Build.Go("Controller02").AddComponent<SCR_MenuController>();
+			menu.m_MenuLocations = new[] { Build.Go("Location", null, new Vector3(0f, 0f, 10f)).transform };
+			menu.m_Arrows = new SCR_Menu02_NavigateButton[0];
+			SCR_Menu02_LevelSubmenu sub = Build.Go("LevelSubmenu").AddComponent<SCR_Menu02_LevelSubmenu>();
+			sub.m_NameMesh = sub.gameObject.AddComponent<TextMesh>();
+			SCR_Menu02_LevelButton level = Build.Go("Button_Level05", null, new Vector3(0f, 0f, 10f)).AddComponent<SCR_Menu02_LevelButton>();
+			level.m_LevelNumber = 5;
+			level.m_SubMenu = sub.gameObject;
+			GameObject face = Build.Go("Face", level.transform, Vector3.zero);
+			face.AddComponent<BoxCollider>();
+			face.AddComponent<TextMesh>();
+			menu.m_Buttons = new SCR_MenuButton02[] { level };
+		}
+
+		[Fact]
+		public void OlderControllersActOnceOnAPress()
+		{
+			using (TestGame game = new TestGame())
+			{
+				EngineHost.RegisterScene("Menu02", () => OldControllerScene(false));
+				EngineHost.RegisterScene("Menu03", () => OldControllerScene(true));
+				game.Run("load Menu02");
+				GameObject sub = GameObject.Find("Button_Level05").GetComponent<SCR_Menu02_LevelButton>().m_SubMenu;
+				// a tap on the backdrop, then a finger slid onto the button and left there: nothing opens
+				game.Run("tap 60 60", "touch 60 60", "drag " + At("Button_Level05"), "frames 3", "release");
+				Assert.Empty(EngineHost.Errors);
+				Assert.False(sub.active);
+				// a tap on the button, whose collider is its child's, opens its level's submenu
+				game.Run("tap " + At("Button_Level05"));
+				Assert.Equal("Menu02", Application.loadedLevelName);
+				Assert.True(sub.active);
+				Assert.Equal("Level 05", sub.GetComponent<TextMesh>().text);
+
+				// a finger held on the third generation's sound toggle flips it once
+				game.Run("load Menu03");
+				game.Run("touch " + At("MuteSFX"), "frames 30", "release");
+				Assert.Equal("Off", GameObject.Find("MuteSFX").GetComponent<TextMesh>().text);
 			}
 		}
 
