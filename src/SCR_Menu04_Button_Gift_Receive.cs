@@ -12,9 +12,10 @@ public class SCR_Menu04_Button_Gift_Receive : SCR_Menu04_Button
 		
 		string code = GameObject.Find("GUI_GiftIt").GetComponent<SCR_Menu04_GiftItMenu>().recCode;
 
-		if (code != string.Empty) {
+		int weaponNum;
+		// A code ends in the two digits of a weapon's number.
+		if (code.Length >= 2 && int.TryParse(code.Substring(code.Length - 2), out weaponNum) && System.Enum.IsDefined(typeof(eWeapons), weaponNum)) {
 
-			int weaponNum = int.Parse(code.Substring(code.Length - 2));
 			string weapon = ((eWeapons)weaponNum).ToString().Substring(3);
 
 			// verify code request

@@ -118,6 +118,14 @@ namespace Tests
 				SCR_Menu04_Page gift = OpenGiftPanel(game);
 				game.Tap(gift.m_Buttons[3]);
 				Assert.Equal("Please enter a valid code!", gift.guiText.text);
+				// so do a one-character code, one ending in letters and one ending in no weapon's number
+				foreach (string typed in new[] { "7", "XY", "99" })
+				{
+					TypeInto(game, 0, typed);
+					game.Tap(gift.m_Buttons[3]);
+					Assert.Empty(EngineHost.Errors);
+				}
+				Assert.Equal("Please enter a valid code!", gift.guiText.text);
 				Assert.Empty(m_Server.Received);
 			}
 		}
