@@ -90,6 +90,13 @@ public class SCR_Menu04_Page_LevelSelect : SCR_Menu04_Page
                 // from off screen again.
                 r.x = Screen.width;
                 m_StoreAd.pixelInset = r;
+                // Its text and button 19 go with it.
+                m_StoreAdText.pixelOffset = new Vector2(r.x + r.width * 0.05f, r.y + r.height * 0.8f);
+                r.x = (m_StoreAd.pixelInset.x + (m_StoreAd.pixelInset.width * 0.79f));
+                r.y = (m_StoreAd.pixelInset.y + (m_StoreAd.pixelInset.height * 0.23f));
+                r.width = (m_StoreAd.pixelInset.width * 0.168f);
+                r.height = (m_StoreAd.pixelInset.height * 0.56f);
+                m_Buttons[19].SetRect(r);
             }
         }
         

@@ -38,6 +38,13 @@ namespace Tests
 				game.Tap(page.m_Buttons[4]);
 				Assert.False(page.m_LevelPreview.gameObject.active);
 
+				// The store ad slides in with the preview; back, its text and button go off screen with it.
+				game.Tap(page.m_Buttons[3]);
+				game.Run("wait 1");
+				game.Tap(page.m_Buttons[16]);
+				Assert.True(page.m_StoreAdText.pixelOffset.x >= Screen.width);
+				Assert.True(page.m_Buttons[19].m_ButtonRect.x >= Screen.width);
+
 				game.Tap(page.m_Buttons[3]);
 				Assert.True(page.m_LevelPreview.gameObject.active);
 				Assert.StartsWith("This well hidden Area 17 building", page.m_PreviewText.text);
