@@ -65,14 +65,16 @@ public class SCR_Menu04_Button : MonoBehaviour
 		// For the GUITEXTURE
 		if (HL)
 		{
-			// Needs a GUITexture on this object; m_Clicked mirrors the highlight for
+			// Shown on a GUITexture if this object has one; m_Clicked mirrors the highlight for
 			// IsHighlighted.
-			guiTexture.enabled = true;
+			if (guiTexture)
+				guiTexture.enabled = true;
 			m_Clicked = true;
 		}
 		else 
 		{
-			guiTexture.enabled = false;
+			if (guiTexture)
+				guiTexture.enabled = false;
 			m_Clicked = false;
 		}	
 	}

@@ -54,8 +54,8 @@ public class SCR_Menu04_Page_Rewards : SCR_Menu04_Page
 	}
 	/// <summary>
 	/// Moves the window of three by one and clamps at either end. With 5 coupons showing 2,3,4,
-	/// increasing gives 3,4,5, and since 5 &gt;= 5 it returns to 2,3,4. The clamped indices are
-	/// valid only with at least three textures.
+	/// increasing gives 3,4,5, and since 5 &gt;= 5 it returns to 2,3,4. With fewer than three
+	/// textures the window stays at 0,1,2.
 	/// </summary>
 	public void ChangeCoupons(bool increase)
 	{
@@ -67,9 +67,9 @@ public class SCR_Menu04_Page_Rewards : SCR_Menu04_Page
 			m_CouponIndicies[2]++;
 			if(m_CouponIndicies[2] >= m_CouponCount)
 			{
-				m_CouponIndicies[0] = m_CouponCount - 3;
-				m_CouponIndicies[1] = m_CouponCount - 2;
-				m_CouponIndicies[2] = m_CouponCount - 1;
+				m_CouponIndicies[0] = System.Math.Max(m_CouponCount - 3, 0);
+				m_CouponIndicies[1] = m_CouponIndicies[0] + 1;
+				m_CouponIndicies[2] = m_CouponIndicies[0] + 2;
 			}
 		}
 		else
