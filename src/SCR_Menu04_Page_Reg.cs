@@ -209,9 +209,13 @@ public class SCR_Menu04_Page_Reg : SCR_Menu04_Page
 				menuIndex = 1;
 				mHLCancel.gameObject.active = false;
 				
-				// A sent registration sets the flag and adds 50 to the stored gold total.
-				PlayerPrefsX.SetBool("hasRegistered", true);
-				PlayerPrefs.SetInt("GoldAmount",PlayerPrefs.GetInt("GoldAmount",0) + 50);
+				// A registration the server answers with Success sets the flag and adds 50 to the
+				// stored gold total.
+				if(tmpReply == "Success")
+				{
+					PlayerPrefsX.SetBool("hasRegistered", true);
+					PlayerPrefs.SetInt("GoldAmount",PlayerPrefs.GetInt("GoldAmount",0) + 50);
+				}
 				
 				
 			}

@@ -37,10 +37,10 @@ public class SCR_Menu04_Page_Stats : SCR_Menu04_Page
         m_StatDisplays[3].text = acc.ToString("00.00%");
 
         float gametimesecs = PlayerPrefs.GetFloat("TotalGameTime", 0);
-        // The factors are about 1/3600 and 1/60. For example, 7384 seconds gives 2 hours, 123 % 60
-        // = 3 minutes and 4 seconds, shown unpadded as "2:3:4".
-        int gametimehours = (int)(gametimesecs * 0.0002778f);
-        int gametimemins = (int)(gametimesecs * 0.0166667f) % 60;
+        // For example, 7384 seconds gives 2 hours, 123 % 60 = 3 minutes and 4 seconds, shown
+        // unpadded as "2:3:4".
+        int gametimehours = (int)(gametimesecs / 3600);
+        int gametimemins = (int)(gametimesecs / 60) % 60;
         int gametimesecsad = (int)gametimesecs % 60;
         string TheTime = gametimehours.ToString() + ":" + gametimemins.ToString() + ":" + gametimesecsad.ToString();
         m_StatDisplays[4].text = TheTime;

@@ -54,6 +54,8 @@ public class SCR_Menu_Pause_Options : MonoBehaviour
 		// Difficulty defaults to 0 (Easy) here.
 		m_Difficulty = PlayerPrefs.GetInt("difficulty", 0);
 		m_Sensitivity = PlayerPrefs.GetFloat("sensitivity", 1.0f);
+		m_DiffButton.text = m_Difficulty == 1 ? "Normal" : m_Difficulty == 2 ? "Hard" : "Easy";
+		m_SensitivityDisplay.text = m_Sensitivity.ToString("#0.00");
 		
 		
 		// Rows sit at 68% (music) and 62% (SFX) of screen height, labels at 24% and buttons at 60%
