@@ -29,8 +29,7 @@ namespace Tests
 			game.Run(FormattableString.Invariant($"tap {c.x} {c.y}"));
 		}
 
-		/// A 3D button touched, the finger then slid off it before it lifts: the 03 menu acts on a held
-		/// touch each step, the 02 menu on the touch and on the mouse that it drives.
+		/// A 3D button touched, the finger then slid off it before it lifts.
 		static void Touch3D(TestGame game, string button)
 		{
 			Vector3 p = Camera.main.WorldToScreenPoint(GameObject.Find(button).transform.position);
@@ -114,9 +113,7 @@ namespace Tests
 		/// the second generation's level 5 button (its collider on its child) or the third's sound toggle.
 		static void OldControllerScene(bool third)
 		{
-			GameObject cam = Build.Go("Main Camera");
-			cam.tag = "MainCamera";
-			cam.AddComponent<Camera>();
+			Camera3D();
 			Build.Go("Backdrop", null, new Vector3(0f, 0f, 20f)).AddComponent<BoxCollider>().size = new Vector3(100f, 100f, 1f);
 			if (third)
 			{
@@ -349,7 +346,7 @@ namespace Tests
 		}
 
 		/// The 02 store, built before the menu controller that routes the touches to its buttons; four
-		/// weapon pages past the first, as each arrow touch steps twice (see Touch3D).
+		/// weapon pages past the first.
 		static void Store02()
 		{
 			Camera3D();
