@@ -29,13 +29,13 @@ public class POST_Method : MonoBehaviour {
         List<string> response = request.GetResponse().Split(':').ToList<string>();
          
         Debug.Log("Add:");
-        List<string> colonResponse = response[0].Split(',').ToList<string>();
-        foreach (var str in colonResponse)
+        List<string> imageNames = response[0].Split(',').ToList<string>();
+        foreach (var str in imageNames)
             Debug.Log(str);
 
         Debug.Log("Remove:");
-        colonResponse = response[1].Split(',').ToList<string>();
-        foreach (var str in colonResponse)
+        imageNames = response[1].Split(',').ToList<string>();
+        foreach (var str in imageNames)
             Debug.Log(str);
 
         List<string> testRes = GetFilenamesOfFTPDirectory();
