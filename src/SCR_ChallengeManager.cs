@@ -149,13 +149,13 @@ public class SCR_ChallengeManager : MonoBehaviour
 
 			// The upper bound is excluded, so this picks 0 to 5; the cases compare it with
 			// eChallengeType values.
-			saveInfo [0] = UnityEngine.Random.Range (0, 6);
+			saveInfo [0] = UnityEngine.Random.Range (0, (int)eChallengeType.eCT_Max);
 			switch (saveInfo [0]) {
 			case (int)eChallengeType.eCT_Kill_Type:
 				{
 					// Multi-kill keeps an enemy type (0 to 6) in slot 1 and the kill target in
 					// slot 2. The reward scales with the target: 8 kills at 25 points gives 200.
-					saveInfo[1] = UnityEngine.Random.Range(0, 7);
+					saveInfo[1] = UnityEngine.Random.Range(0, (int)eEnemyType.eET_Max);
 					saveInfo[2] = UnityEngine.Random.Range(WeeklyKillTypeMin,WeeklyKillTypeMax);
 					saveInfo[3] = 0;
 					saveInfo[4] = saveInfo[2] * pointsPerKillType;
@@ -240,11 +240,11 @@ public class SCR_ChallengeManager : MonoBehaviour
 			saveInfo = new int[6];
 			info = new int[4];
 	
-			saveInfo [0] = UnityEngine.Random.Range (0, 6);
+			saveInfo [0] = UnityEngine.Random.Range (0, (int)eChallengeType.eCT_Max);
 			switch (saveInfo [0]) {
 			case (int)eChallengeType.eCT_Kill_Type:
 			{
-					saveInfo[1] = UnityEngine.Random.Range(0, 7);
+					saveInfo[1] = UnityEngine.Random.Range(0, (int)eEnemyType.eET_Max);
 					saveInfo[2] = UnityEngine.Random.Range(DailyKillTypeMin,DailyKillTypeMax);
 					saveInfo[3] = 0;
 					saveInfo[4] = saveInfo[2] * pointsPerKillType;
@@ -368,9 +368,9 @@ public class SCR_ChallengeManager : MonoBehaviour
 			// Weeks are the seven-day blocks of the year (days 1-7, 8-14...; 0, no day yet, is a
 			// block of its own), as ChallengeDay is rewritten on every call: stored 40, today 43
 			// are in weeks 6 and 7 and give a new weekly set.
-			int weekday = (System.DateTime.Now.DayOfYear + 6) / 7 - (m_Day + 6) / 7;
+			int weeksPassed = (System.DateTime.Now.DayOfYear + 6) / 7 - (m_Day + 6) / 7;
 
-			if (weekday != 0) 
+			if (weeksPassed != 0) 
 			{
 				GetNewWeekly();
 				Debug.Log("IT IS A NEW WEEK");
