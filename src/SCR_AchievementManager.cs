@@ -16,9 +16,9 @@ public class SCR_AchievementManager : MonoBehaviour
     private void Awake()
     {
         Initialize();
-        // Flags are read as 48 values defaulting to false, so every eAchievementNames value cast
-        // to int must be below 48.
-        m_Achievements = PlayerPrefsX.GetBoolArray("achievementstatuses", false, 48);
+        // Flags are read as eAN_Max (48) values defaulting to false, so every eAchievementNames
+        // value cast to int must be below 48.
+        m_Achievements = PlayerPrefsX.GetBoolArray("achievementstatuses", false, (int)eAchievementNames.eAN_Max);
     }
 
     /// <summary>

@@ -235,27 +235,27 @@ public class SCR_InputManager : MonoBehaviour {
 	#region Grenade Frag
 	public bool GetGrenadeFrag()
 	{
-		bool  switchWeapon = false;
+		bool  result = false;
 		
 	if( !_paused)
 	{
 		switch (m_controlScheme)
 		{
 		case eControlSchemes.eCS_PC:
-			switchWeapon = Input.GetKeyDown( KeyCode.F );
+			result = Input.GetKeyDown( KeyCode.F );
 			break;
 		
 		case eControlSchemes.eCS_iOS:
-			switchWeapon = m_GrenadeFragButton.IsFingerDown();
+			result = m_GrenadeFragButton.IsFingerDown();
 			break;
 		
 		case eControlSchemes.eCS_Android:
-			switchWeapon = m_GrenadeFragButton.IsFingerDown();
+			result = m_GrenadeFragButton.IsFingerDown();
 			break;
 		}
 		}
 		
-		return switchWeapon;
+		return result;
 	}
 	#endregion
 	
