@@ -77,17 +77,17 @@ public class SCR_AdManager : MonoBehaviour
 	
 	private IEnumerator LoadCoupon(int i){
 		
-		Texture2D m_TEST=new Texture2D(512,512);
+		Texture2D couponTexture=new Texture2D(512,512);
 		WWW www=new WWW("file://"+couponFileNames[i]);
 		yield return www;
 		if(www.error!=null){
 			Debug.Log("CANNOT FIND FILE "+couponFileNames[i]);
 		}else if(www.isDone){
-			m_TEST.LoadImage(www.bytes);
+			couponTexture.LoadImage(www.bytes);
 			// Keeps the text after the last '/', e.g. "/x/Coupons/c1.png" gives "c1.png", which is
 			// the name LogCouponDrop reports.
-			m_TEST.name=couponFileNames[i].ToString().Substring(couponFileNames[i].LastIndexOf('/')+1);
-			m_CouponTextures[i]=m_TEST;
+			couponTexture.name=couponFileNames[i].ToString().Substring(couponFileNames[i].LastIndexOf('/')+1);
+			m_CouponTextures[i]=couponTexture;
 			Debug.Log ("LOADING TEXTURE "+couponFileNames[i]);
 			hasClientCoupons = true;
 		}
@@ -164,7 +164,7 @@ public class SCR_AdManager : MonoBehaviour
 						// none matches, j ends at names.Length and the texture is not stored or
 						// counted.
 						List<string> strList=info.Name.Split('_').ToList();
-						Texture2D m_TEST=new Texture2D(512,512);
+						Texture2D adTexture=new Texture2D(512,512);
 						WWW www=new WWW("file://"+fileList[i]);
 						yield return www;
 						int j = 0;
@@ -177,11 +177,11 @@ public class SCR_AdManager : MonoBehaviour
 									break;
 								}
 							}
-							m_TEST.LoadImage(www.bytes);
+							adTexture.LoadImage(www.bytes);
 							if(j <= names.Length-1)
 							{
-								m_TEST.name=fileList[i].ToString().Substring(fileList[i].LastIndexOf('/')+1);
-								Ads[j]=m_TEST;
+								adTexture.name=fileList[i].ToString().Substring(fileList[i].LastIndexOf('/')+1);
+								Ads[j]=adTexture;
 								m_AdsLoaded++;
 								Debug.Log("Loading ad: "+fileList[i]);
 								Debug.Log ("Number of loaded ads: "+m_AdsLoaded);
@@ -274,14 +274,14 @@ public class SCR_AdManager : MonoBehaviour
 		System.IO.FileInfo info=new System.IO.FileInfo(savepath);
 		if(info!=null && info.Exists)
 		{
-			Texture2D m_TEST=new Texture2D(512,512);
+			Texture2D adTexture=new Texture2D(512,512);
 			WWW www=new WWW("file://"+savepath);
 			yield return www;
 			if(www.error!=null){
 				Debug.Log("CANNOT FIND FILE "+savepath);
 			}else if(www.isDone){
-				m_TEST.LoadImage(www.bytes);
-				Ads[index]=m_TEST;
+				adTexture.LoadImage(www.bytes);
+				Ads[index]=adTexture;
 				Debug.Log ("ADMANAGER LOADING TEXTURE "+adName);
 			}
 		}else

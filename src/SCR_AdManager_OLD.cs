@@ -168,14 +168,14 @@ public class SCR_AdManager_OLD : MonoBehaviour
 		System.IO.FileInfo info=new System.IO.FileInfo(savepath);
 		if(info!=null && info.Exists)
 		{
-			Texture2D m_TEST=new Texture2D(512,512);
+			Texture2D adTexture=new Texture2D(512,512);
 			WWW www=new WWW("file://"+savepath);
 			yield return www;
 			if(www.error!=null){
 				Debug.Log("CANNOT FIND FILE "+savepath);
 			}else if(www.isDone){
-				m_TEST.LoadImage(www.bytes);
-				Ads[index]=m_TEST;
+				adTexture.LoadImage(www.bytes);
+				Ads[index]=adTexture;
 				Debug.Log ("ADMANAGER LOADING TEXTURE "+adName);
 			}
 		}else
