@@ -100,7 +100,7 @@ public class SCR_HUD : MonoBehaviour
 		newRect.x = Screen.width*0.5f - newRect.width * 0.5f;
 		newRect.y = Screen.height*0.5f - newRect.height * 0.5f;
 		newRect.width *= aspectMod;
-		m_Crosshair.pixelInset = (Rect)newRect;
+		m_Crosshair.pixelInset = newRect;
 
 		//radar in bottom corner
 		Vector2 spriteSize;
@@ -108,7 +108,7 @@ public class SCR_HUD : MonoBehaviour
 		spriteSize.y = m_Radar.pixelInset.height * m_SizeMod;
 		newRect = new Rect(0, Screen.height - spriteSize.y, spriteSize.x, spriteSize.y);
 		newRect.width *= aspectMod;
-		m_Radar.pixelInset = (Rect)newRect;
+		m_Radar.pixelInset = newRect;
 
 		spriteSize.x = m_LeftStick.guiTexture.pixelInset.width * m_SizeMod;
 		spriteSize.y = m_LeftStick.guiTexture.pixelInset.height * m_SizeMod;
@@ -152,14 +152,14 @@ public class SCR_HUD : MonoBehaviour
 
 		//blood overlay texture
 		newRect = new Rect(0, 0, Screen.width, Screen.height);
-		m_BloodSplat.pixelInset = (Rect)newRect;
+		m_BloodSplat.pixelInset = newRect;
 
 		//top bar
 		newRect.x = Screen.width * 0f;
 		newRect.y = Screen.height * 0.9492188f;
 		newRect.width = Screen.width * 1f;
 		newRect.height = Screen.height * 0.05078125f;
-		m_HUDTopBar.pixelInset = (Rect)newRect;
+		m_HUDTopBar.pixelInset = newRect;
 		
 		//pause button at top right
 		newRect.x = Screen.width * 0.9f;
@@ -244,7 +244,7 @@ public class SCR_HUD : MonoBehaviour
 		newRect.height = m_WeaponSilhouette.guiTexture.pixelInset.height * 0.6f;
 		newRect.x = m_WeaponSilhouette.guiTexture.pixelInset.x;
 		newRect.y = m_AmmoTypeButton.guiTexture.pixelInset.y - newRect.height;
-		m_HUDGrenadeBar.pixelInset = (Rect)newRect;
+		m_HUDGrenadeBar.pixelInset = newRect;
 
 		//f1
 		newRect.width = m_HUDGrenadeBar.pixelInset.width * 0.33f;

@@ -118,10 +118,9 @@ public class SCR_Radar : MonoBehaviour
 			// The goal is always drawn at the full 49 radius; only its direction is used.
 			Vector3 end = m_EndPos - this.transform.position;
 			end.Normalize();
-			float sign = cross;
 			
 			float angDeg2 = Vector3.Angle(new Vector3(0,0,1), this.transform.forward);
-			angDeg2 *= Mathf.Deg2Rad * Mathf.Sign(sign);
+			angDeg2 *= Mathf.Deg2Rad * Mathf.Sign(cross);
 			
 			float endX = (end.x
 	                    * Mathf.Cos(angDeg2) - 
