@@ -52,7 +52,7 @@ public class SCR_HitObject : MonoBehaviour
 
         if(textureIndex > -1)
         {
-            GameObject e = Instantiate(m_Particles[textureIndex], transform.position, transform.rotation) as GameObject;
+            Instantiate(m_Particles[textureIndex], transform.position, transform.rotation);
         }
     }
 }
