@@ -97,7 +97,7 @@ public class SCR_PlayerInventory : MonoBehaviour {
 			m_GrenadeSlot01 = grenadeType;
 			// Types 4 and above keep the previous prefab and are not saved as the slot choice, but
 			// the slot type and count still change. m_GrenadesHolder is indexed by type value.
-			if( (int)grenadeType < 4 ) {
+			if( (int)grenadeType < (int)eGrenadeTypes.eGT_Max ) {
 				m_Grenade01 = m_GrenadesHolder[(int)grenadeType];
 				PlayerPrefs.SetInt( "GrenadeSlot01", (int)m_GrenadeSlot01 );
 			}
@@ -107,7 +107,7 @@ public class SCR_PlayerInventory : MonoBehaviour {
 			
 		case 2:
 			m_GrenadeSlot02 = grenadeType;
-			if( (int)grenadeType < 4 ) {
+			if( (int)grenadeType < (int)eGrenadeTypes.eGT_Max ) {
 				m_Grenade02 = m_GrenadesHolder[(int)grenadeType];
 				PlayerPrefs.SetInt( "GrenadeSlot02", (int)m_GrenadeSlot02 );
 			}
@@ -116,7 +116,7 @@ public class SCR_PlayerInventory : MonoBehaviour {
 			
 		case 3:
 			m_GrenadeSlot03 = grenadeType;
-			if( (int)grenadeType < 4 ) {
+			if( (int)grenadeType < (int)eGrenadeTypes.eGT_Max ) {
 				m_Grenade03 = m_GrenadesHolder[(int)grenadeType];
 				PlayerPrefs.SetInt( "GrenadeSlot03", (int)m_GrenadeSlot03 );
 			}
@@ -216,13 +216,13 @@ public class SCR_PlayerInventory : MonoBehaviour {
 	public void ResetWeaponCounts() {
 	
 		// 67 entries, one per weapon index. Entries 0 and 14 start at 1.
-		m_WeaponCounts = new int[67];
+		m_WeaponCounts = new int[(int)eWeapons.eW_Max];
 		for( int i = 0; i < m_WeaponCounts.Length; ++i ) {
 			m_WeaponCounts[i] = 0;
 		}
 		
-		m_WeaponCounts[0] = 1;
-		m_WeaponCounts[14] = 1;
+		m_WeaponCounts[SCR_Constants.c_DefaultWeapon] = 1;
+		m_WeaponCounts[SCR_Constants.c_DefaultWeapon02] = 1;
 		
 		PlayerPrefsX.SetIntArray( "WeaponCounts", m_WeaponCounts );
 		
@@ -246,13 +246,13 @@ public class SCR_PlayerInventory : MonoBehaviour {
 	
 	public void ResetUnlockedWeapons() {
 		
-		m_WeaponStatuses = new bool[67];
+		m_WeaponStatuses = new bool[(int)eWeapons.eW_Max];
 		for( int i = 0; i < m_WeaponStatuses.Length; ++i ) {
 			m_WeaponStatuses[i] = false;
 		}
 		
-		m_WeaponStatuses[0] = true;
-		m_WeaponStatuses[14] = true;
+		m_WeaponStatuses[SCR_Constants.c_DefaultWeapon] = true;
+		m_WeaponStatuses[SCR_Constants.c_DefaultWeapon02] = true;
 		
 		// Needs m_Weapons to hold at least two entries.
 		m_Weapons[0] = eWeapons.eW_Beretta;
@@ -273,15 +273,15 @@ public class SCR_PlayerInventory : MonoBehaviour {
 	
 	public void ResetWeaponLockArray() {
 	
-		m_WeaponLockArray = new bool[67];
+		m_WeaponLockArray = new bool[(int)eWeapons.eW_Max];
 		
 		for( int i = 0; i < m_WeaponLockArray.Length; ++i ) {
 			m_WeaponLockArray[i] = false;
 		}
 		// Entries 51, 53 and 55 start true.
-		m_WeaponLockArray[51] = true;
-		m_WeaponLockArray[53] = true;
-		m_WeaponLockArray[55] = true;
+		m_WeaponLockArray[(int)eWeapons.eWI_HealthIncrease_25] = true;
+		m_WeaponLockArray[(int)eWeapons.eWI_DamageIncrease_25] = true;
+		m_WeaponLockArray[(int)eWeapons.eWI_ROFIncrease_35] = true;
 		
 		PlayerPrefsX.SetBoolArray( "WeaponLocks", m_WeaponLockArray );
 		

@@ -76,13 +76,13 @@ public class SCR_PlayerStats : MonoBehaviour
         // Inventory bonuses are zeroed once read, so each bonus applies to one level start only.
         m_CurrentHealth = m_StartHealth + m_Inventory.m_HealthBonus;
         m_Inventory.m_HealthBonus = 0;
-        m_AmmoAmounts = new int[4];
+        m_AmmoAmounts = new int[(int)eAmmoTypes.eAT_Max];
         // Normal ammo starts at 2500 plus any bonus; the other three types start with only their
         // bonus.
-        m_AmmoAmounts[(int)eAmmoTypes.eAT_Normal] = 2500 + m_Inventory.m_BaseAmmoBonus;
-        m_AmmoAmounts[(int)eAmmoTypes.eAT_ArmorPeircing] = 0 + m_Inventory.m_APAmmoBonus;
-        m_AmmoAmounts[(int)eAmmoTypes.eAT_Explosive] = 0 + m_Inventory.m_EXPAmmoBonus;
-        m_AmmoAmounts[(int)eAmmoTypes.eAT_HollowPoint] = 0 + m_Inventory.m_HPAmmoBonus;
+        m_AmmoAmounts[(int)eAmmoTypes.eAT_Normal] = SCR_Constants.c_BaseAmmoBase + m_Inventory.m_BaseAmmoBonus;
+        m_AmmoAmounts[(int)eAmmoTypes.eAT_ArmorPeircing] = SCR_Constants.c_APAmmoBase + m_Inventory.m_APAmmoBonus;
+        m_AmmoAmounts[(int)eAmmoTypes.eAT_Explosive] = SCR_Constants.c_EXPAmmoBase + m_Inventory.m_EXPAmmoBonus;
+        m_AmmoAmounts[(int)eAmmoTypes.eAT_HollowPoint] = SCR_Constants.c_HPAmmoBase + m_Inventory.m_HPAmmoBonus;
 
         m_Multiplier = 1;
         m_MultiKillCounter = 0;
@@ -701,7 +701,7 @@ public class SCR_PlayerStats : MonoBehaviour
 				break;
 			}
 		}
-		bool[] collectiblesArray = PlayerPrefsX.GetBoolArray("collectiblesArray", false, 12);
+		bool[] collectiblesArray = PlayerPrefsX.GetBoolArray("collectiblesArray", false, SCR_Constants.c_NumberOfLevels);
 		collectiblesArray[index - 1] = true;
 		PlayerPrefsX.SetBoolArray("collectiblesArray", collectiblesArray);
 		// Writes to disk at once instead of waiting for PlayerPrefs to save on quit.
