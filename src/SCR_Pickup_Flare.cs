@@ -27,7 +27,7 @@ public class SCR_Pickup_Flare : SCR_Pickup_Base {
 		}
 		else
 		{
-            PlayerPrefs.SetInt("grenadecount" + ((eGrenadeTypes)type).ToString(), PlayerPrefs.GetInt("grenadecount" + ((eGrenadeTypes)type).ToString(), 3) + m_Count);
+            PlayerPrefs.SetInt("grenadecount" + type.ToString(), PlayerPrefs.GetInt("grenadecount" + type.ToString(), 3) + m_Count);
 		}
 
 		if(m_Indicator)

@@ -77,7 +77,7 @@ public class SCR_Puzzle_ComboLock : SCR_Puzzle_Base {
 			howClose[2] = 0;
 		}
 
-		float howBad = Mathf.Abs(heldAngle - (int)AnswerValues[currentChoice]);
+		float howBad = Mathf.Abs(heldAngle - AnswerValues[currentChoice]);
 		howClose[currentChoice] = howBad;
 
 		if(howBad == 0) {
