@@ -322,7 +322,7 @@ public class SCR_GameManager : MonoBehaviour
 
         // 2500 normal rounds are the baseline and only the excess pays out. 2600 in reserve plus
         // 30 loaded gives 130, while 2400 plus 30 gives 0.
-        int baseAmmo = m_Player.GetAmmoAmmount( eAmmoTypes.eAT_Normal ) - 2500 + extraLoadedRounds;
+        int baseAmmo = m_Player.GetAmmoAmmount( eAmmoTypes.eAT_Normal ) - SCR_Constants.c_BaseAmmoBase + extraLoadedRounds;
         if ( baseAmmo > 0 )
         {
             tempInventory.m_BaseAmmoBonus = baseAmmo;

@@ -26,9 +26,9 @@ public class SCR_Pickup_Coupon : SCR_Pickup_Base
 		
 		if(m_Indicator)
 		{
-            // Slot 3 of the spawned indicator's copy gets this coupon's picture before it is
-            // shown.
-            m_Spawned.m_IndicatorTextures[3] = m_Tex;
+            // The coupon slot of the spawned indicator's copy gets this coupon's picture before
+            // it is shown.
+            m_Spawned.m_IndicatorTextures[(int)eIndicatorTypes.eIT_Coupon] = m_Tex;
 			m_Spawned.ShowIndicator(" ", 3.0f, new Vector2(Screen.width * 0.5f, Screen.height * 0.5f), eIndicatorTypes.eIT_Coupon, eGrenadeTypes.eGT_None);
 		}
 
