@@ -47,16 +47,16 @@ public class SCR_Enemy_Spawner : MonoBehaviour
 		Debug.Log("CheckSpawn");
 
 		Collider[] hitColliders =  Physics.OverlapSphere (transform.position, SpawnRadius);
-		bool canSpawn = false;
+		bool enemyInRange = false;
 		for (int i = 0; i<hitColliders.Length; i++) 
 		{
 			if (hitColliders[i].tag == "Enemy" )
 			{
 				// A single enemy-tagged collider in range is enough to block the spawn.
-				canSpawn = true;
+				enemyInRange = true;
 			}
 		}
-		if (canSpawn == false)
+		if (enemyInRange == false)
 		{
 			Spawn();
 		}

@@ -92,9 +92,9 @@ public class SCR_LevelStartPause : MonoBehaviour
                 player.GetComponent<vp_FPPlayerEventHandler>().SetNextWeapon.Try();
 
                 // A scene without an object named "PlayerSpawn" throws here.
-                Transform last = GameObject.Find("PlayerSpawn").transform;                
-                player.transform.position = last.position;
-                player.transform.rotation = last.rotation;
+                Transform spawnPoint = GameObject.Find("PlayerSpawn").transform;                
+                player.transform.position = spawnPoint.position;
+                player.transform.rotation = spawnPoint.rotation;
             }
         }
 
@@ -105,10 +105,10 @@ public class SCR_LevelStartPause : MonoBehaviour
         {
             // Loaded fraction of the decal slots. Example: 3 of 4 loaded gives 0.75, so the bar is
             // 0.75 of the background width.
-            float aq = (float)SCR_AdManager.Instance().m_AdsLoaded / (float)adDemo.m_Ads.Length;
+            float loadedFraction = (float)SCR_AdManager.Instance().m_AdsLoaded / (float)adDemo.m_Ads.Length;
 
             Rect temp = m_LoadingBar.pixelInset;
-            temp.width = m_LoadingBar_Background.pixelInset.width*aq;
+            temp.width = m_LoadingBar_Background.pixelInset.width*loadedFraction;
             m_LoadingBar.pixelInset = temp;
         }
         else

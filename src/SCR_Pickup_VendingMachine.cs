@@ -120,18 +120,18 @@ public class SCR_Pickup_VendingMachine : MonoBehaviour
 
 			// Health bought from machines is totalled across sessions. At 20 per drink, 25 drinks
 			// reach 500. Each purchase past a threshold sets that achievement again.
-			int score = PlayerPrefs.GetInt("VendingMachineHealth", 0) + m_HealthAmount;
+			int healthBought = PlayerPrefs.GetInt("VendingMachineHealth", 0) + m_HealthAmount;
 			
-			if(score >= 500)
+			if(healthBought >= 500)
 			{
 				SCR_AchievementManager.Instance().SetAchievement(eAchievementNames.eAN_VendingMachine_500);
 			}
-			if(score >= 1000)
+			if(healthBought >= 1000)
 			{
 				SCR_AchievementManager.Instance().SetAchievement(eAchievementNames.eAN_VendingMachine_1000);
 			}
 			
-			PlayerPrefs.SetInt("VendingMachineHealth", score);
+			PlayerPrefs.SetInt("VendingMachineHealth", healthBought);
             player.IncreaseSlowmoCount();
 
             Debug.Log(gameObject.transform.parent.name);

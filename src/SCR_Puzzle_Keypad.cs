@@ -177,10 +177,10 @@ public class SCR_Puzzle_Keypad : SCR_Puzzle_Base
 				if( Input.GetMouseButton(0) )
 				{
 					m_Highlighted = false;
-					Vector2 position1 = Input.mousePosition;
+					Vector2 mousePosition = Input.mousePosition;
 					for( int i = 0; i < m_Buttons.Length; i++ )
 					{
-						if( m_Buttons[i].m_ButtonRect.Contains( position1 ) && m_Buttons[i].gameObject.active == true )
+						if( m_Buttons[i].m_ButtonRect.Contains( mousePosition ) && m_Buttons[i].gameObject.active == true )
 						{
 							if( m_Buttons[i].IsHighlighted() == false )
 							{
