@@ -596,9 +596,7 @@ public class SCR_Enemy_Base : MonoBehaviour
 
 				spawnPos.y += 0.2343572f;
 
-				object couponObject = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Pickups/Pickup_Coupon"), spawnPos, Quaternion.LookRotation(Vector3.up));
-
-				GameObject coupon = couponObject as GameObject;
+				GameObject coupon = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Pickups/Pickup_Coupon"), spawnPos, Quaternion.LookRotation(Vector3.up)) as GameObject;
 
 				// With no coupon textures, or no client coupons, the coupon pickup still spawns
 				// with its prefab material and nothing is logged.
@@ -621,41 +619,31 @@ public class SCR_Enemy_Base : MonoBehaviour
 			{
 				spawnPos.y += 0.2343572f;
 
-				object healthObject = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Pickups/Pickup_Health"), spawnPos, Quaternion.LookRotation(Vector3.up));
-
-				GameObject healthPickup = healthObject as GameObject;
+				UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Pickups/Pickup_Health"), spawnPos, Quaternion.LookRotation(Vector3.up));
 			}
 			else if (dropType < 70)
 			{
 				spawnPos.y += 0.2343572f;
 
-				object flareObject = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Pickups/Pickup_Flare"), spawnPos, Quaternion.LookRotation(Vector3.up));
-
-				GameObject flarePickup = flareObject as GameObject;
+				UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Pickups/Pickup_Flare"), spawnPos, Quaternion.LookRotation(Vector3.up));
 			}
 			else if (dropType < 85)
 			{
 				spawnPos.y += 0.2343572f;
 
-				object ammoObject = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Pickups/Pickup_Ammo"), spawnPos, Quaternion.LookRotation(Vector3.up));
-
-				GameObject ammoPickup = ammoObject as GameObject;
+				UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Pickups/Pickup_Ammo"), spawnPos, Quaternion.LookRotation(Vector3.up));
 			}
 			else if (dropType < 95)
 			{
 				spawnPos.y += 0.2343572f;
 
-				object grenadeObject = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Pickups/Pickup_Grenade"), spawnPos, Quaternion.LookRotation(Vector3.up));
-
-				GameObject grenadePickup = grenadeObject as GameObject;
+				UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Pickups/Pickup_Grenade"), spawnPos, Quaternion.LookRotation(Vector3.up));
 			}
 			else if (dropType <= 100)
 			{
 				spawnPos.y += 0.4876637f;
 
-				object goldObject = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Pickups/Pickup_Gold"), spawnPos, Quaternion.LookRotation(Vector3.right));
-
-				GameObject goldPickup = goldObject as GameObject;
+				UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Pickups/Pickup_Gold"), spawnPos, Quaternion.LookRotation(Vector3.right));
 			}
 		}
 

@@ -34,8 +34,7 @@ public class SCR_StoryPopup : MonoBehaviour {
 			}
 			else if (Input.touchCount > 0)
 			{
-				Rect toBeShown = guiTexture.pixelInset;
-				if(toBeShown.Contains(Input.GetTouch(0).position))
+				if(guiTexture.pixelInset.Contains(Input.GetTouch(0).position))
 				{
 					Time.timeScale = SCR_GameManager.Instance().m_OldTimescale;
 					gameObject.SetActiveRecursively(false);
