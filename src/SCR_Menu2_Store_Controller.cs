@@ -69,15 +69,15 @@ public class SCR_Menu2_Store_Controller : MonoBehaviour
 		}
 		
 		//Set up the inventory manager.
-		GameObject temp = GameObject.Find("PlayerInventory");
+		GameObject inventoryObject = GameObject.Find("PlayerInventory");
 		// Reuses a PlayerInventory object already in the scene, else spawns the prefab from
 		// Resources.
-		if(!temp)
+		if(!inventoryObject)
 		{
-			temp = Instantiate(Resources.Load("Prefabs/Menu/PlayerInventory")) as GameObject;
-			temp.name = "PlayerInventory";
+			inventoryObject = Instantiate(Resources.Load("Prefabs/Menu/PlayerInventory")) as GameObject;
+			inventoryObject.name = "PlayerInventory";
 		}
-		m_Inventory = temp.GetComponent<SCR_PlayerInventory>();
+		m_Inventory = inventoryObject.GetComponent<SCR_PlayerInventory>();
 		
 		if(m_Inventory)
 		{
@@ -334,7 +334,7 @@ public class SCR_Menu2_Store_Controller : MonoBehaviour
 	{
 		Vector3 placePos = m_InventoryPage.transform.position + 26 * Camera.mainCamera.transform.forward;
 		
-		int num = 0;
+		int rowCount = 0;
 		
 		if(m_Inventory.m_Coupons!= null)
 		{
@@ -343,23 +343,23 @@ public class SCR_Menu2_Store_Controller : MonoBehaviour
 			for(i = 0; i < m_Inventory.m_Coupons.Length; i ++)
 			{
 				Debug.Log (i%6);
-				// num grows at i = 0, 6, 12, so the first row already sits 4 units forward, the
+				// rowCount grows at i = 0, 6, 12, so the first row already sits 4 units forward, the
 				// second 8.
 				if(i%6 == 0)
 				{
-					num ++;
+					rowCount ++;
 				}
-				GameObject temp1 = Instantiate(Resources.Load("Prefabs/Menu/CouponButton"),new Vector3(),Quaternion.LookRotation(-Camera.mainCamera.transform.up)) as GameObject;
+				GameObject couponButton = Instantiate(Resources.Load("Prefabs/Menu/CouponButton"),new Vector3(),Quaternion.LookRotation(-Camera.mainCamera.transform.up)) as GameObject;
 				
-				temp1.transform.position = placePos;
+				couponButton.transform.position = placePos;
 				
-				m_CouponButtons[i] = temp1.GetComponent<SCR_Menu2_CouponButton>();
+				m_CouponButtons[i] = couponButton.GetComponent<SCR_Menu2_CouponButton>();
 				
 				m_CouponButtons[i].m_CouponObject = m_CouponDisplay;
 				m_CouponButtons[i].m_CouponTexture = m_Inventory.m_Coupons[i].m_CouponTexture;
 				
 				m_CouponButtons[i].transform.position = m_CouponButtons[i].transform.position + m_CouponButtons[i].transform.right * (16 - 6*(i%6));
-				m_CouponButtons[i].transform.position = m_CouponButtons[i].transform.position + m_CouponButtons[i].transform.forward * (num * 4);
+				m_CouponButtons[i].transform.position = m_CouponButtons[i].transform.position + m_CouponButtons[i].transform.forward * (rowCount * 4);
 			}
 		}
 			
@@ -398,14 +398,14 @@ public class SCR_Menu2_Store_Controller : MonoBehaviour
 		
 		m_WeaponInfo.text = info.WpnInfo;
 		
-		int num = (int)weapon;
-		m_SelectedWeapon = num;
+		int weaponIndex = (int)weapon;
+		m_SelectedWeapon = weaponIndex;
 		
-		m_SelectIndicator.transform.position = m_WeaponButtons[num].transform.position;
+		m_SelectIndicator.transform.position = m_WeaponButtons[weaponIndex].transform.position;
 		
-		if(m_WeaponStatuses[num])
+		if(m_WeaponStatuses[weaponIndex])
 		{	
-			if(m_Equipped[num] == false)
+			if(m_Equipped[weaponIndex] == false)
 			{
 				m_ButtonText = "Equip";
 			}
@@ -497,9 +497,9 @@ public class SCR_Menu2_Store_Controller : MonoBehaviour
 						break;
 					case eItemTypes.eIT_Grenade:
 						// The pack amount is added to the stored grenade count.
-						int temp = PlayerPrefs.GetInt("grenadecount", 0);
-						temp += m_ItemButtons[(int)m_ItemSelected].m_Amount;
-						PlayerPrefs.SetInt("grenadecount", temp);
+						int grenadeCount = PlayerPrefs.GetInt("grenadecount", 0);
+						grenadeCount += m_ItemButtons[(int)m_ItemSelected].m_Amount;
+						PlayerPrefs.SetInt("grenadecount", grenadeCount);
 						m_MoneyAmount -= m_ItemButtons[(int)m_ItemSelected].m_Cost;
 						break;
 					// Level items charge nothing and change nothing.
