@@ -676,40 +676,40 @@ public class SCR_Menu04_Page_Store : SCR_Menu04_Page
 		{
 			m_WeaponCounts[index]++;
 
-			bool CheckGotAllHandgun = true;
+			bool gotAllOfType = true;
 			for(int x = 0; x < m_HandgunCount; x++)
 			{
 				if(m_WeaponOwned[x] == false)
-					CheckGotAllHandgun = false;
+					gotAllOfType = false;
 			}
-			if(CheckGotAllHandgun)
+			if(gotAllOfType)
 				SCR_AchievementManager.Instance().SetAchievement(eAchievementNames.eAN_Unlock_Handgun);
 			
-			CheckGotAllHandgun = true;
+			gotAllOfType = true;
 			for(int x = m_HandgunCount; x < (m_HandgunCount + m_SMGCount); x++)
 			{
 				if(m_WeaponOwned[x] == false)
-					CheckGotAllHandgun = false;
+					gotAllOfType = false;
 			}
-			if(CheckGotAllHandgun)
+			if(gotAllOfType)
 				SCR_AchievementManager.Instance().SetAchievement(eAchievementNames.eAN_Unlock_SMG);
 
-			CheckGotAllHandgun = true;
+			gotAllOfType = true;
 			for(int x = (m_HandgunCount + m_SMGCount); x < (m_HandgunCount + m_SMGCount + m_AssaultCount); x++)
 			{
 				if(m_WeaponOwned[x] == false)
-					CheckGotAllHandgun = false;
+					gotAllOfType = false;
 			}
-			if(CheckGotAllHandgun)
+			if(gotAllOfType)
 				SCR_AchievementManager.Instance().SetAchievement(eAchievementNames.eAN_Unlock_Assault);
 
-			CheckGotAllHandgun = true;
+			gotAllOfType = true;
 			for(int x = (m_HandgunCount + m_SMGCount + m_AssaultCount); x < (m_HandgunCount + m_SMGCount + m_AssaultCount + m_ShotgunCount); x++)
 			{
 				if(m_WeaponOwned[x] == false)
-					CheckGotAllHandgun = false;
+					gotAllOfType = false;
 			}
-			if(CheckGotAllHandgun)
+			if(gotAllOfType)
 				SCR_AchievementManager.Instance().SetAchievement(eAchievementNames.eAN_Unlock_Shotgun);
 		}
 		else

@@ -5,10 +5,10 @@ public class SCR_Menu04_WPNBar : MonoBehaviour {
 	public Texture[] m_Textures;
 
 	/// <summary>
-	/// Throws IndexOutOfRangeException unless texture is a valid index into m_Textures.
+	/// Throws IndexOutOfRangeException unless textureIndex is a valid index into m_Textures.
 	/// </summary>
-	public void SwitchTexture(int texture)
+	public void SwitchTexture(int textureIndex)
 	{
-		guiTexture.texture = m_Textures[texture];
+		guiTexture.texture = m_Textures[textureIndex];
 	}
 }

@@ -121,13 +121,13 @@ public class SCR_StorePageControl : MonoBehaviour {
         }
 		
         // Slot text is rebuilt every frame from the enum names, separated by spaces.
-        string[] array = new string[m_NumberOfSlots];
+        string[] slotNames = new string[m_NumberOfSlots];
 		
 		for(int i = 0; i < m_NumberOfSlots; i++)
 		{
-			array[i] = m_WeaponSlots[i].ToString();	
+			slotNames[i] = m_WeaponSlots[i].ToString();	
 		}
-		m_Info.text = string.Join(" ",array);
+		m_Info.text = string.Join(" ",slotNames);
 		
     }
 
