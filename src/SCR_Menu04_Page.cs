@@ -33,7 +33,7 @@ public class SCR_Menu04_Page : MonoBehaviour {
 		// aspectMod 0.75 gives 768 wide at x=128.
 		tempRect.width = Screen.width * aspectMod;
 		tempRect.height = Screen.height;
-		tempRect.x = 0.0f + (float)(Screen.width - tempRect.width) * 0.5f;
+		tempRect.x = 0.0f + (Screen.width - tempRect.width) * 0.5f;
 		tempRect.y = 0.0f;
 		
 		guiTexture.pixelInset = tempRect;

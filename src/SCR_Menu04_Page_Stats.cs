@@ -91,7 +91,7 @@ public class SCR_Menu04_Page_Stats : SCR_Menu04_Page
         for (int x = 0; x < m_StatDisplays.Length; ++x)
         {
             m_StatDisplays[x].font = m_Fonts[font];
-            m_StatDisplays[x].material = (Material)m_Fonts[font].material;
+            m_StatDisplays[x].material = m_Fonts[font].material;
         }
     }
 
