@@ -54,7 +54,7 @@ public class SCR_Menu04_Button_Gift_Confirm : SCR_Menu04_Button
 
 			switch(scrGIControl.selectedReward) {
 			case 0:
-				storeScript.WeaponWasPurchased(27);
+				storeScript.WeaponWasPurchased((int)eWeapons.eWI_BulletRegular_250);
 				
 				GameObject.Find("GUI_GiftIt").gameObject.SetActive(false);
 				GameObject.Find("MenuPage_Store").GetComponent<SCR_Menu04_Page_Store>().ToggleButtons(true);
@@ -65,7 +65,7 @@ public class SCR_Menu04_Button_Gift_Confirm : SCR_Menu04_Button
 				break;
 				
 			case 1:
-				storeScript.WeaponWasPurchased(26);
+				storeScript.WeaponWasPurchased((int)eWeapons.eWS_Meat);
 				
 				GameObject.Find("GUI_GiftIt").gameObject.SetActive(false);
 				GameObject.Find("MenuPage_Store").GetComponent<SCR_Menu04_Page_Store>().ToggleButtons(true);
@@ -76,7 +76,7 @@ public class SCR_Menu04_Button_Gift_Confirm : SCR_Menu04_Button
 				break;
 				
 			case 2:
-				storeScript.WeaponWasPurchased(23);
+				storeScript.WeaponWasPurchased((int)eWeapons.eWS_Frag);
 				
 				GameObject.Find("GUI_GiftIt").gameObject.SetActive(false);
 				GameObject.Find("MenuPage_Store").GetComponent<SCR_Menu04_Page_Store>().ToggleButtons(true);

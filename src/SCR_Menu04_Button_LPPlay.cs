@@ -18,7 +18,7 @@ public class SCR_Menu04_Button_LPPlay : SCR_Menu04_Button
 		PlayerPrefs.SetInt("currentlevel", page.m_Level);
 		
 		// Check if level_0 is cleared now
-		bool[] lvlStatus = PlayerPrefsX.GetBoolArray("LevelStatus", false, 12);
+		bool[] lvlStatus = PlayerPrefsX.GetBoolArray("LevelStatus", false, SCR_Constants.c_NumberOfLevels);
 		lvlStatus[page.m_Level - 1] = true;
 		// If level_0 cleared, then unlock the level_1 and level_2
 		if(page.m_Level == 1) {

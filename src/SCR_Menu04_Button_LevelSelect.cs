@@ -42,7 +42,7 @@ public class SCR_Menu04_Button_LevelSelect : SCR_Menu04_Button
 			m_UnlockedTexture.gameObject.active = false;
 			
 		}
-		else if (m_LevelNumber == 12)
+		else if (m_LevelNumber == SCR_Constants.c_NumberOfLevels)
 		{
 			m_OtherArt.gameObject.SetActiveRecursively(false);
 			gameObject.SetActiveRecursively(false);

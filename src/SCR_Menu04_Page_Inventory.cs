@@ -657,23 +657,23 @@ public class SCR_Menu04_Page_Inventory : SCR_Menu04_Page
 		m_AmmoCounts[0].pixelOffset = temppos;
 		// Standard ammo shows a base of 2500 plus the bonus; the other types show only their
 		// bonus.
-		m_AmmoCounts[0].text = (2500+m_Inventory.m_BaseAmmoBonus ).ToString();
+		m_AmmoCounts[0].text = (SCR_Constants.c_BaseAmmoBase+m_Inventory.m_BaseAmmoBonus ).ToString();
 		
 		temppos.x = Screen.width * 0.62507f;
 		temppos.x = aspectmod * temppos.x + guiTexture.pixelInset.x;
 		m_AmmoCounts[1].pixelOffset = temppos;
-		m_AmmoCounts[1].text = (0+m_Inventory.m_HPAmmoBonus).ToString();
+		m_AmmoCounts[1].text = (SCR_Constants.c_HPAmmoBase+m_Inventory.m_HPAmmoBonus).ToString();
 		
 		
 		temppos.x = Screen.width * 0.73053f;
 		temppos.x = aspectmod * temppos.x + guiTexture.pixelInset.x;
 		m_AmmoCounts[2].pixelOffset = temppos;
-		m_AmmoCounts[2].text = (0+m_Inventory.m_EXPAmmoBonus).ToString();
+		m_AmmoCounts[2].text = (SCR_Constants.c_EXPAmmoBase+m_Inventory.m_EXPAmmoBonus).ToString();
 		
 		temppos.x = Screen.width * 0.83749f;
 		temppos.x = aspectmod * temppos.x + guiTexture.pixelInset.x;
 		m_AmmoCounts[3].pixelOffset = temppos;
-		m_AmmoCounts[3].text = (0+m_Inventory.m_APAmmoBonus).ToString();
+		m_AmmoCounts[3].text = (SCR_Constants.c_APAmmoBase+m_Inventory.m_APAmmoBonus).ToString();
 		
 		// Set the text at the corner
 		temprect.x = Screen.width * 0.18359f;
