@@ -358,7 +358,7 @@ public class SCR_Menu04_Page_Inventory : SCR_Menu04_Page
 		
 		
 			// Save our weapon selectors indecies for easy restoration later
-		int[] arrayoftoasters = {m_WeaponSelectorIndicies_TopRow[0],
+		int[] selectorIndices = {m_WeaponSelectorIndicies_TopRow[0],
 			m_WeaponSelectorIndicies_TopRow[1],
 			m_WeaponSelectorIndicies_TopRow[2],
 			
@@ -368,7 +368,7 @@ public class SCR_Menu04_Page_Inventory : SCR_Menu04_Page
 		
 		
 		// Both rows are stored after every scroll, top row first, so SetupPage can restore them.
-		PlayerPrefsX.SetIntArray("inventoryindicies",arrayoftoasters);
+		PlayerPrefsX.SetIntArray("inventoryindicies",selectorIndices);
 		PlayerPrefs.Save();
 	}
 	
@@ -616,16 +616,16 @@ public class SCR_Menu04_Page_Inventory : SCR_Menu04_Page
 		
 		// It's time to find our indecies to restore our selector wheels
 		// Retrieve the indecies of the weapon selector wheels, if none are found, we make a fresh list
-		int[] arrayoftoasters = PlayerPrefsX.GetIntArray("inventoryindicies",0,6);
+		int[] selectorIndices = PlayerPrefsX.GetIntArray("inventoryindicies",0,6);
 		
 		// A saved window holds three consecutive positions starting at zero or above, so its
 		// second entry is at least 1. A zero there is taken to mean nothing was saved, and the
 		// array is rebuilt as 0,1,2,0,1,2 so both rows start at the front.
-		if (arrayoftoasters[1] == 0)
+		if (selectorIndices[1] == 0)
 		{
 			int helper =0;
-			for (int i = 0; i < arrayoftoasters.Length; i++){
-				arrayoftoasters[i] = helper;
+			for (int i = 0; i < selectorIndices.Length; i++){
+				selectorIndices[i] = helper;
 				helper++;
 				if (helper >= 3)
 					helper = 0;
@@ -635,13 +635,13 @@ public class SCR_Menu04_Page_Inventory : SCR_Menu04_Page
 		}
 		// Entries 0-2 belong to the top row and 3-5 to the bottom row, in the same order
 		// ChangeWeaponSelectors writes them.
-		m_WeaponSelectorIndicies_TopRow[0] = arrayoftoasters[0];
-		m_WeaponSelectorIndicies_TopRow[1] = arrayoftoasters[1];
-		m_WeaponSelectorIndicies_TopRow[2] = arrayoftoasters[2];
+		m_WeaponSelectorIndicies_TopRow[0] = selectorIndices[0];
+		m_WeaponSelectorIndicies_TopRow[1] = selectorIndices[1];
+		m_WeaponSelectorIndicies_TopRow[2] = selectorIndices[2];
 		
-		m_WeaponSelectorIndicies_BottomRow[0] = arrayoftoasters[3];
-		m_WeaponSelectorIndicies_BottomRow[1] = arrayoftoasters[4];
-		m_WeaponSelectorIndicies_BottomRow[2] = arrayoftoasters[5];
+		m_WeaponSelectorIndicies_BottomRow[0] = selectorIndices[3];
+		m_WeaponSelectorIndicies_BottomRow[1] = selectorIndices[4];
+		m_WeaponSelectorIndicies_BottomRow[2] = selectorIndices[5];
 	
 		
 		

@@ -42,8 +42,7 @@ public class SCR_Menu04_Page_Stats : SCR_Menu04_Page
         int gametimehours = (int)(gametimesecs / 3600);
         int gametimemins = (int)(gametimesecs / 60) % 60;
         int gametimesecsad = (int)gametimesecs % 60;
-        string TheTime = gametimehours.ToString() + ":" + gametimemins.ToString() + ":" + gametimesecsad.ToString();
-        m_StatDisplays[4].text = TheTime;
+        m_StatDisplays[4].text = gametimehours.ToString() + ":" + gametimemins.ToString() + ":" + gametimesecsad.ToString();
 
         
     }
@@ -53,7 +52,7 @@ public class SCR_Menu04_Page_Stats : SCR_Menu04_Page
         base.SetupPage();
 
         float ar = SCR_Utils.GetAspectMod();
-        int font = SCR_Utils.GetScreenSize();
+        int screenSize = SCR_Utils.GetScreenSize();
 
         Rect rect = new Rect(0, 0, 0, 0);
         rect.x = Screen.width * 0.72607f;
@@ -90,8 +89,8 @@ public class SCR_Menu04_Page_Stats : SCR_Menu04_Page
 
         for (int x = 0; x < m_StatDisplays.Length; ++x)
         {
-            m_StatDisplays[x].font = m_Fonts[font];
-            m_StatDisplays[x].material = m_Fonts[font].material;
+            m_StatDisplays[x].font = m_Fonts[screenSize];
+            m_StatDisplays[x].material = m_Fonts[screenSize].material;
         }
     }
 
