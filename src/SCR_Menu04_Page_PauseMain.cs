@@ -52,10 +52,10 @@ public class SCR_Menu04_Page_PauseMain : SCR_Menu04_Page
 
         if (!pickUpPuzzle)
         {
-            GameObject pickupPuzzle = GameObject.Find("PUZZLE_Pickup");
-            if (pickupPuzzle)
+            GameObject pickup = GameObject.Find("PUZZLE_Pickup");
+            if (pickup)
             {
-                this.pickUpPuzzle = pickupPuzzle.GetComponent<SCR_Puzzle_Pickup_Puzzle>();
+                this.pickUpPuzzle = pickup.GetComponent<SCR_Puzzle_Pickup_Puzzle>();
 
             }
         }

@@ -20,7 +20,7 @@ public class SCR_Menu04_Page_Reg : SCR_Menu04_Page
 	public GUIContent tToggleContent;
 	public Texture[] mMenuTextures;
 	public int menuIndex;
-	private string tmpString;
+	private string ageText;
 	private bool isCorrect;
 	public GUIStyle textboxStyle;
 	public bool confirm;
@@ -28,7 +28,7 @@ public class SCR_Menu04_Page_Reg : SCR_Menu04_Page
 	GUITexture mMenu;
 	GUITexture mHLCancel;
 	GUITexture mHLConfirm;
-	SCR_Menu04_Page_Store mSocialPage;
+	SCR_Menu04_Page_Store mStorePage;
 	public Font[] m_Fonts;
 	
 	
@@ -51,13 +51,13 @@ public class SCR_Menu04_Page_Reg : SCR_Menu04_Page
 			mHLConfirm = transform.FindChild("HL_Confirm").GetComponent<GUITexture>();
 			
 		Rect tmpR = new Rect(0,0,0,0);
-		float temp = SCR_Utils.GetAspectMod();
+		float aspectMod = SCR_Utils.GetAspectMod();
 		
 		tmpR.width = Screen.width;
 		tmpR.height = Screen.height;
 		mFade.pixelInset = tmpR;
 		
-		tmpR.width = Screen.width*temp*0.9f;
+		tmpR.width = Screen.width*aspectMod*0.9f;
 		tmpR.height = Screen.height*0.6f;
 		tmpR.x = Screen.width*0.5f - tmpR.width*0.5f;
 		tmpR.y = Screen.height *0.5f - tmpR.height*0.5f;
@@ -128,8 +128,8 @@ public class SCR_Menu04_Page_Reg : SCR_Menu04_Page
 			tmpR.width = mMenu.pixelInset.width*0.2f;
 			// The age field takes at most 3 characters, and age 0 shows as empty. Non-numeric
 			// input sets age to 0, and numbers clamp to 0..100.
-			tmpString = GUI.TextField (tmpR , age != 0 ? age.ToString (): string.Empty  , 3 , textboxStyle);
-			if(int.TryParse (tmpString, out age))
+			ageText = GUI.TextField (tmpR , age != 0 ? age.ToString (): string.Empty  , 3 , textboxStyle);
+			if(int.TryParse (ageText, out age))
 			{
 				age  = Mathf.Clamp(age, 0 , 100);
 			}
@@ -236,9 +236,9 @@ public class SCR_Menu04_Page_Reg : SCR_Menu04_Page
 			
 			// Clears the social page's flag and re-enables its buttons, so the register panel
 			// stays hidden when that page sets up again.
-			GameObject tmpPages = GameObject.Find("MenuPage_Social");
-			tmpPages.GetComponent<SCR_Menu04_Page_Social>().isShowingReg = false;
-			tmpPages.GetComponent<SCR_Menu04_Page_Social>().ToggleButtons(true);
+			GameObject socialMenu = GameObject.Find("MenuPage_Social");
+			socialMenu.GetComponent<SCR_Menu04_Page_Social>().isShowingReg = false;
+			socialMenu.GetComponent<SCR_Menu04_Page_Social>().ToggleButtons(true);
 		}
 	}
 }
