@@ -10,13 +10,13 @@ public class SCR_Menu03_Button_ExitSubmenu : SCR_Menu03_Button_Base
 		{
 			transform.parent.gameObject.SetActiveRecursively(false);
 			
-			SCR_Menu03_Controller temp = obj.GetComponent<SCR_Menu03_Controller>();
+			SCR_Menu03_Controller controller = obj.GetComponent<SCR_Menu03_Controller>();
 			// Only in map mode does it clear m_InMenu and return to m_CurrentZone.
-			if(temp.m_InMap)
+			if(controller.m_InMap)
 			{
-				Debug.Log(temp.m_CurrentZone + " back to zone");
-				temp.m_InMenu = false;
-				temp.ToMenuZone(temp.m_CurrentZone);
+				Debug.Log(controller.m_CurrentZone + " back to zone");
+				controller.m_InMenu = false;
+				controller.ToMenuZone(controller.m_CurrentZone);
 			}
 		}
 	}
